@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class BigGiftBar : MonoBehaviour {
+    public GameObject[] barCount;
+    private int count = 0;
+
+    void Update () {
+        count = PlayerPrefs.GetInt("countDaily");
+
+        // That many bar segments light up; a count above five resets the stored value to 0.
+        if (count <= 5)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                barCount[i].SetActive(true);
+            }
+        }
+        else
+        {
+            PlayerPrefs.SetInt("countDaily",0);
+
+        }
+    }
+
+    void Start()
+    {
+
+    }
+
+}
