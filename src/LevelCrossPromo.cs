@@ -1,4 +1,3 @@
-using TapticPlugin;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

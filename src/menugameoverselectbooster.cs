@@ -1,4 +1,3 @@
-using Completed;
 using InitScriptName;
 using UnityEngine.SceneManagement;
 using UnityEngine;
