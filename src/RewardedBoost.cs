@@ -4,9 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 
-#if UNITY_ANDROID || UNITY_IOS
 using Facebook.Unity;
-#endif
 
 public class RewardedBoost : MonoBehaviour
 {

@@ -1,0 +1,84 @@
+using InitScriptName;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// The buttons of the level menus (MenuPlay, MenuComplete, MenuPreGameOver, MenuGameOver) and of
+/// the boost shops on them.
+/// </summary>
+public class AnimationManager : MonoBehaviour
+{
+    /// <summary>
+    /// Buys a boost with gems, or opens the gem shop when the gems are short.
+    /// </summary>
+    public void BuyBoost(BoostType boostType, int price, int count)
+    {
+        if (InitScript.Gems >= price)
+        {
+            SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.coin);
+            InitScript.Instance.BuyBoost(boostType, price, count);
+            CloseMenu();
+        }
+        else
+        {
+            GameObject.Find("Canvas").transform.Find("GemsShop").gameObject.SetActive(true);
+        }
+    }
+
+    /// <summary>
+    /// MenuPlay's Play: a life is spent, unless lives are unlimited, and the chosen level starts.
+    /// Without a life the life shop opens instead.
+    /// </summary>
+    public void PlayLevel()
+    {
+        SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.play);
+        if (InitScript.Instance.LifesUnlimited != 1)
+        {
+            if (InitScript.Instance.GetLife() <= 0)
+            {
+                GameObject.Find("Canvas").transform.Find("LiveShop").gameObject.SetActive(true);
+                return;
+            }
+            InitScript.Instance.SpendLife(1);
+        }
+        SceneManager.LoadScene("game");
+    }
+
+    /// <summary>
+    /// MenuComplete's Next: back to the map with the next level's play menu open.
+    /// </summary>
+    public void NextLevel()
+    {
+        string key = PlayerPrefs.GetInt("RewadLevels") == 5 ? "OpenLevel_reward" : "OpenLevel";
+        PlayerPrefs.SetInt(key, PlayerPrefs.GetInt(key) + 1);
+        InitScript.openNext = true;
+        GoToMap();
+    }
+
+    /// <summary>
+    /// MenuPreGameOver's and MenuGameOver's Retry: the same level again, for a life.
+    /// </summary>
+    public void RetryLevel()
+    {
+        InitScript.openAgain = true;
+        PlayLevel();
+    }
+
+    public void GoToMap()
+    {
+        SceneManager.LoadScene(PlayerPrefs.GetInt("RewadLevels") == 5 ? "mapReward" : "map");
+    }
+
+    /// <summary>
+    /// Closes the menu; a paused level plays on.
+    /// </summary>
+    public void CloseMenu()
+    {
+        SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.close);
+        gameObject.SetActive(false);
+        if (SceneManager.GetActiveScene().name == "game" && GamePlay.Instance.GameStatus == GameState.Pause)
+        {
+            GamePlay.Instance.GameStatus = GameState.Playing;
+        }
+    }
+}
