@@ -21,6 +21,7 @@ public class LevelManager : MonoBehaviour
 
     void Start()
     {
+        THIS = this;
         // This is forced true, so the Inspector value is ignored and the init call always runs.
         FacebookEnable = true;
         if (FacebookEnable) FBLoginDeneme.THIS.CallFBInit();

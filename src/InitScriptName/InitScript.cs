@@ -805,7 +805,7 @@ namespace InitScriptName
                 {
                     if(PlayerPrefs.GetInt("OpenLevel") <= PlayerPrefs.GetInt("lastOpenedLevel"))
                     {
-                        OnMenuPlay();
+                        if (OnMenuPlay != null) OnMenuPlay();
                     }
                 }
               

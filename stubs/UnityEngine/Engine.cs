@@ -110,6 +110,7 @@ namespace UnityEngine
 
 		internal static void ComponentAdded(Component c)
 		{
+			if (IsScript(c)) InitSerialized(c);
 			if (c.isAsset || !(c is Behaviour b)) return;
 			if (pendingAwake != null) pendingAwake.Add(b);
 			else if (c.gameObject.activeInHierarchy) Wake(b);
@@ -201,7 +202,7 @@ namespace UnityEngine
 				if (parent != null) copy.transform.SetParent(parent, false);
 				if (position.HasValue) copy.transform.position = position.Value;
 				if (rotation.HasValue) copy.transform.rotation = rotation.Value;
-				foreach (KeyValuePair<Object, Object> pair in map.ToList()) if (pair.Value is Component c) Remap(pair.Key, c, map);
+				foreach (KeyValuePair<Object, Object> pair in map.ToList()) if (pair.Value is Component c && !(c is Transform)) Remap(pair.Key, c, map);
 			});
 			return original is Component ? map[original] : copy;
 		}
@@ -249,6 +250,24 @@ namespace UnityEngine
 
 		/// <summary>A game script, as opposed to one of the engine's own components.</summary>
 		private static bool IsScript(Component c) { return c is MonoBehaviour && c.GetType().Assembly != typeof(Engine).Assembly; }
+
+		/// <summary>As Unity's serializer does, a script's serialized lists, arrays, strings and plain
+		/// serializable objects are never null.</summary>
+		private static void InitSerialized(Component c)
+		{
+			for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (!IsSerialized(f) || f.GetValue(c) != null) continue;
+					Type ft = f.FieldType;
+					if (ft == typeof(string)) f.SetValue(c, "");
+					else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
+					else if (ft.IsClass && !typeof(Object).IsAssignableFrom(ft) && ft.IsSerializable && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(c, Activator.CreateInstance(ft));
+				}
+			}
+		}
 
 		private static bool IsSerialized(FieldInfo f)
 		{

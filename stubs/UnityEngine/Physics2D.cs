@@ -79,23 +79,26 @@ namespace UnityEngine
 				fastest = Mathf.Max(fastest, b.velocity.magnitude * dt);
 			}
 			int steps = Mathf.Clamp(Mathf.CeilToInt(fastest / MaxStep), 1, 20);
+			List<Collider2D> all = Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider2D>()).ToList();
 			for (int i = 0; i < steps; i++)
 			{
 				foreach (Rigidbody2D b in bodies)
 					if (b != null && b.velocity.sqrMagnitude > 0f) b.transform.position += (Vector3)(b.velocity * (dt / steps));
-				Contacts();
+				Contacts(all);
 			}
 		}
 
-		private static void Contacts()
+		/// <summary>Contacts between a simulated body's colliders and any other collider.</summary>
+		private static void Contacts(List<Collider2D> colliders)
 		{
-			List<Collider2D> all = Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider2D>()).Where(Live).ToList();
+			List<Collider2D> all = colliders.Where(Live).ToList();
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
-			List<Collider2D> moving = all.Where(c => c.attachedRigidbody != null).ToList();
+			List<Collider2D> moving = all.Where(c => c.attachedRigidbody != null && c.attachedRigidbody.simulated).ToList();
 			foreach (Collider2D a in moving)
 			{
 				foreach (Collider2D b in all)
 				{
+					if (!Live(a)) break;
 					if (a == b || a.gameObject == b.gameObject) continue;
 					if (b.attachedRigidbody != null && a.attachedRigidbody == b.attachedRigidbody) continue;
 					var key = a.GetInstanceID() < b.GetInstanceID() ? (a, b) : (b, a);

@@ -1,0 +1,210 @@
+using System;
+using InitScriptName;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+/// <summary>
+/// What each scene holds, as Unity's scene files would: the objects the scripts look up, named and
+/// nested as they look them up, with the game's scripts on them and the links between them. Art is a
+/// blank placeholder.
+/// </summary>
+public static class Scenes
+{
+    public const float CameraSize = 6.4f;
+
+    public static void Register()
+    {
+        LayerMask.NameToLayer("Ball");
+        Engine.RegisterScene("menu", Menu);
+        Engine.RegisterScene("map", Map);
+        Engine.RegisterScene("game", Game);
+        Engine.RegisterPrefab("Prefabs/ball", BallPrefab);
+    }
+
+    // ---- helpers ----
+
+    public static GameObject Make(string name, GameObject parent, params Type[] components)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null)
+        {
+            go.transform.SetParent(parent.transform, false);
+        }
+        foreach (Type t in components)
+        {
+            go.AddComponent(t);
+        }
+        return go;
+    }
+
+    /// <summary>A popup under the Canvas: hidden, tagged "UI".</summary>
+    public static GameObject Panel(GameObject canvas, string name, params Type[] components)
+    {
+        GameObject go = Make(name, canvas, components);
+        go.tag = "UI";
+        go.SetActive(false);
+        return go;
+    }
+
+    public static Button Button(GameObject parent, string name, UnityAction onClick)
+    {
+        Button button = Make(name, parent, typeof(Image), typeof(Button)).GetComponent<Button>();
+        button.onClick.AddListener(onClick);
+        return button;
+    }
+
+    public static Text Label(GameObject parent, string name)
+    {
+        return Make(name, parent, typeof(Text)).GetComponent<Text>();
+    }
+
+    static GameObject Common(out GameObject canvas)
+    {
+        Make("SoundBase", null, typeof(SoundBase));
+        canvas = Make("Canvas", null, typeof(Canvas));
+        Panel(canvas, "Loading");
+        Panel(canvas, "GemsShop");
+        Panel(canvas, "LiveShop");
+        Panel(canvas, "LuckyWheelPopUp");
+        Panel(canvas, "BoostTutorial");
+        Make("Lifes", canvas);
+        Make("LifesUnlimited", canvas).SetActive(false);
+        Make("FBLoginDeneme", null, typeof(FBLoginDeneme));
+        Make("LevelManager", null, typeof(LevelManager));
+        return Make("InitScript", null, typeof(InitScript));
+    }
+
+    // ---- scenes ----
+
+    static void Menu()
+    {
+        GameObject canvas;
+        Common(out canvas);
+        Make("AdmostStart", null, typeof(AdmostStart));
+        AnimationManager menu = Make("MainMenu", canvas, typeof(AnimationManager)).GetComponent<AnimationManager>();
+        Button(menu.gameObject, "Play", menu.GoToMap);
+        GUIEvents facebook = Make("FaceBook", menu.gameObject, typeof(GUIEvents)).GetComponent<GUIEvents>();
+        Button(facebook.gameObject, "Login", facebook.FaceBookLogin);
+    }
+
+    static void Map()
+    {
+        GameObject canvas;
+        Common(out canvas);
+        GameObject menuPlay = Panel(canvas, "MenuPlay", typeof(AnimationManager));
+        AnimationManager menu = menuPlay.GetComponent<AnimationManager>();
+        Button(menuPlay, "Play", menu.PlayLevel);
+        Button(menuPlay, "Close", menu.CloseMenu);
+        GameObject map = Make("LevelsMap", null, typeof(LevelsMap));
+        for (int i = 1; i <= 20; i++)
+        {
+            Make("Level" + i, map, typeof(MapLevel)).GetComponent<MapLevel>().Number = i;
+        }
+    }
+
+    static void Game()
+    {
+        GameObject canvas;
+        Common(out canvas);
+        foreach (string name in new string[] { "MenuComplete", "MenuPreGameOver", "MenuGameOver" })
+        {
+            GameObject panel = Panel(canvas, name, typeof(AnimationManager));
+            AnimationManager menu = panel.GetComponent<AnimationManager>();
+            Button(panel, "Map", menu.GoToMap);
+            if (name == "MenuComplete")
+            {
+                Button(panel, "Next", menu.NextLevel);
+            }
+            else
+            {
+                Button(panel, "Retry", menu.RetryLevel);
+            }
+        }
+        foreach (string name in new string[] { "OutOfMoves", "PreTutorial", "MenuSettings", "Quit", "GameTutorial", "LevelCleared" })
+        {
+            Panel(canvas, name);
+        }
+
+        GameObject cameraObject = Make("Main Camera", null, typeof(Camera), typeof(mainscript));
+        cameraObject.tag = "MainCamera";
+        cameraObject.transform.position = new Vector3(0, 0, -10);
+        cameraObject.GetComponent<Camera>().orthographicSize = CameraSize;
+        Make("Change", cameraObject).SetActive(false);
+
+        GameObject meshes = Make("-Meshes", null);
+        GameObject balls = Make("-Ball", null);
+        creatorBall creator = Make("creatorBall", null, typeof(creatorBall)).GetComponent<creatorBall>();
+        creator.ball = Resources.Load<GameObject>("Prefabs/ball");
+        creator.Meshes = meshes;
+        creator.Balls = balls;
+
+        GameObject line = Make("Line", null, typeof(LineRenderer), typeof(DrawLine));
+        Make("Catapult", null, typeof(Catapult)).GetComponent<Catapult>().Line = line;
+        Grid catapult = Slot("boxCatapult", new Vector3(0f, -3.8f, 0f));
+        Grid second = Slot("boxSecond", new Vector3(-1.5f, -4.3f, 0f));
+        Grid first = Slot("boxFirst", new Vector3(-2.4f, -4.3f, 0f));
+        first.circle = Make("circle", first.gameObject);
+        foreach (Grid slot in new Grid[] { catapult, second, first })
+        {
+            slot.Balls = balls;
+            slot.boxSecond = second.gameObject;
+            slot.boxFirst = first.gameObject;
+        }
+        mainscript main = cameraObject.GetComponent<mainscript>();
+        main.boxCatapult = catapult.gameObject;
+        main.boxSecond = second.gameObject;
+        main.boxFirst = first.gameObject;
+
+        Border("TopBorder", new Vector3(0f, 5.75f, 0f), new Vector2(8f, 0.3f));
+        Border("FallOutBallBorder", new Vector3(0f, -7.5f, 0f), new Vector2(8f, 0.3f));
+        Border("LeftBorder", new Vector3(-3.6f, 0f, 0f), new Vector2(0.2f, 12f)).AddComponent<GameBorder>();
+        Border("RightBorder", new Vector3(3.6f, 0f, 0f), new Vector2(0.2f, 12f)).AddComponent<GameBorder>();
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject pot = Border("Pot" + (i + 1), new Vector3(-2.4f + i * 2.4f, -6.2f, 0f), new Vector2(2.4f, 0.6f));
+            pot.AddComponent<Pot>().label = Label(pot, "Label");
+        }
+    }
+
+    static Grid Slot(string name, Vector3 position)
+    {
+        GameObject slot = Make(name, null, typeof(Grid));
+        slot.transform.position = position;
+        return slot.GetComponent<Grid>();
+    }
+
+    static GameObject Border(string name, Vector3 position, Vector2 size)
+    {
+        GameObject border = Make(name, null, typeof(BoxCollider2D));
+        border.transform.position = position;
+        BoxCollider2D box = border.GetComponent<BoxCollider2D>();
+        box.size = size;
+        box.isTrigger = true;
+        return border;
+    }
+
+    /// <summary>
+    /// The ball: a sprite for every BallColor, named "ball_" and the colour, in the enum's order.
+    /// </summary>
+    static GameObject BallPrefab()
+    {
+        GameObject prefab = Make("ball", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Rigidbody2D), typeof(ball), typeof(ColorBallScript), typeof(bouncer), typeof(Animation));
+        BoxCollider2D box = prefab.GetComponent<BoxCollider2D>();
+        box.isTrigger = true;
+        box.size = new Vector2(0.5f, 0.5f);
+        Rigidbody2D body = prefab.GetComponent<Rigidbody2D>();
+        body.isKinematic = true;
+        body.gravityScale = 0f;
+        Make("Halo", prefab);
+        string[] colors = Enum.GetNames(typeof(BallColor));
+        Sprite[] sprites = new Sprite[colors.Length];
+        for (int i = 0; i < colors.Length; i++)
+        {
+            sprites[i] = new Sprite { name = "ball_" + colors[i] };
+        }
+        prefab.GetComponent<ColorBallScript>().sprites = sprites;
+        prefab.GetComponent<ball>().boosts = new Sprite[] { new Sprite { name = "bomb" }, new Sprite { name = "colorball" }, new Sprite { name = "fireball" }, new Sprite { name = "rainbowball" } };
+        return prefab;
+    }
+}
