@@ -1,0 +1,107 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class PlayTests : GameScene
+{
+    [Fact]
+    public void AShotSnapsIntoTheGridAndPopsItsGroup()
+    {
+        StartLevel(2);
+        Assert.Equal(15, LevelData.LimitAmount);
+        Loaded.GetComponent<ColorBallScript>().SetColor(BallColor.blue);
+        int blue = GridBalls("blue");
+        // Straight up under the bottom row's first blue pair (row 2 starts "1 1").
+        Shoot(-3f, 3f);
+        Settle();
+        Assert.Equal(14, LevelData.LimitAmount);
+        Assert.True(GridBalls("blue") < blue);
+        Assert.True(mainscript.Score > 0);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ClearingTheGridWinsAndSavesProgress()
+    {
+        StartLevel(1);
+        Shoot(0f, 3f);
+        Settle();
+        Assert.Equal(GameState.Win, GamePlay.Instance.GameStatus);
+        Assert.True(Open("MenuComplete"));
+        Assert.Equal(2, PlayerPrefs.GetInt("lastOpenedLevel"));
+        Assert.True(PlayerPrefs.GetInt("Level.001.StarsCount") >= 1);
+    }
+
+    [Fact]
+    public void RunningOutOfMovesLoses()
+    {
+        StartLevel(2);
+        LevelData.LimitAmount = 1;
+        Shoot(0f, 3f);
+        Settle();
+        Assert.Equal(GameState.GameOver, GamePlay.Instance.GameStatus);
+        Assert.True(Open("MenuPreGameOver"));
+        Assert.Equal(0, PlayerPrefs.GetInt("lastOpenedLevel"));
+    }
+
+    [Fact]
+    public void TwoOfAColourDoNotPop()
+    {
+        StartLevel(2);
+        // The bottom row starts "1 1 2 2": a green shot under the first blue pair joins no green.
+        Loaded.GetComponent<ColorBallScript>().SetColor(BallColor.green);
+        int before = creatorBall.Instance.GridBalls().Count;
+        Shoot(-3f, 3f);
+        Settle();
+        Assert.Equal(before + 1, creatorBall.Instance.GridBalls().Count);
+    }
+
+    [Fact]
+    public void BallsNoLongerHangingFallIntoThePotsWithScore()
+    {
+        StartLevel(2);
+        // Without the top row nothing hangs from the top: the next shot lets the rest fall.
+        foreach (GameObject b in Enumerable.Range(0, 11).Select(c => creatorBall.Instance.Cell(0, c).Busy).ToArray())
+        {
+            b.GetComponent<ball>().DestroySingle(b, 0f);
+        }
+        Engine.Frames(1);
+        int hanging = creatorBall.Instance.GridBalls().Count;
+        mainscript.Score = 0;
+        Loaded.GetComponent<ColorBallScript>().SetColor(BallColor.green);
+        Shoot(-3f, 3f);
+        Settle();
+        Assert.Empty(creatorBall.Instance.GridBalls());
+        Assert.True(mainscript.Score >= 200 * hanging, "score " + mainscript.Score);
+    }
+
+    [Fact]
+    public void AShotBouncesOffASideBorder()
+    {
+        StartLevel(2);
+        Shoot(3.5f, -2.5f);
+        Engine.Frames(8);
+        GameObject shot = mainscript.Instance.newBall;
+        Assert.True(shot.GetComponent<Rigidbody2D>().velocity.x > 0);
+        Engine.Frames(20);
+        Assert.True(shot == null || shot.GetComponent<Rigidbody2D>().velocity.x < 0 || shot.transform.position.x < 3f);
+        Assert.Contains(SoundBase.Instance.gameBorder, SoundBase.Instance.GetComponent<AudioSource>().Played);
+    }
+
+    [Theory]
+    [InlineData(1, false)]
+    [InlineData(4, true)]
+    [InlineData(5, true)]
+    [InlineData(8, true)]
+    public void EachModeIsWonByItsGoal(int level, bool hasTargets)
+    {
+        StartLevel(level);
+        Assert.False(mainscript.Instance.IsGoalMet());
+        Assert.Equal(hasTargets, mainscript.Instance.TotalTargets > 0);
+        foreach (GameObject b in creatorBall.Instance.GridBalls().Where(b => mainscript.Instance.IsTarget(b) || !hasTargets))
+        {
+            b.GetComponent<ball>().DestroySingle(b, 0f);
+        }
+        Assert.True(mainscript.Instance.IsGoalMet());
+    }
+}
