@@ -68,8 +68,10 @@ public static class Scenes
         Panel(canvas, "LiveShop");
         Panel(canvas, "LuckyWheelPopUp");
         Panel(canvas, "BoostTutorial");
-        Make("Lifes", canvas);
-        Make("LifesUnlimited", canvas).SetActive(false);
+        Make("LifesTimer", Make("Lifes", canvas), typeof(Text), typeof(LIFESAddUnlimited));
+        GameObject unlimited = Make("LifesUnlimited", canvas);
+        Make("LifesTimerUnlimited", unlimited, typeof(Text), typeof(LIFESAddUnlimited));
+        unlimited.SetActive(false);
         Make("FBLoginDeneme", null, typeof(FBLoginDeneme));
         Make("LevelManager", null, typeof(LevelManager));
         return Make("InitScript", null, typeof(InitScript));
@@ -96,6 +98,8 @@ public static class Scenes
         AnimationManager menu = menuPlay.GetComponent<AnimationManager>();
         Button(menuPlay, "Play", menu.PlayLevel);
         Button(menuPlay, "Close", menu.CloseMenu);
+        Panel(canvas, "NewLevels");
+        Make("LevelUnlockManager", null, typeof(LevelUnlockManager)).GetComponent<LevelUnlockManager>().newLevels = Label(canvas, "NewLevelsTimer");
         GameObject map = Make("LevelsMap", null, typeof(LevelsMap));
         for (int i = 1; i <= 20; i++)
         {
@@ -133,7 +137,7 @@ public static class Scenes
         Make("Change", cameraObject).SetActive(false);
 
         GameObject meshes = Make("-Meshes", null);
-        GameObject balls = Make("-Ball", null);
+        GameObject balls = Make("-Ball", meshes, typeof(RewardedBoost), typeof(CrownBoostIvy), typeof(CrownBoostLava), typeof(CrownBoostRocket));
         creatorBall creator = Make("creatorBall", null, typeof(creatorBall)).GetComponent<creatorBall>();
         creator.ball = Resources.Load<GameObject>("Prefabs/ball");
         creator.Meshes = meshes;

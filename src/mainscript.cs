@@ -251,8 +251,7 @@ public class mainscript : MonoBehaviour
         }
         else
         {
-            string starsKey = string.Format(AccountManager.PLAYER_STAR_COUNT_KEY_FORMAT, currentLevel);
-            PlayerPrefs.SetInt(starsKey, Mathf.Max(PlayerPrefs.GetInt(starsKey), stars));
+            AccountManager.Instance.SetStarCountByLevel(currentLevel, Mathf.Max(AccountManager.Instance.GetStarCountByLevel(currentLevel), stars));
             PlayerPrefs.SetInt("Score" + currentLevel, Mathf.Max(PlayerPrefs.GetInt("Score" + currentLevel), Score));
             PlayerPrefs.SetInt(AccountManager.PLAYER_LAST_OPENED_LEVEL_KEY, Mathf.Max(PlayerPrefs.GetInt(AccountManager.PLAYER_LAST_OPENED_LEVEL_KEY), currentLevel + 1));
         }

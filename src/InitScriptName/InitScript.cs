@@ -737,13 +737,11 @@ namespace InitScriptName
 
 
         /// <summary>
-        /// A fixed pattern, not saved data. Level 1 gives 2, level 2 gives 3, level 3 gives 1, and
-        /// any level above 10 gives 0.
+        /// The stars saved for the level when it was won; 0 before that.
         /// </summary>
         public int LoadLevelStarsCount(int level)
         {
-            return (level > 10) ? 0 : (level % 3) + 1;
-            
+            return AccountManager.Instance.GetStarCountByLevel(level);
         }
 
         /// <summary>

@@ -1,0 +1,109 @@
+using System;
+using InitScriptName;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class MapTests : GameScene
+{
+    /// <summary>A player who has played before: lives and gems saved, level 1 won.</summary>
+    void Returning(int lives)
+    {
+        PlayerPrefs.SetInt("Lauched", 1);
+        PlayerPrefs.SetInt("FirstPlay", 5);
+        PlayerPrefs.SetInt("Lifes", lives);
+        PlayerPrefs.SetInt("Level.001.StarsCount", 2);
+        PlayerPrefs.SetInt("lastOpenedLevel", 2);
+        SceneManager.LoadScene("map");
+        Engine.Frames(5);
+    }
+
+    [Fact]
+    public void PickingALevelOpensItsPlayMenuAndPlayStartsItForALife()
+    {
+        Returning(5);
+        Assert.False(GameObject.Find("LevelsMap/Level2").GetComponent<MapLevel>().IsLocked);
+        Assert.True(GameObject.Find("LevelsMap/Level3").GetComponent<MapLevel>().IsLocked);
+        Engine.Click(GameObject.Find("LevelsMap/Level2"));
+        Assert.True(Open("MenuPlay"));
+        Assert.Equal(2, PlayerPrefs.GetInt("OpenLevel"));
+
+        Assert.True(Engine.ClickButton("Canvas/MenuPlay/Play"));
+        Engine.Frames(5);
+        Assert.Equal("game", SceneManager.GetActiveScene().name);
+        Assert.Equal(4, PlayerPrefs.GetInt("Lifes"));
+        Assert.Equal(2, mainscript.Instance.currentLevel);
+    }
+
+    [Fact]
+    public void ALockedLevelDoesNotOpen()
+    {
+        Returning(5);
+        Engine.Click(GameObject.Find("LevelsMap/Level3"));
+        Assert.False(Open("MenuPlay"));
+    }
+
+    [Fact]
+    public void WinningReturnsToTheMapWithTheNextLevelOpenAndItsStars()
+    {
+        Returning(5);
+        PlayerPrefs.SetInt("OpenLevel", 1);
+        StartLevel(1);
+        Shoot(0f, 3f);
+        Settle();
+        Assert.True(Engine.ClickButton("Canvas/MenuComplete/Next"));
+        Engine.Frames(5);
+        Assert.Equal("map", SceneManager.GetActiveScene().name);
+        Assert.Equal(2, PlayerPrefs.GetInt("OpenLevel"));
+        Assert.True(GameObject.Find("LevelsMap/Level1").GetComponent<MapLevel>().StarsCount >= 1);
+        Assert.False(GameObject.Find("LevelsMap/Level2").GetComponent<MapLevel>().IsLocked);
+    }
+
+    [Fact]
+    public void WithoutALifePlayDoesNotStartTheLevel()
+    {
+        Returning(0);
+        Engine.Click(GameObject.Find("LevelsMap/Level1"));
+        Engine.ClickButton("Canvas/MenuPlay/Play");
+        Engine.Frames(5);
+        Assert.Equal("map", SceneManager.GetActiveScene().name);
+        Assert.True(Open("LiveShop"));
+    }
+
+    [Fact]
+    public void UnlimitedLivesLetPlayWithoutALifeUntilTheirTimeRunsOut()
+    {
+        Returning(0);
+        InitScript.Instance.LifesUnlimitedOpen(6005);
+        InitScript.Instance.LifesUnlimitedAdd(6005);
+        Engine.Frames(2);
+        Assert.Equal(1, InitScript.Instance.LifesUnlimited);
+        // Five minutes of play.
+        Engine.Frames(310, 1f);
+        Assert.Equal(0, InitScript.Instance.LifesUnlimited);
+        Assert.Equal(5, InitScript.Lifes);
+    }
+
+    [Fact]
+    public void ADateLockedBatchOpensOnItsDate()
+    {
+        Returning(5);
+        LevelUnlockManager unlock = LevelUnlockManager.instance;
+        Assert.Equal(0, unlock.findStage());
+        Assert.Equal(40, unlock.GetTotalLevel());
+        unlock.unlockDates[0] = DateTime.Now.AddSeconds(-1).ToString("s");
+        Engine.Frames(1);
+        Assert.Equal(1, unlock.findStage());
+        Assert.Equal(60, unlock.GetTotalLevel());
+    }
+
+    [Fact]
+    public void TheBackKeyClosesTheTopPopup()
+    {
+        Returning(5);
+        Engine.Click(GameObject.Find("LevelsMap/Level1"));
+        Assert.True(Open("MenuPlay"));
+        Engine.PressKey(KeyCode.Escape);
+        Assert.False(Open("MenuPlay"));
+    }
+}
