@@ -98,6 +98,7 @@ public static class Scenes
         AnimationManager menu = menuPlay.GetComponent<AnimationManager>();
         Button(menuPlay, "Play", menu.PlayLevel);
         Button(menuPlay, "Close", menu.CloseMenu);
+        Shop(canvas.transform.Find("GemsShop").gameObject);
         Panel(canvas, "NewLevels");
         Make("LevelUnlockManager", null, typeof(LevelUnlockManager)).GetComponent<LevelUnlockManager>().newLevels = Label(canvas, "NewLevelsTimer");
         GameObject map = Make("LevelsMap", null, typeof(LevelsMap));
@@ -169,6 +170,46 @@ public static class Scenes
             GameObject pot = Border("Pot" + (i + 1), new Vector3(-2.4f + i * 2.4f, -6.2f, 0f), new Vector2(2.4f, 0.6f));
             pot.AddComponent<Pot>().label = Label(pot, "Label");
         }
+    }
+
+    /// <summary>
+    /// The gem shop: one shop a buyer tier, each with its packs, and the store's purchaser.
+    /// </summary>
+    static void Shop(GameObject gemsShop)
+    {
+        ShopConditions conditions = gemsShop.AddComponent<ShopConditions>();
+        conditions.Shops = new GameObject[5];
+        conditions.Banners = new GameObject[5];
+        for (int i = 0; i < 5; i++)
+        {
+            GameObject shop = Make("Shop" + (i + 1), gemsShop);
+            foreach (string pack in new string[] { "Small", "Medium", "Large", "XL", "XXL", "Extra", "Super" })
+            {
+                Make(pack, shop);
+            }
+            shop.SetActive(false);
+            conditions.Shops[i] = shop;
+            conditions.Banners[i] = Make("Banner" + (i + 1), gemsShop);
+            conditions.Banners[i].SetActive(false);
+        }
+        ShopPrices1 prices = conditions.Shops[0].AddComponent<ShopPrices1>();
+        prices.PriceText = new Text[6];
+        for (int i = 0; i < 6; i++)
+        {
+            prices.PriceText[i] = Label(conditions.Shops[0], "Price" + i);
+        }
+        prices.removeAdsButton = Make("RemoveAds", conditions.Shops[0]);
+        conditions.LifesUnlimited = Make("LifesUnlimited", gemsShop);
+        conditions.LifesGemsShop = Make("LifesGemsShop", gemsShop);
+        conditions.LifesGemsShopUnlimited = Make("LifesGemsShopUnlimited", gemsShop);
+        conditions.LifesTimer = Make("LifesTimer", gemsShop);
+        conditions.RestoreButton = Make("RestoreButton", gemsShop);
+        Make("RewardedAds", Make("Image", gemsShop));
+        InOutManager inOut = Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>();
+        inOut.lifeBar = Make("LifeBar", gemsShop.transform.parent.gameObject);
+        inOut.starBar = Make("StarBar", gemsShop.transform.parent.gameObject);
+        inOut.starBox = Make("StarBox", gemsShop.transform.parent.gameObject);
+        Make("Purchaser", null, typeof(Purchaser));
     }
 
     static Grid Slot(string name, Vector3 position)

@@ -23,7 +23,7 @@ public abstract class EngineTest : IDisposable
         Engine.Reset();
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         Directory.Delete(Folder, true);
     }

@@ -1,0 +1,51 @@
+using InitScriptName;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class StoreTests : GameScene
+{
+    public StoreTests()
+    {
+        Purchaser.m_StoreController = null;
+        Store.Pays = false;
+        PlayerPrefs.SetInt("Lauched", 1);
+        PlayerPrefs.SetInt("FirstPlay", 5);
+        SceneManager.LoadScene("map");
+        Engine.Frames(5);
+    }
+
+    public override void Dispose()
+    {
+        Store.Pays = false;
+        base.Dispose();
+    }
+
+    [Fact]
+    public void TheShopShowsTheStorePrices()
+    {
+        GameObject.Find("Canvas").transform.Find("GemsShop").gameObject.SetActive(true);
+        Engine.Frames(1);
+        Assert.Equal("0.99 USD", GameObject.Find("Canvas/GemsShop/Shop1/Price0").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void AnUnpaidPurchaseGivesNothingAndAPaidOneGivesThePackOnce()
+    {
+        GameObject.Find("Canvas").transform.Find("GemsShop").gameObject.SetActive(true);
+        Purchaser purchaser = Object.FindObjectOfType<Purchaser>();
+        purchaser.BuyConsumable("friends_101_small");
+        Engine.Frames(5);
+        Assert.Equal(0, InitScript.Gems);
+        Assert.Equal(0, PlayerPrefs.GetInt("Gems"));
+
+        Store.Pays = true;
+        purchaser.BuyConsumable("friends_101_small");
+        Engine.Frames(120);
+        Assert.Equal(40, InitScript.Gems);
+        Assert.Equal(40, PlayerPrefs.GetInt("Gems"));
+        Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors));
+    }
+}
