@@ -62,6 +62,13 @@ public static class Scenes
     static GameObject Common(out GameObject canvas)
     {
         Make("SoundBase", null, typeof(SoundBase));
+        GameObject localization = Make("LeanLocalization", null, typeof(Lean.LeanLocalization));
+        foreach (string language in new string[] { "English", "Turkish" })
+        {
+            Lean.LeanLocalizationLoader loader = Make(language, localization, typeof(Lean.LeanLocalizationLoader)).GetComponent<Lean.LeanLocalizationLoader>();
+            loader.SourceLanguage = language;
+            loader.Source = Resources.Load("Languages/" + language) as TextAsset;
+        }
         canvas = Make("Canvas", null, typeof(Canvas));
         Panel(canvas, "Loading");
         Panel(canvas, "GemsShop");

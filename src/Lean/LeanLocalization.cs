@@ -43,6 +43,7 @@ namespace Lean
 
         public static LeanLocalization GetInstance()
         {
+            AllLocalizations.RemoveAll(l => l == null);
             if (AllLocalizations.Count == 0)
             {
                 new GameObject("LeanLocalization").AddComponent<LeanLocalization>();
@@ -96,6 +97,7 @@ namespace Lean
 
         public static void UpdateTranslations()
         {
+            LeanLocalizedBehaviour.AllLocalized.RemoveAll(l => l == null);
             foreach (LeanLocalizedBehaviour localized in LeanLocalizedBehaviour.AllLocalized.ToArray())
             {
                 localized.UpdateLocalization();

@@ -36,6 +36,12 @@ namespace UnityEngine
 		/// <summary>Starts afresh: no objects, no scene, empty PlayerPrefs, time at zero.</summary>
 		public static void Reset()
 		{
+			// What was there is gone: references kept by scripts' statics compare equal to null.
+			foreach (GameObject go in objects)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			objects = new List<GameObject>();
 			pendingAwake = null;
 			pendingDestroy = new List<(Object, float)>();

@@ -1,0 +1,30 @@
+using InitScriptName;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class BoostTests : GameScene
+{
+    [Fact]
+    public void BuyingABoostWithGemsStoresItsCountUnderItsNameAndSpendsTheGems()
+    {
+        PlayerPrefs.SetInt("Lauched", 1);
+        PlayerPrefs.SetInt("Gems", 100);
+        SceneManager.LoadScene("map");
+        Engine.Frames(2);
+        InitScript.Instance.BuyBoost(BoostType.FireBallBoost, 30, 3);
+        Assert.Equal(3, PlayerPrefs.GetInt("FireBallBoost"));
+        Assert.Equal(70, InitScript.Gems);
+        Assert.Equal(70, PlayerPrefs.GetInt("Gems"));
+    }
+
+    [Fact]
+    public void TheLampPowersAreNamedAsTheBallMatchesThem()
+    {
+        // ball.cs switches on the names; the shop's names are the same values.
+        Assert.Equal("FIRE", Powerups.Bomb.ToString());
+        Assert.Equal("GROW", Powerups.Line.ToString());
+        Assert.Equal("WATER", Powerups.LineBomb.ToString());
+        Assert.Equal("VENDA", Powerups.V.ToString());
+    }
+}
