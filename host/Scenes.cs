@@ -20,6 +20,16 @@ public static class Scenes
         Engine.RegisterScene("map", Map);
         Engine.RegisterScene("game", Game);
         Engine.RegisterPrefab("Prefabs/ball", BallPrefab);
+        foreach (string hint in new string[] { "IvyBoostTutorial", "lavaBoostTutorial", "rocketBoostTutorial", "BombBoostTutorial", "BombBoostTutorial2", "BombBoostTutorial3" })
+        {
+            Engine.RegisterPrefab("Prefabs/" + hint, () =>
+            {
+                GameObject prefab = Make(hint, null);
+                Make("Image", prefab, typeof(Animator));
+                Make("Text", prefab, typeof(Text));
+                return prefab;
+            });
+        }
     }
 
     // ---- helpers ----
@@ -138,6 +148,9 @@ public static class Scenes
             Panel(canvas, name);
         }
 
+        Lamps(canvas);
+        Boosts(canvas);
+
         GameObject cameraObject = Make("Main Camera", null, typeof(Camera), typeof(mainscript));
         cameraObject.tag = "MainCamera";
         cameraObject.transform.position = new Vector3(0, 0, -10);
@@ -168,7 +181,7 @@ public static class Scenes
         main.boxSecond = second.gameObject;
         main.boxFirst = first.gameObject;
 
-        Border("TopBorder", new Vector3(0f, 5.75f, 0f), new Vector2(8f, 0.3f));
+        Border("TopBorder", new Vector3(0f, 5.1f, 0f), new Vector2(8f, 0.3f));
         Border("FallOutBallBorder", new Vector3(0f, -7.5f, 0f), new Vector2(8f, 0.3f));
         Border("LeftBorder", new Vector3(-3.6f, 0f, 0f), new Vector2(0.2f, 12f)).AddComponent<GameBorder>();
         Border("RightBorder", new Vector3(3.6f, 0f, 0f), new Vector2(0.2f, 12f)).AddComponent<GameBorder>();
@@ -217,6 +230,96 @@ public static class Scenes
         inOut.starBar = Make("StarBar", gemsShop.transform.parent.gameObject);
         inOut.starBox = Make("StarBox", gemsShop.transform.parent.gameObject);
         Make("Purchaser", null, typeof(Purchaser));
+    }
+
+    /// <summary>
+    /// The four lamps, each filled by popped balls of its colour, and the shop that sells a lamp's power.
+    /// </summary>
+    static void Lamps(GameObject canvas)
+    {
+        PowerupsShop shop = Panel(canvas, "PowerupsShop", typeof(PowerupsShop)).GetComponent<PowerupsShop>();
+        GameObject image = Make("Image", shop.gameObject);
+        shop.BuyButton = Button(image, "BuyBoost", shop.BuyBoost).gameObject;
+        Label(shop.BuyButton, "Price");
+        shop.FreeButton = Button(image, "FreeBoost", shop.FreeBuyBoost).gameObject;
+        shop.CloseButton = Make("Close", image);
+        shop.icon = Make("Icon", image, typeof(Image)).GetComponent<Image>();
+        shop.header = Label(image, "Header");
+        shop.description = Label(image, "Description");
+        shop.boostIcons = new Sprite[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() };
+        shop.boostPrices = new int[] { 20, 20, 20, 20 };
+        string[] names = { "RedLamp", "BlueLamp", "GreenLamp", "YellowLamp" };
+        BallColor[] colors = { BallColor.red, BallColor.blue, BallColor.green, BallColor.yellow };
+        Image[] fills = new Image[4];
+        for (int i = 0; i < 4; i++)
+        {
+            Lamp lamp = Make(names[i], canvas, typeof(Lamp), typeof(Animator)).GetComponent<Lamp>();
+            lamp.colorLamp = colors[i];
+            lamp.fillRect = fills[i] = Make("Fill", lamp.gameObject, typeof(Image)).GetComponent<Image>();
+            lamp.light = Make("Light", lamp.gameObject);
+            lamp.anim = lamp.GetComponent<Animator>();
+            lamp.plusButton = Button(lamp.gameObject, "Plus", lamp.OnClick).gameObject;
+            lamp.useButton = Button(lamp.gameObject, "Use", lamp.OnClick).gameObject;
+            lamp.buttonText = Label(lamp.useButton, "Text");
+        }
+        shop.RedFillRect = fills[0];
+        shop.BlueFillRect = fills[1];
+        shop.GreenFillRect = fills[2];
+        shop.YellowFillRect = fills[3];
+    }
+
+    /// <summary>
+    /// The boost icons of a level, the shop that sells boost balls for gems, and the animations of
+    /// what was bought.
+    /// </summary>
+    static void Boosts(GameObject canvas)
+    {
+        foreach (BoostType type in new BoostType[] { BoostType.ColorBallBoost, BoostType.FireBallBoost, BoostType.RainbowBallBoost })
+        {
+            BoostIcon icon = Make(type.ToString(), canvas, typeof(BoostIcon)).GetComponent<BoostIcon>();
+            icon.type = type;
+            GameObject count = Make("Count", icon.gameObject);
+            icon.boostCount = Label(count, type.ToString());
+            Make("Image", icon.gameObject);
+            Button(icon.gameObject, "Button", icon.BuyBoost);
+        }
+        Panel(canvas, "MenuGameoverSelectBooster");
+        GameObject shopObject = Panel(canvas, "BoostShop", typeof(BoostShop), typeof(AnimationManager));
+        BoostShop shop = shopObject.GetComponent<BoostShop>();
+        shop.icons = new Sprite[10];
+        shop.smallicons = new Sprite[10];
+        shop.counts = new string[] { "3", "6", "12" };
+        shop.prices = shop.prices2 = shop.prices3 = shop.prices4 = new int[] { 10, 18, 30 };
+        shop.Image = Make("Image", shopObject, typeof(RectTransform));
+        shop.icon = Make("Icon", shop.Image, typeof(Image)).GetComponent<Image>();
+        shop.smallicon = Make("SmallIcon", shop.Image, typeof(Image)).GetComponent<Image>();
+        shop.smallicon2 = Make("SmallIcon2", shop.Image, typeof(Image)).GetComponent<Image>();
+        shop.smallicon3 = Make("SmallIcon3", shop.Image, typeof(Image)).GetComponent<Image>();
+        shop.description = Label(shop.Image, "Description");
+        shop.head = Label(shop.Image, "Head");
+        shop.price = Label(shop.Image, "Price");
+        shop.price2 = Label(shop.Image, "Price2");
+        shop.price3 = Label(shop.Image, "Price3");
+        shop.counttext = Label(shop.Image, "Count");
+        shop.counttext2 = Label(shop.Image, "Count2");
+        shop.counttext3 = Label(shop.Image, "Count3");
+        shop.buttons = new GameObject[4];
+        string[] buttons = { "BuyBoost", "BuyBoost2", "BuyBoost3", "BuyBoost5Ball" };
+        for (int i = 0; i < 4; i++)
+        {
+            GameObject button = null;
+            button = Button(shop.Image, buttons[i], () => shop.BuyBoost(button)).gameObject;
+            shop.buttons[i] = button;
+        }
+        InOutManager inOut = Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>();
+        inOut.plusFive = Make("PlusFive", canvas);
+        inOut.colorballGame = Make("ColorballGame", canvas);
+        inOut.fireballGame = Make("FireballGame", canvas);
+        inOut.rainbowballGame = Make("RainbowballGame", canvas);
+        foreach (GameObject go in new GameObject[] { inOut.plusFive, inOut.colorballGame, inOut.fireballGame, inOut.rainbowballGame })
+        {
+            go.SetActive(false);
+        }
     }
 
     static Grid Slot(string name, Vector3 position)

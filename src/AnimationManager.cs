@@ -18,6 +18,12 @@ public class AnimationManager : MonoBehaviour
             SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.coin);
             InitScript.Instance.BuyBoost(boostType, price, count);
             CloseMenu();
+            // In a level a boost ball bought goes onto the loaded ball at once.
+            if (SceneManager.GetActiveScene().name == "game" && (boostType == BoostType.ColorBallBoost || boostType == BoostType.FireBallBoost || boostType == BoostType.RainbowBallBoost))
+            {
+                PlayerPrefs.SetInt("" + boostType, PlayerPrefs.GetInt("" + boostType) - 1);
+                InitScript.Instance.SpendBoost(boostType);
+            }
         }
         else
         {

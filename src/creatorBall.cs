@@ -19,7 +19,7 @@ public class creatorBall : MonoBehaviour
     public float ballWidth = 0.6f;
     public float rowHeight = 0.52f;
     /// <summary>The centre of cell (0, 0).</summary>
-    public Vector3 firstCell = new Vector3(-3f, 5.2f, 0f);
+    public Vector3 firstCell = new Vector3(-3f, 4.6f, 0f);
 
     private Grid[,] cells;
 

@@ -77,11 +77,52 @@ public class mainscript : MonoBehaviour
         }
         GetColorsInGame();
         GamePlay.Instance.GameStatus = GameState.Play;
+        PlaceBoosters();
+    }
+
+    /// <summary>
+    /// At the level's start the boosters chosen on the play menu (rocket, ivy, lava) and those of
+    /// the crown streak (an ivy and a lava for each crown past the first) are placed on the grid.
+    /// </summary>
+    void PlaceBoosters()
+    {
+        GameObject balls = creatorBall.Instance.Balls;
+        int crowns = Mathf.Clamp(PlayerPrefs.GetInt("crownNumber") - 1, 0, 3);
+        for (int i = 0; i < crowns; i++)
+        {
+            balls.GetComponent<CrownBoostIvy>().randomInterval();
+            balls.GetComponent<CrownBoostLava>().randomInterval();
+        }
+        foreach (string boost in new string[] { "Rocket", "Ivy", "Lava" })
+        {
+            if (PlayerPrefs.GetInt(boost + "Active") == 1)
+            {
+                string count = boost.ToLower() + "Boost";
+                PlayerPrefs.SetInt(count, PlayerPrefs.GetInt(count) - 1);
+                if (boost == "Rocket")
+                {
+                    balls.GetComponent<CrownBoostRocket>().randomInterval();
+                }
+                else if (boost == "Ivy")
+                {
+                    balls.GetComponent<CrownBoostIvy>().randomInterval();
+                }
+                else
+                {
+                    balls.GetComponent<CrownBoostLava>().randomInterval();
+                }
+            }
+        }
     }
 
     void Update()
     {
         GameState status = GamePlay.Instance.GameStatus;
+        // A closed shop, or a booster placed with no tutorial showing, lets play go on.
+        if (status == GameState.WaitAfterClose2 || (status == GameState.GameTutorial && !PanelOpen("GameTutorial") && !PanelOpen("PreTutorial")))
+        {
+            GamePlay.Instance.GameStatus = status = GameState.Playing;
+        }
         if (LevelData.mode == ModeGame.ClearAll)
         {
             TargetCounter1 = creatorBall.Instance.GridBalls().Count;
@@ -128,16 +169,21 @@ public class mainscript : MonoBehaviour
 
     bool PopupOpen()
     {
-        GameObject canvas = GameObject.Find("Canvas");
         foreach (string name in new string[] { "OutOfMoves", "GemsShop", "MenuComplete", "MenuGameOver", "MenuPreGameOver", "PreTutorial", "MenuSettings", "Quit" })
         {
-            Transform popup = canvas == null ? null : canvas.transform.Find(name);
-            if (popup != null && popup.gameObject.activeSelf)
+            if (PanelOpen(name))
             {
                 return true;
             }
         }
         return false;
+    }
+
+    static bool PanelOpen(string name)
+    {
+        GameObject canvas = GameObject.Find("Canvas");
+        Transform panel = canvas == null ? null : canvas.transform.Find(name);
+        return panel != null && panel.gameObject.activeSelf;
     }
 
     void Fire(Vector3 point)

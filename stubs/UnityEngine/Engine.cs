@@ -36,12 +36,9 @@ namespace UnityEngine
 		/// <summary>Starts afresh: no objects, no scene, empty PlayerPrefs, time at zero.</summary>
 		public static void Reset()
 		{
-			// What was there is gone: references kept by scripts' statics compare equal to null.
-			foreach (GameObject go in objects)
-			{
-				go.destroyed = true;
-				foreach (Component c in go.components) c.destroyed = true;
-			}
+			// What was there is gone, as when play stops: each script gets OnDisable and OnDestroy,
+			// and references kept by scripts' statics compare equal to null.
+			foreach (GameObject go in objects.Where(o => !o.destroyed && o.transform.parent == null).ToList()) DestroyNow(go);
 			objects = new List<GameObject>();
 			pendingAwake = null;
 			pendingDestroy = new List<(Object, float)>();

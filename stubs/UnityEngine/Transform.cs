@@ -79,7 +79,11 @@ namespace UnityEngine
 		}
 		public Transform root { get { Transform t = this; while (t.parentTransform != null) t = t.parentTransform; return t; } }
 		public int childCount { get { return this.children.Count; } }
-		public Transform GetChild(int index) { return this.children[index]; }
+		public Transform GetChild(int index)
+		{
+			if (index < 0 || index >= this.children.Count) throw new UnityException("Transform child out of bounds");
+			return this.children[index];
+		}
 		public int GetSiblingIndex() { return this.parentTransform == null ? 0 : this.parentTransform.children.IndexOf(this); }
 		public void SetSiblingIndex(int index)
 		{

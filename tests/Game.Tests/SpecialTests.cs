@@ -1,0 +1,129 @@
+using System.Linq;
+using InitScriptName;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class SpecialTests : GameScene
+{
+    public SpecialTests()
+    {
+        PlayerPrefs.SetInt("Lauched", 1);
+    }
+
+    static GameObject At(int row, int col)
+    {
+        return creatorBall.Instance.Cell(row, col).Busy;
+    }
+
+    static int Within(Vector3 center, float radius)
+    {
+        return creatorBall.Instance.GridBalls().Count(b => Vector2.Distance(b.transform.position, center) <= radius);
+    }
+
+    [Fact]
+    public void ADynamiteHitClearsAroundIt()
+    {
+        StartLevel(2);
+        GameObject dynamite = At(2, 5);
+        dynamite.GetComponent<ColorBallScript>().SetColor(BallColor.dynamite);
+        Vector3 center = dynamite.transform.position;
+        Assert.True(Within(center, 1f) > 3);
+        Shoot(0f, 3f);
+        Settle();
+        Assert.True(dynamite == null);
+        Assert.Equal(0, Within(center, 1f));
+    }
+
+    [Fact]
+    public void AFireBallPassesThroughAndStopsAtItsLimit()
+    {
+        StartLevel(2);
+        InitScript.Instance.SpendBoost(BoostType.FireBallBoost);
+        GameObject fire = Loaded;
+        Assert.True(fire.GetComponent<ball>().fireBall);
+        fire.GetComponent<ball>().fireBallLimit = 2;
+        GameObject first = At(2, 5), second = At(1, 5);
+        int before = creatorBall.Instance.GridBalls().Count;
+        Shoot(0f, 3f);
+        Settle();
+        // The first ball it meets burns; at the second it has reached its limit and stops.
+        Assert.True(first == null);
+        Assert.True(second != null);
+        Assert.True(fire == null);
+        Assert.Equal(before - 1, creatorBall.Instance.GridBalls().Count);
+    }
+
+    [Fact]
+    public void PoppedBallsFillTheLampOfTheirColour()
+    {
+        StartLevel(3);
+        Image red = GameObject.Find("Canvas/RedLamp/Fill").GetComponent<Image>();
+        Image blue = GameObject.Find("Canvas/BlueLamp/Fill").GetComponent<Image>();
+        GameObject[] reds = creatorBall.Instance.GridBalls().Where(b => b.tag == "red").Take(4).ToArray();
+        foreach (GameObject b in reds)
+        {
+            b.GetComponent<ball>().DestroySingle(b, 0f);
+        }
+        Assert.Equal(0.2f, red.fillAmount, 3);
+        Assert.Equal(0f, blue.fillAmount);
+    }
+
+    [Fact]
+    public void AFullLampPowersTheLoadedBallAndItsPowerActsOnTheHit()
+    {
+        StartLevel(2);
+        GameObject.Find("Canvas/RedLamp/Fill").GetComponent<Image>().fillAmount = 1f;
+        Engine.Frames(2);
+        Assert.True(Engine.ClickButton("Canvas/RedLamp/Use"));
+        GameObject shot = Loaded;
+        Assert.Equal(Powerups.FIRE, shot.GetComponent<ball>().PowerUp);
+        Assert.Equal(0f, GameObject.Find("Canvas/RedLamp/Fill").GetComponent<Image>().fillAmount);
+        Engine.Frames(120);
+        Vector3 hit = At(2, 5).transform.position;
+        Shoot(0f, 3f);
+        Settle();
+        // Fire burns every ball within 1.5 of the one hit.
+        Assert.Equal(0, Within(hit, 1.4f));
+    }
+
+    [Fact]
+    public void ALampNotFullOpensThePowerUpShopWhichSellsItForGems()
+    {
+        PlayerPrefs.SetInt("Gems", 50);
+        StartLevel(2);
+        Assert.True(Engine.ClickButton("Canvas/RedLamp/Plus"));
+        Assert.True(Open("PowerupsShop"));
+        Assert.Equal("20", GameObject.Find("Canvas/PowerupsShop/Image/BuyBoost/Price").GetComponent<Text>().text);
+        Assert.True(Engine.ClickButton("Canvas/PowerupsShop/Image/BuyBoost"));
+        Assert.Equal(30, InitScript.Gems);
+        Assert.Equal(1f, GameObject.Find("Canvas/RedLamp/Fill").GetComponent<Image>().fillAmount);
+        Assert.False(Open("PowerupsShop"));
+        Engine.Frames(2);
+        Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
+    }
+
+    [Fact]
+    public void ABoostBallBoughtWithGemsLoadsOntoTheLauncher()
+    {
+        PlayerPrefs.SetInt("Gems", 50);
+        StartLevel(2);
+        GameObject shop = GameObject.Find("Canvas").transform.Find("BoostShop").gameObject;
+        shop.GetComponent<BoostShop>().SetBoost(BoostType.ColorBallBoost);
+        Assert.True(Engine.ClickButton("Canvas/BoostShop/Image/BuyBoost"));
+        Assert.Equal(40, InitScript.Gems);
+        Assert.True(Loaded.GetComponent<ball>().colorBall);
+        Assert.False(shop.activeSelf);
+    }
+
+    [Fact]
+    public void ACrownStreakPlacesItsBoostersAtTheLevelStart()
+    {
+        PlayerPrefs.SetInt("crownNumber", 2);
+        StartLevel(2);
+        Engine.Seconds(4f);
+        Assert.Equal(1, GridBalls("ivy"));
+        Assert.Equal(1, GridBalls("lava"));
+        Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
+    }
+}
