@@ -115,7 +115,19 @@ public static class Scenes
         AnimationManager menu = menuPlay.GetComponent<AnimationManager>();
         Button(menuPlay, "Play", menu.PlayLevel);
         Button(menuPlay, "Close", menu.CloseMenu);
+        PreLevelBoosters(menuPlay);
         Shop(canvas.transform.Find("GemsShop").gameObject);
+        GameObject liveShop = canvas.transform.Find("LiveShop").gameObject;
+        AnimationManager lives = liveShop.AddComponent<AnimationManager>();
+        Button(liveShop, "BuyTwo", () => lives.BuyLives(2));
+        Button(liveShop, "BuyFive", () => lives.BuyLives(5));
+        InOutManager inOut = GameObject.Find("InOutManager").GetComponent<InOutManager>();
+        inOut.twolife = Make("TwoLives", liveShop);
+        inOut.fivelife = Make("FiveLives", liveShop);
+        Make("Timer", Make("time", Make("RewardGame", canvas))).transform.parent.parent.gameObject.SetActive(false);
+        Make("CrossPromoButton", canvas).SetActive(false);
+        Make("LuckyWheelMapButton", canvas).SetActive(false);
+        Make("mapCanvasManager", null, typeof(mapCanvasManager)).GetComponent<mapCanvasManager>().CampaignButton = Make("CampaignButton", canvas);
         Panel(canvas, "NewLevels");
         Make("LevelUnlockManager", null, typeof(LevelUnlockManager)).GetComponent<LevelUnlockManager>().newLevels = Label(canvas, "NewLevelsTimer");
         GameObject map = Make("LevelsMap", null, typeof(LevelsMap));
@@ -190,6 +202,41 @@ public static class Scenes
             GameObject pot = Border("Pot" + (i + 1), new Vector3(-2.4f + i * 2.4f, -6.2f, 0f), new Vector2(2.4f, 0.6f));
             pot.AddComponent<Pot>().label = Label(pot, "Label");
         }
+    }
+
+    /// <summary>
+    /// The play menu's boosters for the level's start: rocket, ivy and lava, each with its popup that
+    /// sells it for gems.
+    /// </summary>
+    static void PreLevelBoosters(GameObject menuPlay)
+    {
+        MenuPlayBoosters boosters = menuPlay.AddComponent<MenuPlayBoosters>();
+        string[] names = { "Rocket", "Ivy", "Lava" };
+        UnityAction[] opens = { boosters.openRocket, boosters.openIvy, boosters.openLava };
+        boosters.boosts = new GameObject[3];
+        boosters.locksBoosts = new GameObject[3];
+        boosters.checks = new GameObject[3];
+        boosters.plus = new GameObject[3];
+        boosters.boostCount = new GameObject[3];
+        boosters.buyBoostPop = new GameObject[3];
+        boosters.sellButton = new GameObject[3];
+        boosters.freeButton = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject boost = boosters.boosts[i] = Button(menuPlay, names[i], opens[i]).gameObject;
+            boosters.locksBoosts[i] = Make("Lock", boost);
+            boosters.checks[i] = Make("Check", boost);
+            boosters.plus[i] = Make("Plus", boost);
+            boosters.boostCount[i] = Make("Count", boost, typeof(Text));
+            boosters.checks[i].SetActive(false);
+            GameObject pop = boosters.buyBoostPop[i] = Make("Buy" + names[i], menuPlay);
+            boosters.sellButton[i] = Button(pop, "Sell", boosters.BuyBoost).gameObject;
+            boosters.freeButton[i] = Button(pop, "Free", boosters.FreeBuyBoost).gameObject;
+            boosters.freeButton[i].SetActive(false);
+            pop.SetActive(false);
+        }
+        boosters.boostTutoPopup = Make("BoostTutoPopup", menuPlay);
+        boosters.boostTutoPopup.SetActive(false);
     }
 
     /// <summary>

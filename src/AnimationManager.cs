@@ -31,6 +31,35 @@ public class AnimationManager : MonoBehaviour
         }
     }
 
+    /// <summary>The life shop's prices, in gems, of two lives and of a full five.</summary>
+    public int twoLivesPrice = 12;
+    public int fiveLivesPrice = 24;
+
+    /// <summary>
+    /// The life shop's buttons: two lives, or all five, for gems; the gem shop opens when the gems
+    /// are short.
+    /// </summary>
+    public void BuyLives(int lives)
+    {
+        int price = lives == 5 ? fiveLivesPrice : twoLivesPrice;
+        if (InitScript.Gems < price)
+        {
+            GameObject.Find("Canvas").transform.Find("GemsShop").gameObject.SetActive(true);
+            return;
+        }
+        InitScript.Instance.SpendGems(price);
+        if (lives == 5)
+        {
+            InitScript.Instance.Restore5Lifes();
+        }
+        else
+        {
+            InitScript.Instance.RestoreLifes();
+        }
+        InOutManager.instance.StartCoroutine(InOutManager.instance.LiveShop(lives));
+        CloseMenu();
+    }
+
     /// <summary>
     /// MenuPlay's Play: a life is spent, unless lives are unlimited, and the chosen level starts.
     /// Without a life the life shop opens instead.

@@ -36,6 +36,54 @@ public class MapTests : GameScene
     }
 
     [Fact]
+    public void APreLevelBoosterIsBoughtOnThePlayMenuAndPlacedAtTheLevelStart()
+    {
+        PlayerPrefs.SetInt("Gems", 100);
+        PlayerPrefs.SetInt("MenuPlayRocketTutorial", 1);
+        Returning(5);
+        Engine.Click(GameObject.Find("LevelsMap/Level2"));
+        Assert.True(Engine.ClickButton("Canvas/MenuPlay/Rocket"));
+        Assert.True(Engine.ClickButton("Canvas/MenuPlay/BuyRocket/Sell"));
+        Assert.Equal(70, InitScript.Gems);
+        Assert.Equal(1, PlayerPrefs.GetInt("RocketActive"));
+
+        Engine.ClickButton("Canvas/MenuPlay/Play");
+        Engine.Seconds(4f);
+        Assert.Equal("game", SceneManager.GetActiveScene().name);
+        Assert.Equal(1, GridBalls("light"));
+        Assert.Equal(0, PlayerPrefs.GetInt("rocketBoost"));
+    }
+
+    [Fact]
+    public void LivesAreBoughtWithGemsInTheLifeShop()
+    {
+        PlayerPrefs.SetInt("Gems", 30);
+        Returning(0);
+        GameObject.Find("Canvas").transform.Find("LiveShop").gameObject.SetActive(true);
+        Assert.True(Engine.ClickButton("Canvas/LiveShop/BuyFive"));
+        Assert.Equal(5, InitScript.Lifes);
+        Assert.Equal(6, InitScript.Gems);
+        Assert.False(Open("LiveShop"));
+        // Too few gems for more: the gem shop opens instead.
+        GameObject.Find("Canvas").transform.Find("LiveShop").gameObject.SetActive(true);
+        Engine.ClickButton("Canvas/LiveShop/BuyTwo");
+        Assert.Equal(6, InitScript.Gems);
+        Assert.True(Open("GemsShop"));
+    }
+
+    [Theory]
+    [InlineData(2, false, false)]
+    [InlineData(12, true, true)]
+    public void TheMapShowsItsButtonsByProgress(int lastOpened, bool campaign, bool wheel)
+    {
+        PlayerPrefs.SetInt("lastOpenedLevel", lastOpened);
+        SceneManager.LoadScene("map");
+        Engine.Frames(2);
+        Assert.Equal(campaign, GameObject.Find("Canvas").transform.Find("CampaignButton").gameObject.activeSelf);
+        Assert.Equal(wheel, GameObject.Find("Canvas").transform.Find("LuckyWheelMapButton").gameObject.activeSelf);
+    }
+
+    [Fact]
     public void ALockedLevelDoesNotOpen()
     {
         Returning(5);
