@@ -69,6 +69,12 @@ public static class Scenes
         return Make(name, parent, typeof(Text)).GetComponent<Text>();
     }
 
+    /// <summary>Sets a script's serialized field, private ones too, as the scene file would.</summary>
+    public static void Link(Component component, string field, object value)
+    {
+        component.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).SetValue(component, value);
+    }
+
     static GameObject Common(out GameObject canvas)
     {
         Make("SoundBase", null, typeof(SoundBase));
@@ -103,8 +109,6 @@ public static class Scenes
         Make("AdmostStart", null, typeof(AdmostStart));
         AnimationManager menu = Make("MainMenu", canvas, typeof(AnimationManager)).GetComponent<AnimationManager>();
         Button(menu.gameObject, "Play", menu.GoToMap);
-        GUIEvents facebook = Make("FaceBook", menu.gameObject, typeof(GUIEvents)).GetComponent<GUIEvents>();
-        Button(facebook.gameObject, "Login", facebook.FaceBookLogin);
     }
 
     static void Map()
@@ -125,6 +129,12 @@ public static class Scenes
         inOut.twolife = Make("TwoLives", liveShop);
         inOut.fivelife = Make("FiveLives", liveShop);
         Make("Timer", Make("time", Make("RewardGame", canvas))).transform.parent.parent.gameObject.SetActive(false);
+        FacebookMessagesHud hud = Make("FacebookMessages", canvas, typeof(FacebookMessagesHud)).GetComponent<FacebookMessagesHud>();
+        Link(hud, "_messageCountText", Label(hud.gameObject, "Count"));
+        Link(hud, "_notificationBreadCrumb", Make("BreadCrumb", hud.gameObject));
+        Link(hud, "_messagesDialog", Panel(canvas, "MessagesDialog", typeof(MessagesDialog)).GetComponent<MessagesDialog>());
+        Button(hud.gameObject, "Open", hud.OnFacebookMessagesButtonClicked);
+        Settings(canvas);
         Make("CrossPromoButton", canvas).SetActive(false);
         Make("LuckyWheelMapButton", canvas).SetActive(false);
         Make("mapCanvasManager", null, typeof(mapCanvasManager)).GetComponent<mapCanvasManager>().CampaignButton = Make("CampaignButton", canvas);
@@ -237,6 +247,26 @@ public static class Scenes
         }
         boosters.boostTutoPopup = Make("BoostTutoPopup", menuPlay);
         boosters.boostTutoPopup.SetActive(false);
+    }
+
+    /// <summary>
+    /// The settings menu: version and player id, music and sound, Facebook login and logout.
+    /// </summary>
+    static void Settings(GameObject canvas)
+    {
+        GameObject settings = Panel(canvas, "MenuSettings", typeof(Animator), typeof(MenuSettings), typeof(AudioSettingsUI));
+        GameObject content = Make("SettingsContent", Make("Image", settings));
+        GameObject support = Make("Support", content);
+        Label(support, "Version");
+        Label(support, "PlayfabId");
+        Make("Offs", Make("MusicOff", content));
+        Make("Off", Make("SoundOff", content));
+        MenuSettings menu = settings.GetComponent<MenuSettings>();
+        GUIEvents login = Make("FaceBook", content, typeof(GUIEvents)).GetComponent<GUIEvents>();
+        menu.LoginButton = Button(login.gameObject, "Login", login.FaceBookLogin).gameObject;
+        GUIEvents logout = Make("FaceBookLogout", content, typeof(GUIEvents)).GetComponent<GUIEvents>();
+        menu.LogOutButton = Button(logout.gameObject, "Logout", logout.FaceBookLogout).gameObject;
+        Button(canvas, "SettingsButton", menu.Settings);
     }
 
     /// <summary>

@@ -488,6 +488,7 @@ public class AccountManager
     }
     private void StartNewGame()
     {
+        if (_gotoGameCallback != null) { _gotoGameCallback(); }
     }
     private void ContinueExistingGame()
     {

@@ -56,9 +56,12 @@ public class FBLoginDeneme : MonoBehaviour
         InitScriptName.InitScript.profilePic = null;
     }
 
+    /// <summary>
+    /// After login the map (re)loads, showing the progress the account brought.
+    /// </summary>
     void GotoMap()
     {
-        if (SceneManager.GetActiveScene().name == "menu")
+        if (SceneManager.GetActiveScene().name != "game")
         {
             SceneManager.LoadScene("map");
         }

@@ -12,7 +12,7 @@ using UnityEngine;
 
 namespace PlayFab
 {
-	public enum PlayFabErrorCode { Unknown = 1, NotAuthenticated = 1074, AccountNotFound = 1001 }
+	public enum PlayFabErrorCode { Unknown = 1, ServiceUnavailable = 1123, NotAuthenticated = 1074, AccountNotFound = 1001 }
 
 	public class PlayFabError
 	{
@@ -31,6 +31,16 @@ namespace PlayFab
 		}
 
 		private static Player current;
+		/// <summary>The stand-in's own switch: false makes every call fail as with no connection.</summary>
+		public static bool Reachable = true;
+
+		private static bool Unreachable<T>(Action<T> onError, Func<T> error)
+		{
+			if (Reachable) return false;
+			if (onError != null) Engine.Later(() => onError(error()));
+			return true;
+		}
+		private static PlayFabError NoConnection() { return new PlayFabError { Error = PlayFabErrorCode.ServiceUnavailable, ErrorMessage = "Cannot reach the server" }; }
 		private static string Path { get { return Environment.GetEnvironmentVariable("PLAYFAB_DATA") ?? "playfab.json"; } }
 		private static List<Player> Load()
 		{
@@ -44,6 +54,7 @@ namespace PlayFab
 
 		private static bool Authenticated(Action<PlayFabError> onError)
 		{
+			if (Unreachable(onError, NoConnection)) return false;
 			if (current != null) return true;
 			PlayFabError error = new PlayFabError { Error = PlayFabErrorCode.NotAuthenticated, ErrorMessage = "Must be logged in to call this method" };
 			if (onError != null) Engine.Later(() => onError(error));
@@ -52,6 +63,7 @@ namespace PlayFab
 
 		public static void LoginWithFacebook(LoginWithFacebookRequest request, Action<LoginResult> resultCallback, Action<PlayFabError> errorCallback, object customData = null)
 		{
+			if (Unreachable(errorCallback, NoConnection)) return;
 			string facebookId = request.AccessToken != null && request.AccessToken.StartsWith("token-") ? request.AccessToken.Substring(6) : null;
 			List<Player> players = Load();
 			Player player = players.FirstOrDefault(p => p.FacebookId == facebookId);

@@ -19,11 +19,17 @@ public abstract class EngineTest : IDisposable
         Environment.SetEnvironmentVariable("GAME_PLAYERPREFS", Path.Combine(Folder, "prefs.json"));
         Environment.SetEnvironmentVariable("PLAYFAB_DATA", Path.Combine(Folder, "playfab.json"));
         Debug.Sink = null;
+        Facebook.Unity.FB.Reset();
+        PlayFab.PlayFabClientAPI.ForgetLogin();
+        PlayFab.PlayFabClientAPI.Reachable = true;
+        PlayFab.PlayFabClientAPI.FriendFacebookIds.Clear();
+        AMR.AMRSDK.Reset();
+        UnityEngine.Purchasing.Store.Pays = false;
         PlayerPrefs.Reload();
         Engine.Reset();
     }
 
-    public virtual void Dispose()
+    public void Dispose()
     {
         Directory.Delete(Folder, true);
     }

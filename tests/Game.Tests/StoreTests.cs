@@ -10,17 +10,10 @@ public class StoreTests : GameScene
     public StoreTests()
     {
         Purchaser.m_StoreController = null;
-        Store.Pays = false;
         PlayerPrefs.SetInt("Lauched", 1);
         PlayerPrefs.SetInt("FirstPlay", 5);
         SceneManager.LoadScene("map");
         Engine.Frames(5);
-    }
-
-    public override void Dispose()
-    {
-        Store.Pays = false;
-        base.Dispose();
     }
 
     [Fact]
