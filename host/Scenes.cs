@@ -106,9 +106,17 @@ public static class Scenes
     {
         GameObject canvas;
         Common(out canvas);
-        Make("AdmostStart", null, typeof(AdmostStart));
+        AdmostStart ads = Make("AdmostStart", null, typeof(AdmostStart)).GetComponent<AdmostStart>();
+        ads.adEvents.Add(new AdEvents { gameEvent = GameState.Win, adType = AdType.Interstitial, everyLevel = 2 });
+        ads.adEvents.Add(new AdEvents { gameEvent = GameState.GameOver, adType = AdType.Interstitial, everyLevel = 1 });
+        Make("Purchaser", null, typeof(Purchaser));
         AnimationManager menu = Make("MainMenu", canvas, typeof(AnimationManager)).GetComponent<AnimationManager>();
-        Button(menu.gameObject, "Play", menu.GoToMap);
+        GDPR gdpr = Make("GDPR", null, typeof(GDPR)).GetComponent<GDPR>();
+        gdpr.Admost = ads.gameObject;
+        gdpr.PlayBtn = Button(menu.gameObject, "Play", menu.GoToMap).gameObject;
+        gdpr.FacebookButton = Make("FaceBook", menu.gameObject);
+        gdpr.GDPRpop = Panel(canvas, "GDPR");
+        Button(gdpr.GDPRpop, "Accept", gdpr.AcceptConditions);
     }
 
     static void Map()

@@ -76,6 +76,31 @@ public class AdmostStart : MonoBehaviour
         AMRSDK.setOnInterstitialDismiss(OnInterstitialDismiss);
     }
 
+    /// <summary>
+    /// The interstitials the game shows: on which game event, every how many levels.
+    /// </summary>
+    public List<AdEvents> adEvents = new List<AdEvents>();
+
+    /// <summary>
+    /// Shows the interstitials scheduled for this game event on this level, unless ads were removed.
+    /// </summary>
+    public void CheckAdsEvents(GameState state)
+    {
+        if (PlayerPrefs.GetInt("remove_ads") == 5)
+        {
+            return;
+        }
+        foreach (AdEvents adEvent in adEvents)
+        {
+            if (adEvent.gameEvent == state && adEvent.adType == AdType.Interstitial && adEvent.everyLevel > 0
+                && PlayerPrefs.GetInt("OpenLevel") % adEvent.everyLevel == 0 && AMRSDK.isInterstitialReady())
+            {
+                AMRSDK.showInterstitial();
+                AMRSDK.loadInterstitial();
+            }
+        }
+    }
+
     public void GdprCondition()
     {
         Debug.Log("GDPR ADMOST OLAYI BURAYA");

@@ -303,6 +303,7 @@ public class mainscript : MonoBehaviour
         }
         PlayerPrefs.Save();
         SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.winGame);
+        CheckAds();
         Invoke("ShowMenuComplete", 1f);
     }
 
@@ -315,7 +316,20 @@ public class mainscript : MonoBehaviour
     {
         GamePlay.Instance.GameStatus = GameState.GameOver;
         SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.outOfMoves);
+        CheckAds();
         Invoke("ShowGameOver", 1f);
+    }
+
+    /// <summary>
+    /// The level's end is where the ads manager shows what it schedules.
+    /// </summary>
+    void CheckAds()
+    {
+        AdmostStart ads = FindObjectOfType<AdmostStart>();
+        if (ads != null)
+        {
+            ads.CheckAdsEvents(GamePlay.Instance.GameStatus);
+        }
     }
 
     /// <summary>

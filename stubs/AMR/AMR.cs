@@ -1,6 +1,7 @@
 // Stand-in for the AMR ad SDK, an ad service: loading makes an ad ready (its ready callback comes on
-// the next frame); showing a rewarded video calls show, complete and dismiss, in that order; an
-// interstitial calls show and dismiss; a shown ad is no longer ready until it is loaded again.
+// the next frame); showing a rewarded video calls show, complete and dismiss, in that order, on the
+// next frame, as the watched ad would; an interstitial calls show and dismiss; a shown ad is no longer
+// ready until it is loaded again.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -49,17 +50,14 @@ namespace AMR
 			if (!isRewardedVideoReady()) { videoFail?.Invoke("no fill"); return; }
 			videoLoaded = false;
 			RewardedShown++;
-			videoShow?.Invoke();
-			videoComplete?.Invoke();
-			videoDismiss?.Invoke();
+			Engine.Later(() => { videoShow?.Invoke(); videoComplete?.Invoke(); videoDismiss?.Invoke(); });
 		}
 		public static void showInterstitial()
 		{
 			if (!isInterstitialReady()) { interstitialFail?.Invoke("no fill"); return; }
 			interstitialLoaded = false;
 			InterstitialsShown++;
-			interstitialShow?.Invoke();
-			interstitialDismiss?.Invoke();
+			Engine.Later(() => { interstitialShow?.Invoke(); interstitialDismiss?.Invoke(); });
 		}
 
 		public static void setOnRewardedVideoReady(Action<string, double> a) { videoReady = a; }

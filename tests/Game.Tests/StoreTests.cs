@@ -25,6 +25,15 @@ public class StoreTests : GameScene
     }
 
     [Fact]
+    public void TheShopShowsTheVariantOfTheBuyersTier()
+    {
+        PlayerPrefs.SetInt("buyer", 2);
+        GameObject.Find("Canvas").transform.Find("GemsShop").gameObject.SetActive(true);
+        Assert.True(GameObject.Find("Canvas/GemsShop/Shop3") != null);
+        Assert.True(GameObject.Find("Canvas/GemsShop/Shop1") == null);
+    }
+
+    [Fact]
     public void AnUnpaidPurchaseGivesNothingAndAPaidOneGivesThePackOnce()
     {
         GameObject.Find("Canvas").transform.Find("GemsShop").gameObject.SetActive(true);

@@ -1,0 +1,69 @@
+using AMR;
+using InitScriptName;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class AdsTests : GameScene
+{
+    public AdsTests()
+    {
+        Purchaser.m_StoreController = null;
+        PlayerPrefs.SetInt("Lauched", 1);
+        PlayerPrefs.SetInt("FirstPlay", 5);
+        SceneManager.LoadScene("menu");
+        Engine.Frames(5);
+    }
+
+    [Fact]
+    public void GdprConsentIsPassedToTheAdNetwork()
+    {
+        Engine.Seconds(1.5f);
+        Assert.Equal("1", AMRSDK.Config.UserConsent);
+        Assert.Equal("1", AMRSDK.Config.SubjectToGDPR);
+        Assert.Equal(5, PlayerPrefs.GetInt("gdpr"));
+        Assert.True(GameObject.Find("Canvas/MainMenu/Play") != null);
+    }
+
+    [Fact]
+    public void AWatchedRewardedVideoPaysItsRewardOnce()
+    {
+        Engine.Seconds(1.5f);
+        Assert.True(Engine.ClickButton("Canvas/MainMenu/Play"));
+        Engine.Frames(5);
+        GameObject shop = GameObject.Find("Canvas").transform.Find("GemsShop").gameObject;
+        shop.SetActive(true);
+        Assert.True(AMRSDK.isRewardedVideoReady());
+        shop.GetComponent<ShopConditions>().ShowRewarded();
+        Engine.Seconds(3f);
+        Assert.Equal(1, InitScript.Gems);
+        Assert.Equal(1, AMRSDK.RewardedShown);
+    }
+
+    [Fact]
+    public void InterstitialsShowBetweenLevelsAsScheduledAndNotAfterAdsWereRemoved()
+    {
+        // Scheduled: a win on every second level, and every game over.
+        StartLevel(1);
+        Shoot(0f, 3f);
+        Settle();
+        Assert.Equal(GameState.Win, GamePlay.Instance.GameStatus);
+        Assert.Equal(0, AMRSDK.InterstitialsShown);
+
+        StartLevel(2);
+        LevelData.LimitAmount = 1;
+        Shoot(0f, 3f);
+        Settle();
+        Assert.Equal(GameState.GameOver, GamePlay.Instance.GameStatus);
+        Assert.Equal(1, AMRSDK.InterstitialsShown);
+
+        PlayerPrefs.SetInt("remove_ads", 5);
+        StartLevel(2);
+        LevelData.LimitAmount = 1;
+        Shoot(0f, 3f);
+        Settle();
+        Assert.Equal(GameState.GameOver, GamePlay.Instance.GameStatus);
+        Assert.Equal(1, AMRSDK.InterstitialsShown);
+    }
+}
