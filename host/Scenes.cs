@@ -173,10 +173,11 @@ public static class Scenes
                 Button(panel, "Retry", menu.RetryLevel);
             }
         }
-        foreach (string name in new string[] { "OutOfMoves", "PreTutorial", "MenuSettings", "Quit", "GameTutorial", "LevelCleared" })
+        foreach (string name in new string[] { "OutOfMoves", "MenuSettings", "Quit", "GameTutorial", "LevelCleared" })
         {
             Panel(canvas, name);
         }
+        GameObject dynamite = Make("Dynamite", Panel(canvas, "PreTutorial"));
 
         Lamps(canvas);
         Boosts(canvas);
@@ -189,6 +190,7 @@ public static class Scenes
 
         GameObject meshes = Make("-Meshes", null);
         GameObject balls = Make("-Ball", meshes, typeof(RewardedBoost), typeof(CrownBoostIvy), typeof(CrownBoostLava), typeof(CrownBoostRocket));
+        Button(dynamite, "Watch", balls.GetComponent<RewardedBoost>().RewardedShow);
         creatorBall creator = Make("creatorBall", null, typeof(creatorBall)).GetComponent<creatorBall>();
         creator.ball = Resources.Load<GameObject>("Prefabs/ball");
         creator.Meshes = meshes;

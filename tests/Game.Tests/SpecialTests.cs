@@ -1,6 +1,7 @@
 using System.Linq;
 using InitScriptName;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -114,6 +115,20 @@ public class SpecialTests : GameScene
         Assert.Equal(40, InitScript.Gems);
         Assert.True(Loaded.GetComponent<ball>().colorBall);
         Assert.False(shop.activeSelf);
+    }
+
+    [Fact]
+    public void AWatchedAdPlacesTheRewardedDynamite()
+    {
+        SceneManager.LoadScene("menu");
+        Engine.Frames(5);
+        StartLevel(2);
+        GameObject.Find("Canvas").transform.Find("PreTutorial").gameObject.SetActive(true);
+        Assert.True(Engine.ClickButton("Canvas/PreTutorial/Dynamite/Watch"));
+        Engine.Seconds(4f);
+        Assert.Equal(1, creatorBall.Instance.GridBalls().Count(b => b.tag.StartsWith("Bomb")));
+        Assert.False(Open("PreTutorial"));
+        Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
     }
 
     [Fact]
