@@ -18,7 +18,8 @@ public static class Program
         Debug.Sink = line => { if (Environment.GetEnvironmentVariable("GAME_LOG") != null) Console.Error.WriteLine(line); };
         Scenes.Register();
         SceneManager.LoadScene("menu");
-        Engine.Frames(FramesPerAction);
+        // The menu asks for consent to ads a second after it starts.
+        Engine.Frames(3 * FramesPerAction);
         Print();
         string line;
         while ((line = Console.ReadLine()) != null)

@@ -143,6 +143,7 @@ public static class Scenes
         Link(hud, "_messagesDialog", Panel(canvas, "MessagesDialog", typeof(MessagesDialog)).GetComponent<MessagesDialog>());
         Button(hud.gameObject, "Open", hud.OnFacebookMessagesButtonClicked);
         Settings(canvas);
+        DailyReward(canvas);
         Make("CrossPromoButton", canvas).SetActive(false);
         Make("LuckyWheelMapButton", canvas).SetActive(false);
         Make("mapCanvasManager", null, typeof(mapCanvasManager)).GetComponent<mapCanvasManager>().CampaignButton = Make("CampaignButton", canvas);
@@ -257,6 +258,53 @@ public static class Scenes
         }
         boosters.boostTutoPopup = Make("BoostTutoPopup", menuPlay);
         boosters.boostTutoPopup.SetActive(false);
+    }
+
+    /// <summary>
+    /// The daily reward: three cards to pick one from, each showing its prize.
+    /// </summary>
+    static void DailyReward(GameObject canvas)
+    {
+        GameObject panel = Panel(canvas, "DailyReward", typeof(DailyRewardManager));
+        DailyRewardManager manager = panel.GetComponent<DailyRewardManager>();
+        GameObject[] prizes = new GameObject[4];
+        string[] names = { "CoinImage", "FireballImage", "ColorballImage", "LifeImage" };
+        for (int i = 0; i < 4; i++)
+        {
+            prizes[i] = Make(names[i], panel);
+            Make("Icon", prizes[i], typeof(Image));
+            Label(Make("Label", prizes[i]), "Count");
+            prizes[i].SetActive(false);
+        }
+        manager.coinImage = prizes[0];
+        manager.fireballImage = prizes[1];
+        manager.colorballImage = prizes[2];
+        manager.lifeImage = prizes[3];
+        GameObject cards = Make("Cards", panel, typeof(Animation));
+        manager.buttons = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject card = Make("Card" + (i + 1), cards, typeof(Image), typeof(Button), typeof(DailyRewardButton));
+            DailyRewardButton button = card.GetComponent<DailyRewardButton>();
+            card.GetComponent<Button>().onClick.AddListener(button.rewardChosen);
+            Make("Highlight", card);
+            button.lockImage = Make("Lock", card, typeof(Animation));
+            button.rewardImage = Make("RewardImage", card, typeof(Image));
+            Make("Selected", button.rewardImage).SetActive(false);
+            GameObject icon = Make("Icon", button.rewardImage, typeof(Animation));
+            Make("Back", icon, typeof(Image));
+            Make("Front", icon, typeof(Image));
+            button.rewardImage.SetActive(false);
+            button.back = Make("Back", card);
+            button.back.SetActive(false);
+            Make("Done", card).SetActive(false);
+            manager.buttons[i] = card;
+        }
+        manager.claimButton = Button(panel, "ClaimButton", manager.claimReward).gameObject;
+        manager.claimButton.SetActive(false);
+        Make("ComeAgain", panel).SetActive(false);
+        Make("Claim", panel);
+        Button(panel, "Continue", manager.openMenuPlay).gameObject.SetActive(false);
     }
 
     /// <summary>

@@ -24,6 +24,9 @@ public class mapCanvasManager : MonoBehaviour {
 		// Runs before the RG_number updates below, so the campaign button depends only on the
 		// level.
 		CampaignButtonOpen();
+		// The daily reward is offered on the map once a day.
+		GameObject dailyReward = GameObject.Find("Canvas").transform.Find("DailyReward").gameObject;
+		dailyReward.SetActive(dailyReward.GetComponent<DailyRewardManager>().isDailyRewardAvailable());
 
         Debug.Log("FB " + PlayerPrefs.GetInt("FirstPlay"));
       

@@ -26,6 +26,7 @@ public class AccountTests : GameScene
         Engine.Reset();
         FB.Reset();
         PlayFabClientAPI.ForgetLogin();
+        ClaimedToday();
     }
 
     [Fact]

@@ -10,6 +10,13 @@ public abstract class GameScene : EngineTest
     protected GameScene()
     {
         Scenes.Register();
+        ClaimedToday();
+    }
+
+    /// <summary>The daily reward was taken today, so the map does not offer it.</summary>
+    protected static void ClaimedToday()
+    {
+        PlayerPrefs.SetString("LastRewardTime", System.DateTime.Now.ToString("O"));
     }
 
     /// <summary>Loads the game scene at a level and runs frames until the launcher is loaded.</summary>
