@@ -106,6 +106,7 @@ public static class Scenes
     {
         GameObject canvas;
         Common(out canvas);
+        MainCamera();
         AdmostStart ads = Make("AdmostStart", null, typeof(AdmostStart)).GetComponent<AdmostStart>();
         ads.adEvents.Add(new AdEvents { gameEvent = GameState.Win, adType = AdType.Interstitial, everyLevel = 2 });
         ads.adEvents.Add(new AdEvents { gameEvent = GameState.GameOver, adType = AdType.Interstitial, everyLevel = 1 });
@@ -119,10 +120,20 @@ public static class Scenes
         Button(gdpr.GDPRpop, "Accept", gdpr.AcceptConditions);
     }
 
+    static GameObject MainCamera()
+    {
+        GameObject camera = Make("Main Camera", null, typeof(Camera));
+        camera.tag = "MainCamera";
+        camera.transform.position = new Vector3(0, 0, -10);
+        camera.GetComponent<Camera>().orthographicSize = CameraSize;
+        return camera;
+    }
+
     static void Map()
     {
         GameObject canvas;
         Common(out canvas);
+        MainCamera();
         GameObject menuPlay = Panel(canvas, "MenuPlay", typeof(AnimationManager));
         AnimationManager menu = menuPlay.GetComponent<AnimationManager>();
         Button(menuPlay, "Play", menu.PlayLevel);
@@ -144,6 +155,7 @@ public static class Scenes
         Button(hud.gameObject, "Open", hud.OnFacebookMessagesButtonClicked);
         Settings(canvas);
         DailyReward(canvas);
+        Chests(canvas, inOut);
         Make("CrossPromoButton", canvas).SetActive(false);
         Make("LuckyWheelMapButton", canvas).SetActive(false);
         Make("mapCanvasManager", null, typeof(mapCanvasManager)).GetComponent<mapCanvasManager>().CampaignButton = Make("CampaignButton", canvas);
@@ -183,10 +195,8 @@ public static class Scenes
         Lamps(canvas);
         Boosts(canvas);
 
-        GameObject cameraObject = Make("Main Camera", null, typeof(Camera), typeof(mainscript));
-        cameraObject.tag = "MainCamera";
-        cameraObject.transform.position = new Vector3(0, 0, -10);
-        cameraObject.GetComponent<Camera>().orthographicSize = CameraSize;
+        GameObject cameraObject = MainCamera();
+        cameraObject.AddComponent<mainscript>();
         Make("Change", cameraObject).SetActive(false);
 
         GameObject meshes = Make("-Meshes", null);
@@ -258,6 +268,99 @@ public static class Scenes
         }
         boosters.boostTutoPopup = Make("BoostTutoPopup", menuPlay);
         boosters.boostTutoPopup.SetActive(false);
+    }
+
+    /// <summary>
+    /// The chests: the claim screen that opens them, the map's level chest, the star box and the
+    /// lucky wheel with its big chest.
+    /// </summary>
+    static void Chests(GameObject canvas, InOutManager inOut)
+    {
+        // The in-out animations' objects, each with a count label.
+        foreach (System.Reflection.FieldInfo field in typeof(InOutManager).GetFields())
+        {
+            if (field.FieldType == typeof(GameObject) && field.GetValue(inOut) == null)
+            {
+                GameObject placeholder = Make(field.Name, inOut.gameObject);
+                Label(placeholder, "Count");
+                placeholder.SetActive(false);
+                field.SetValue(inOut, placeholder);
+            }
+        }
+        GameObject claim = Panel(canvas, "Claimscreen", typeof(ChestGift), typeof(Animation));
+        ChestGift gift = claim.GetComponent<ChestGift>();
+        Button(claim, "Button", gift.openChest);
+        Button(claim, "Button_claim", gift.Claim);
+        GameObject chest = Make("Chest", claim);
+        Make("Chest_opened", chest).SetActive(false);
+        Make("Chest_closed", chest);
+        Make("StarBank_opened", Make("LevelBox", claim)).SetActive(false);
+        Make("LevelBoxOpened", Make("StarBox", claim)).SetActive(false);
+        gift.reward1 = new GameObject[5];
+        gift.reward2 = new GameObject[5];
+        for (int i = 0; i < 5; i++)
+        {
+            gift.reward1[i] = Make("Reward1_" + i, claim);
+            gift.reward2[i] = Make("Reward2_" + i, claim);
+        }
+        gift.levelBoxChest = Make("LevelBoxChest", claim);
+        gift.starBankChest = Make("StarBankChest", claim);
+        gift.luckySpinChest = Make("LuckySpinChest", claim);
+        foreach (GameObject box in new GameObject[] { gift.levelBoxChest, gift.starBankChest, gift.luckySpinChest })
+        {
+            Make("Closed", box);
+            Make("Opened", box).SetActive(false);
+            box.SetActive(false);
+        }
+        Label(Make("Image", Panel(canvas, "LevelBoxPopup")), "Text");
+
+        LevelChestManager levelChest = Make("LevelChest", canvas, typeof(LevelChestManager)).GetComponent<LevelChestManager>();
+        levelChest.levelNumbers = new int[] { 5, 10, 20, 30, 40 };
+        levelChest.tutorial = Make("Tutorial", levelChest.gameObject);
+        levelChest.tutorial2 = Make("Tutorial2", levelChest.gameObject);
+        levelChest.tutorial.SetActive(false);
+        levelChest.tutorial2.SetActive(false);
+        levelChest.openButton = Button(levelChest.gameObject, "Open", levelChest.openChest).gameObject;
+        levelChest.closeButton = Make("Closed", levelChest.gameObject);
+        for (int i = 0; i < 4; i++)
+        {
+            Make("Part" + i, levelChest.closeButton);
+        }
+        Label(levelChest.closeButton, "WhiteText");
+        levelChest.levelNumber = Label(levelChest.gameObject, "LevelNumber");
+        levelChest.localizedPopupText = Label(levelChest.gameObject, "PopupText");
+        levelChest.localizedButtonText = Label(levelChest.gameObject, "ButtonText");
+        levelChest.localizedTutoText = Label(levelChest.gameObject, "TutoText");
+        Make("ChestMap", null, typeof(ChestMap));
+
+        StarBoxManager starBox = Make("StarBox", canvas, typeof(StarBoxManager)).GetComponent<StarBoxManager>();
+        starBox.tutorial = Make("Tutorial", starBox.gameObject);
+        starBox.tutorial2 = Make("Tutorial2", starBox.gameObject);
+        starBox.tutorial.SetActive(false);
+        starBox.tutorial2.SetActive(false);
+        starBox.openButton = Button(starBox.gameObject, "Open", starBox.openBox).gameObject;
+        starBox.closeButton = Make("Closed", starBox.gameObject);
+        starBox.starCount = Label(starBox.gameObject, "Count");
+
+        GameObject wheel = canvas.transform.Find("LuckyWheelPopUp").gameObject;
+        DailyRewardsInterface wheelUI = wheel.AddComponent<DailyRewardsInterface>();
+        wheelUI.wheel = Make("Wheel", wheel).transform;
+        Button(wheel, "Spin", wheelUI.SpinWithAd);
+        DailyRewards rewards = Make("DailyRewards", canvas, typeof(DailyRewards)).GetComponent<DailyRewards>();
+        rewards.barCount = new GameObject[5];
+        for (int i = 0; i < 5; i++)
+        {
+            rewards.barCount[i] = Make("Bar" + i, wheel);
+            rewards.barCount[i].SetActive(false);
+        }
+        rewards.BigReward = Make("BigReward", wheel);
+        rewards.LuckyWheelTutorial = Make("LuckyWheelTutorial", wheel);
+        rewards.FirsTimeText = Make("FirstTimeText", wheel);
+        rewards.DailyRewardMap = Make("DailyRewardMap", canvas);
+        foreach (GameObject go in new GameObject[] { rewards.BigReward, rewards.LuckyWheelTutorial, rewards.FirsTimeText })
+        {
+            go.SetActive(false);
+        }
     }
 
     /// <summary>

@@ -35,6 +35,18 @@ public class DailyRewardsInterface : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The spin button: a rewarded ad is shown, and when it has been watched the wheel turns.
+    /// </summary>
+    public void SpinWithAd()
+    {
+        if (!isSpinning && AMR.AMRSDK.isRewardedVideoReady())
+        {
+            PlayerPrefs.SetInt("RewardedVideoAwards", 4);
+            AMR.AMRSDK.showRewardedVideo();
+        }
+    }
+
     public void TurnWheel(bool isFree)
     {
         if (!isSpinning)

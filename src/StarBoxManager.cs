@@ -25,9 +25,16 @@ public class StarBoxManager : MonoBehaviour
         instance = this;
     }
 
+    /// <summary>
+    /// Back on the map after a win, the stars won fly into the box.
+    /// </summary>
     void Start()
     {
         updateButton();
+        if (lastEarnedStars > 0)
+        {
+            InOutManager.instance.starBoxAnim(PlayerPrefs.GetInt("OpenLevel"), lastEarnedStars);
+        }
     }
 
     /// <summary>
@@ -51,7 +58,7 @@ public class StarBoxManager : MonoBehaviour
             PlayerPrefs.SetInt("StarBoxCount", PlayerPrefs.GetInt("StarBoxCount") - starsToOpen);
             PlayerPrefs.Save();
             SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.starBox);
-            ChestMap.instance.OpenChestGift(0, 0, 0, 0, 0);
+            ChestMap.instance.OpenStarBox();
             tutorial2.SetActive(false);
         }
         updateButton();

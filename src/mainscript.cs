@@ -298,6 +298,10 @@ public class mainscript : MonoBehaviour
         else
         {
             AccountManager.Instance.SetStarCountByLevel(currentLevel, Mathf.Max(AccountManager.Instance.GetStarCountByLevel(currentLevel), stars));
+            // The stars won go to the star box, and the win adds a crown to the streak.
+            StarBoxManager.lastEarnedStars = stars;
+            PlayerPrefs.SetInt("StarBoxCount", PlayerPrefs.GetInt("StarBoxCount") + stars);
+            PlayerPrefs.SetInt("crownNumber", Mathf.Min(PlayerPrefs.GetInt("crownNumber") + 1, 4));
             PlayerPrefs.SetInt("Score" + currentLevel, Mathf.Max(PlayerPrefs.GetInt("Score" + currentLevel), Score));
             PlayerPrefs.SetInt(AccountManager.PLAYER_LAST_OPENED_LEVEL_KEY, Mathf.Max(PlayerPrefs.GetInt(AccountManager.PLAYER_LAST_OPENED_LEVEL_KEY), currentLevel + 1));
         }
@@ -315,6 +319,8 @@ public class mainscript : MonoBehaviour
     void GameOver()
     {
         GamePlay.Instance.GameStatus = GameState.GameOver;
+        // A lost level ends the crown streak.
+        PlayerPrefs.SetInt("crownNumber", 0);
         SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.outOfMoves);
         CheckAds();
         Invoke("ShowGameOver", 1f);

@@ -37,4 +37,87 @@ public class RewardTests : GameScene
         Map();
         Assert.True(Open("DailyReward"));
     }
+
+    void OpenTheChest()
+    {
+        Assert.True(Open("Claimscreen"), string.Join("\n", Engine.Errors) + GameObject.FindWithTag("UI"));
+        Assert.True(Engine.ClickButton("Canvas/Claimscreen/Button"));
+        Engine.Seconds(2f);
+        Assert.True(Engine.ClickButton("Canvas/Claimscreen/Button_claim"));
+    }
+
+    [Fact]
+    public void TheMapChestOpensAtItsLevelAndGivesItsPrizeOnce()
+    {
+        ClaimedToday();
+        PlayerPrefs.SetInt("lastOpenedLevel", 2);
+        Map();
+        // Not yet at level 5: the chest only says where it opens.
+        Engine.Click(GameObject.Find("ChestMap"));
+        Assert.True(Open("LevelBoxPopup"));
+        Assert.False(Open("Claimscreen"));
+
+        PlayerPrefs.SetInt("lastOpenedLevel", 4);
+        Map();
+        Engine.Click(GameObject.Find("ChestMap"));
+        OpenTheChest();
+        Assert.True(InitScript.Gems > 0);
+        Assert.False(Open("Claimscreen"));
+    }
+
+    [Fact]
+    public void TheStarBoxFillsWithTheStarsWonAndOpensAtTwenty()
+    {
+        ClaimedToday();
+        PlayerPrefs.SetInt("StarBoxCount", 19);
+        StartLevel(1);
+        Shoot(0f, 3f);
+        Settle();
+        Assert.True(PlayerPrefs.GetInt("StarBoxCount") >= 20);
+        Engine.ClickButton("Canvas/MenuComplete/Map");
+        Engine.Seconds(3f);
+        Assert.True(0 == StarBoxManager.lastEarnedStars, string.Join("\n", Engine.Errors));
+        Assert.True(Engine.ClickButton("Canvas/StarBox/Open"));
+        Assert.True(PlayerPrefs.GetInt("StarBoxCount") < 20);
+        OpenTheChest();
+        Assert.True(InitScript.Gems > 0);
+    }
+
+    [Fact]
+    public void TheWheelTurnsAfterARewardedAdAndFiveSpinsOpenTheBigChest()
+    {
+        ClaimedToday();
+        SceneManager.LoadScene("menu");
+        Engine.Seconds(1.5f);
+        Engine.ClickButton("Canvas/MainMenu/Play");
+        Engine.Frames(3);
+        GameObject.Find("Canvas").transform.Find("LuckyWheelPopUp").gameObject.SetActive(true);
+        Assert.True(Engine.ClickButton("Canvas/LuckyWheelPopUp/Spin"));
+        Engine.Seconds(5f);
+        Assert.True(InitScript.Gems > 0 || InitScript.Instance.LifesUnlimited == 1);
+        Assert.Equal(1, PlayerPrefs.GetInt("countDaily"));
+        Assert.True(GameObject.Find("Canvas/LuckyWheelPopUp/Bar0") != null);
+
+        PlayerPrefs.SetInt("countDaily", 4);
+        Engine.Seconds(1f);
+        Assert.True(Engine.ClickButton("Canvas/LuckyWheelPopUp/Spin"));
+        Engine.Seconds(5f);
+        Assert.Equal(0, PlayerPrefs.GetInt("countDaily"));
+        Assert.True(Open("Claimscreen"));
+    }
+
+    [Fact]
+    public void TheCrownStreakCountsAWinAndEndsOnALoss()
+    {
+        ClaimedToday();
+        StartLevel(1);
+        Shoot(0f, 3f);
+        Settle();
+        Assert.Equal(1, PlayerPrefs.GetInt("crownNumber"));
+        StartLevel(2);
+        LevelData.LimitAmount = 1;
+        Shoot(0f, 3f);
+        Settle();
+        Assert.Equal(0, PlayerPrefs.GetInt("crownNumber"));
+    }
 }
