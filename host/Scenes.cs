@@ -117,6 +117,17 @@ public static class Scenes
         gdpr.PlayBtn = Button(menu.gameObject, "Play", menu.GoToMap).gameObject;
         gdpr.FacebookButton = Make("FaceBook", menu.gameObject);
         gdpr.GDPRpop = Panel(canvas, "GDPR");
+        Placeholders(Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>());
+        // The back key's exit dialog, with its rewarded ad.
+        Make("neversleep", null, typeof(neversleep));
+        GameObject exit = Panel(canvas, "Exit", typeof(neversleep));
+        neversleep exitDialog = exit.GetComponent<neversleep>();
+        GameObject exitImage = Make("Image", exit);
+        Button(exitImage, "Reward", exitDialog.ShowRewarded);
+        Make("RewardOff", exitImage);
+        Button(exitImage, "Close", exitDialog.Close);
+        Button(exitImage, "Quit", exitDialog.CloseApp);
+        Panel(canvas, "tutofacebok");
         Button(gdpr.GDPRpop, "Accept", gdpr.AcceptConditions);
     }
 
@@ -186,10 +197,12 @@ public static class Scenes
                 Button(panel, "Retry", menu.RetryLevel);
             }
         }
-        foreach (string name in new string[] { "OutOfMoves", "MenuSettings", "Quit", "GameTutorial", "LevelCleared" })
+        foreach (string name in new string[] { "OutOfMoves", "MenuSettings", "Quit", "LevelCleared" })
         {
             Panel(canvas, name);
         }
+        Make("Settings", canvas);
+        Tutorial(canvas);
         GameObject dynamite = Make("Dynamite", Panel(canvas, "PreTutorial"));
 
         Lamps(canvas);
@@ -271,12 +284,10 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The chests: the claim screen that opens them, the map's level chest, the star box and the
-    /// lucky wheel with its big chest.
+    /// The in-out animations' objects not set yet, each with a count label.
     /// </summary>
-    static void Chests(GameObject canvas, InOutManager inOut)
+    static InOutManager Placeholders(InOutManager inOut)
     {
-        // The in-out animations' objects, each with a count label.
         foreach (System.Reflection.FieldInfo field in typeof(InOutManager).GetFields())
         {
             if (field.FieldType == typeof(GameObject) && field.GetValue(inOut) == null)
@@ -287,6 +298,16 @@ public static class Scenes
                 field.SetValue(inOut, placeholder);
             }
         }
+        return inOut;
+    }
+
+    /// <summary>
+    /// The chests: the claim screen that opens them, the map's level chest, the star box and the
+    /// lucky wheel with its big chest.
+    /// </summary>
+    static void Chests(GameObject canvas, InOutManager inOut)
+    {
+        Placeholders(inOut);
         GameObject claim = Panel(canvas, "Claimscreen", typeof(ChestGift), typeof(Animation));
         ChestGift gift = claim.GetComponent<ChestGift>();
         Button(claim, "Button", gift.openChest);
@@ -468,6 +489,34 @@ public static class Scenes
         inOut.starBar = Make("StarBar", gemsShop.transform.parent.gameObject);
         inOut.starBox = Make("StarBox", gemsShop.transform.parent.gameObject);
         Make("Purchaser", null, typeof(Purchaser));
+    }
+
+    /// <summary>
+    /// The level tutorials: popups, target hints, animations and masks, each a numbered set.
+    /// </summary>
+    static void Tutorial(GameObject canvas)
+    {
+        GameTutorial tutorial = Panel(canvas, "GameTutorial", typeof(GameTutorial)).GetComponent<GameTutorial>();
+        GameObject[] Set(string name, int count, out GameObject container)
+        {
+            container = Make(name, tutorial.gameObject);
+            GameObject[] items = new GameObject[count];
+            for (int i = 0; i < count; i++)
+            {
+                items[i] = Make(name + i, container);
+                for (int j = 0; j < 7; j++)
+                {
+                    Make("Part" + j, items[i]);
+                }
+                items[i].SetActive(false);
+            }
+            container.SetActive(false);
+            return items;
+        }
+        tutorial.PopupTutorial = Set("Popup", 10, out tutorial.Popup);
+        tutorial.TargetTutorial = Set("Target", 10, out tutorial.Target);
+        tutorial.AnimTutorial = Set("Anim", 10, out tutorial.Anim);
+        tutorial.MaskTutorial = Set("Mask", 13, out tutorial.Mask);
     }
 
     /// <summary>

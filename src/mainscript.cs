@@ -76,8 +76,17 @@ public class mainscript : MonoBehaviour
             }
         }
         GetColorsInGame();
-        GamePlay.Instance.GameStatus = GameState.Play;
+        // The launcher starts loaded; after each shot its slots refill in Play.
+        boxCatapult.GetComponent<Grid>().Busy = createFirstBall(boxCatapult.transform.position);
+        boxSecond.GetComponent<Grid>().Busy = createFirstBall(boxSecond.transform.position);
+        if (BoostVariables.ExtraSwitchBallsBoost)
+        {
+            boxFirst.GetComponent<Grid>().Busy = createFirstBall(boxFirst.transform.position);
+        }
+        GamePlay.Instance.GameStatus = GameState.Playing;
         PlaceBoosters();
+        // The level's tutorial, if it has one, shows at its start.
+        GameObject.Find("Canvas").transform.Find("GameTutorial").gameObject.SetActive(true);
     }
 
     /// <summary>

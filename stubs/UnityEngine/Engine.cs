@@ -375,7 +375,9 @@ namespace UnityEngine
 						Call(m, "Start");
 					}
 				}
-				foreach (MonoBehaviour m in Live()) if (m.started && m.enabled && m.gameObject.activeInHierarchy) Call(m, "Update");
+				// A script activated during this Update gets its first Update next frame.
+				foreach (MonoBehaviour m in Live().Where(m => m.started && m.enabled && m.gameObject.activeInHierarchy).ToList())
+					if (m.enabled && m.gameObject.activeInHierarchy) Call(m, "Update");
 				RunInvokes();
 				ResumeCoroutines(YieldPhase.Update);
 				foreach (MonoBehaviour m in Live()) if (m.started && m.enabled && m.gameObject.activeInHierarchy) Call(m, "LateUpdate");

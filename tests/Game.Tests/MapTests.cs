@@ -146,6 +146,29 @@ public class MapTests : GameScene
     }
 
     [Fact]
+    public void TheBackKeyInTheMenuOpensTheExitDialogWhichQuitsOrPaysForAnAd()
+    {
+        SceneManager.LoadScene("menu");
+        Engine.Seconds(1.5f);
+        Engine.PressKey(KeyCode.Escape);
+        Assert.True(Open("Exit"));
+        Engine.PressKey(KeyCode.Escape);
+        Assert.False(Open("Exit"));
+
+        Engine.PressKey(KeyCode.Escape);
+        Assert.True(Engine.ClickButton("Canvas/Exit/Image/Reward"));
+        Engine.Seconds(3f);
+        Assert.Equal(1, PlayerPrefs.GetInt("Gems"));
+        Assert.Equal("map", SceneManager.GetActiveScene().name);
+
+        SceneManager.LoadScene("menu");
+        Engine.Frames(2);
+        Engine.PressKey(KeyCode.Escape);
+        Assert.True(Engine.ClickButton("Canvas/Exit/Image/Quit"));
+        Assert.True(Application.QuitRequested);
+    }
+
+    [Fact]
     public void TheBackKeyClosesTheTopPopup()
     {
         Returning(5);

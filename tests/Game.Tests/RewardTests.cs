@@ -40,7 +40,7 @@ public class RewardTests : GameScene
 
     void OpenTheChest()
     {
-        Assert.True(Open("Claimscreen"), string.Join("\n", Engine.Errors) + GameObject.FindWithTag("UI"));
+        Assert.True(Open("Claimscreen"));
         Assert.True(Engine.ClickButton("Canvas/Claimscreen/Button"));
         Engine.Seconds(2f);
         Assert.True(Engine.ClickButton("Canvas/Claimscreen/Button_claim"));
@@ -76,7 +76,7 @@ public class RewardTests : GameScene
         Assert.True(PlayerPrefs.GetInt("StarBoxCount") >= 20);
         Engine.ClickButton("Canvas/MenuComplete/Map");
         Engine.Seconds(3f);
-        Assert.True(0 == StarBoxManager.lastEarnedStars, string.Join("\n", Engine.Errors));
+        Assert.Equal(0, StarBoxManager.lastEarnedStars);
         Assert.True(Engine.ClickButton("Canvas/StarBox/Open"));
         Assert.True(PlayerPrefs.GetInt("StarBoxCount") < 20);
         OpenTheChest();
