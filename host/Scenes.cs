@@ -96,6 +96,7 @@ public static class Scenes
         Make("LifesTimerUnlimited", unlimited, typeof(Text), typeof(LIFESAddUnlimited));
         unlimited.SetActive(false);
         Make("FBLoginDeneme", null, typeof(FBLoginDeneme));
+        Make("AutoNotification", null, typeof(AutoNotification));
         Make("LevelManager", null, typeof(LevelManager));
         return Make("InitScript", null, typeof(InitScript));
     }
@@ -111,6 +112,7 @@ public static class Scenes
         ads.adEvents.Add(new AdEvents { gameEvent = GameState.Win, adType = AdType.Interstitial, everyLevel = 2 });
         ads.adEvents.Add(new AdEvents { gameEvent = GameState.GameOver, adType = AdType.Interstitial, everyLevel = 1 });
         Make("Purchaser", null, typeof(Purchaser));
+        Make("Music", null, typeof(AudioSource), typeof(MusicPlay));
         AnimationManager menu = Make("MainMenu", canvas, typeof(AnimationManager)).GetComponent<AnimationManager>();
         GDPR gdpr = Make("GDPR", null, typeof(GDPR)).GetComponent<GDPR>();
         gdpr.Admost = ads.gameObject;
@@ -145,6 +147,8 @@ public static class Scenes
         GameObject canvas;
         Common(out canvas);
         MainCamera();
+        Make("TestPanel", null, typeof(Assets.Plugins.SmartLevelsMap.Scripts.TestLevelGUIReward));
+        Make("LikeButton", null, typeof(LikeButton));
         GameObject menuPlay = Panel(canvas, "MenuPlay", typeof(AnimationManager));
         AnimationManager menu = menuPlay.GetComponent<AnimationManager>();
         Button(menuPlay, "Play", menu.PlayLevel);
@@ -191,13 +195,17 @@ public static class Scenes
             if (name == "MenuComplete")
             {
                 Button(panel, "Next", menu.NextLevel);
+                leadboardoffline score = Make("Leadboardoffline", panel, typeof(leadboardoffline)).GetComponent<leadboardoffline>();
+                score.score = Label(score.gameObject, "Score");
+                score.playerName = Label(score.gameObject, "Name");
+                score.icon = Make("Icon", score.gameObject, typeof(Image)).GetComponent<Image>();
             }
             else
             {
                 Button(panel, "Retry", menu.RetryLevel);
             }
         }
-        foreach (string name in new string[] { "OutOfMoves", "MenuSettings", "Quit", "LevelCleared" })
+        foreach (string name in new string[] { "OutOfMoves", "MenuSettings", "LevelCleared" })
         {
             Panel(canvas, name);
         }
@@ -210,6 +218,8 @@ public static class Scenes
 
         GameObject cameraObject = MainCamera();
         cameraObject.AddComponent<mainscript>();
+        Make("TestPanel", null, typeof(Assets.Plugins.SmartLevelsMap.Scripts.TestLevelGUIReward));
+        QuitMenu(canvas);
         Make("Change", cameraObject).SetActive(false);
 
         GameObject meshes = Make("-Meshes", null);
@@ -441,9 +451,13 @@ public static class Scenes
         GameObject support = Make("Support", content);
         Label(support, "Version");
         Label(support, "PlayfabId");
-        Make("Offs", Make("MusicOff", content));
-        Make("Off", Make("SoundOff", content));
         MenuSettings menu = settings.GetComponent<MenuSettings>();
+        Make("Offs", Button(content, "MusicOff", menu.MusicOnOff).gameObject).SetActive(false);
+        Make("Off", Button(content, "SoundOff", menu.SoundOnOff).gameObject).SetActive(false);
+        foreach (string language in new string[] { "English", "Turkish" })
+        {
+            Button(content, language, () => Lean.LeanLocalization.GetInstance().CurrentLanguage = language);
+        }
         GUIEvents login = Make("FaceBook", content, typeof(GUIEvents)).GetComponent<GUIEvents>();
         menu.LoginButton = Button(login.gameObject, "Login", login.FaceBookLogin).gameObject;
         GUIEvents logout = Make("FaceBookLogout", content, typeof(GUIEvents)).GetComponent<GUIEvents>();
@@ -489,6 +503,23 @@ public static class Scenes
         inOut.starBar = Make("StarBar", gemsShop.transform.parent.gameObject);
         inOut.starBox = Make("StarBox", gemsShop.transform.parent.gameObject);
         Make("Purchaser", null, typeof(Purchaser));
+    }
+
+    /// <summary>
+    /// Quitting a level: the panel that warns of the life and crowns lost, and its buttons.
+    /// </summary>
+    static void QuitMenu(GameObject canvas)
+    {
+        GameObject panel = Panel(canvas, "Quit", typeof(AnimationManager), typeof(Spine.Unity.SkeletonAnimation), typeof(HearQuit));
+        quit warning = panel.AddComponent<quit>();
+        warning.heart = new GameObject[] { Make("Heart", panel), Make("HeartUnlimited", panel), Make("HeartBroken", panel) };
+        warning.text = new GameObject[] { Make("Text", panel), Make("TextUnlimited", panel) };
+        warning.limitedDestroy = Make("LimitedDestroy", panel);
+        warning.CrownQuit = Make("CrownQuit", panel);
+        AnimationManager menu = panel.GetComponent<AnimationManager>();
+        Button(panel, "Yes", menu.QuitLevel);
+        Button(panel, "No", menu.CloseMenu);
+        Button(canvas, "QuitButton", () => { panel.SetActive(true); GamePlay.Instance.GameStatus = GameState.Pause; });
     }
 
     /// <summary>

@@ -75,6 +75,8 @@ public class AnimationManager : MonoBehaviour
                 return;
             }
             InitScript.Instance.SpendLife(1);
+            // The player hears when a life has come back.
+            AutoNotification.autoNotification.PushAdd();
         }
         SceneManager.LoadScene("game");
     }
@@ -97,6 +99,15 @@ public class AnimationManager : MonoBehaviour
     {
         InitScript.openAgain = true;
         PlayLevel();
+    }
+
+    /// <summary>
+    /// The quit menu's Yes: the level is left, with the life spent on it and the crown streak.
+    /// </summary>
+    public void QuitLevel()
+    {
+        PlayerPrefs.SetInt("crownNumber", 0);
+        GoToMap();
     }
 
     public void GoToMap()

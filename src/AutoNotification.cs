@@ -6,6 +6,11 @@ public class AutoNotification : MonoBehaviour
     public static AutoNotification autoNotification;
     public string title, body;
 
+    void Awake()
+    {
+        autoNotification = this;
+    }
+
 
     /// <summary>
     /// Schedules notification ID 1 for one minute ahead (1000 * 60 * 1 = 60000 ms), without

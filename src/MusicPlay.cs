@@ -12,6 +12,7 @@ public class MusicPlay : MonoBehaviour {
 	AudioSource audioSource;
 	void Start () {
 		audioSource = GetComponent<AudioSource> ();
+		audioSource.mute = PlayerPrefs.GetInt("Music") == 0;
 
 	}
 

@@ -36,6 +36,7 @@ public class mainscript : MonoBehaviour
     public static int eatBallControl;
 
     private bool shooting;
+    private bool ended;
     private Vector3 pressPoint;
 
     private static readonly BallColor[] basicColors = new BallColor[] { BallColor.blue, BallColor.green, BallColor.red, BallColor.purple, BallColor.yellow };
@@ -127,6 +128,15 @@ public class mainscript : MonoBehaviour
     void Update()
     {
         GameState status = GamePlay.Instance.GameStatus;
+        // The level may also be ended from outside (the test panel): it ends as it would in play.
+        if (!ended && status == GameState.Win)
+        {
+            Win();
+        }
+        else if (!ended && status == GameState.GameOver)
+        {
+            GameOver();
+        }
         // A closed shop, or a booster placed with no tutorial showing, lets play go on.
         if (status == GameState.WaitAfterClose2 || (status == GameState.GameTutorial && !PanelOpen("GameTutorial") && !PanelOpen("PreTutorial")))
         {
@@ -291,6 +301,7 @@ public class mainscript : MonoBehaviour
 
     void Win()
     {
+        ended = true;
         GamePlay.Instance.GameStatus = GameState.Win;
         int stars = 1;
         for (int i = 1; i < LevelData.stars.Length; i++)
@@ -327,6 +338,7 @@ public class mainscript : MonoBehaviour
 
     void GameOver()
     {
+        ended = true;
         GamePlay.Instance.GameStatus = GameState.GameOver;
         // A lost level ends the crown streak.
         PlayerPrefs.SetInt("crownNumber", 0);

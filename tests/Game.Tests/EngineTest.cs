@@ -25,6 +25,8 @@ public abstract class EngineTest : IDisposable
         PlayFab.PlayFabClientAPI.FriendFacebookIds.Clear();
         AMR.AMRSDK.Reset();
         UnityEngine.Purchasing.Store.Pays = false;
+        NotificationManager.Scheduled.Clear();
+        Application.OpenedUrls.Clear();
         PlayerPrefs.Reload();
         Engine.Reset();
     }

@@ -1,0 +1,138 @@
+using InitScriptName;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class ScreensTests : GameScene
+{
+    public ScreensTests()
+    {
+        PlayerPrefs.SetInt("Lauched", 1);
+        PlayerPrefs.SetInt("FirstPlay", 5);
+        PlayerPrefs.SetInt("Sound", 1);
+        PlayerPrefs.SetInt("Music", 1);
+    }
+
+    [Fact]
+    public void TheSettingsSwitchSoundAndMusicKeepTheChoiceAndShowVersionAndPlayerId()
+    {
+        PlayerPrefs.SetString("playfabid", "A000");
+        SceneManager.LoadScene("menu");
+        Engine.Seconds(1.5f);
+        Engine.ClickButton("Canvas/MainMenu/Play");
+        Engine.Frames(3);
+        Assert.True(Engine.ClickButton("Canvas/SettingsButton"));
+        Assert.Equal("V 1.0", GameObject.Find("Canvas/MenuSettings/Image/SettingsContent/Support/Version").GetComponent<Text>().text);
+        Assert.Equal("User Id :  A000", GameObject.Find("Canvas/MenuSettings/Image/SettingsContent/Support/PlayfabId").GetComponent<Text>().text);
+
+        Assert.True(Engine.ClickButton("Canvas/MenuSettings/Image/SettingsContent/SoundOff"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
+        Assert.Equal(0f, SoundBase.Instance.GetComponent<AudioSource>().volume);
+        Assert.True(GameObject.Find("Canvas/MenuSettings/Image/SettingsContent/SoundOff/Off") != null);
+
+        Assert.True(Engine.ClickButton("Canvas/MenuSettings/Image/SettingsContent/MusicOff"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Music"));
+        Assert.True(Object.FindObjectOfType<MusicPlay>().GetComponent<AudioSource>().mute);
+
+        // Kept: the next scene starts silent.
+        SceneManager.LoadScene("map");
+        Engine.Frames(2);
+        Assert.Equal(0f, SoundBase.Instance.GetComponent<AudioSource>().volume);
+        Assert.True(Object.FindObjectOfType<MusicPlay>().GetComponent<AudioSource>().mute);
+    }
+
+    [Fact]
+    public void TheLevelsTutorialShowsAtItsStartAndClosesAsItSays()
+    {
+        StartLevel(4);
+        // Level 4's target hint shows, and closes after three seconds.
+        Assert.True(Open("GameTutorial"));
+        Assert.True(GameObject.Find("Canvas/GameTutorial/Target/Target1") != null);
+        Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
+        Engine.Seconds(3.5f);
+        Assert.False(Open("GameTutorial"));
+
+        // A level with no tutorial closes it at once.
+        StartLevel(3);
+        Assert.False(Open("GameTutorial"));
+    }
+
+    [Fact]
+    public void TheCompletedLevelShowsItsScore()
+    {
+        StartLevel(1);
+        Shoot(0f, 3f);
+        Settle();
+        Assert.True(mainscript.Score > 0);
+        Assert.Equal(mainscript.Score.ToString(), GameObject.Find("Canvas/MenuComplete/Leadboardoffline/Score").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void QuittingALevelLeavesItsLifeAndTheCrownStreak()
+    {
+        PlayerPrefs.SetInt("Lifes", 5);
+        PlayerPrefs.SetInt("crownNumber", 3);
+        StartLevel(2);
+        Assert.True(Engine.ClickButton("Canvas/QuitButton"));
+        Assert.True(Open("Quit"));
+        Assert.True(GameObject.Find("Canvas/Quit/CrownQuit") != null);
+        Assert.True(Engine.ClickButton("Canvas/Quit/Yes"));
+        Engine.Frames(2);
+        Assert.Equal("map", SceneManager.GetActiveScene().name);
+        Assert.Equal(0, PlayerPrefs.GetInt("crownNumber"));
+        Assert.Equal(5, InitScript.Lifes);
+    }
+
+    [Fact]
+    public void SpendingALifeSchedulesTheNewLifeNotification()
+    {
+        PlayerPrefs.SetInt("Lifes", 5);
+        SceneManager.LoadScene("map");
+        Engine.Frames(2);
+        Engine.Click(GameObject.Find("LevelsMap/Level1"));
+        Engine.ClickButton("Canvas/MenuPlay/Play");
+        Assert.Equal(4, PlayerPrefs.GetInt("Lifes"));
+        Assert.True(NotificationManager.Scheduled.ContainsKey(1));
+        Assert.Equal(60000, NotificationManager.Scheduled[1].DelayMs);
+    }
+
+    [Fact]
+    public void TheSocialLinkOpensItsPageWhereTheMapShowsIt()
+    {
+        SceneManager.LoadScene("map");
+        Engine.Frames(2);
+        Engine.Click(GameObject.Find("LikeButton"));
+        Assert.Empty(Application.OpenedUrls);
+        Camera.main.transform.position = new Vector3(0, 280, -10);
+        Engine.Click(GameObject.Find("LikeButton"));
+        Assert.Single(Application.OpenedUrls);
+    }
+
+    [Fact]
+    public void TheTestPanelAddsGemsAndLivesWinsTheLevelAndClearsTheData()
+    {
+        SceneManager.LoadScene("map");
+        Engine.Frames(2);
+        Engine.ClickGUI("Show API tests");
+        Engine.ClickGUI("Add 500 Gems");
+        Assert.Equal(500, InitScript.Gems);
+        PlayerPrefs.SetInt("Lifes", 3);
+        InitScript.Instance.GetLife();
+        Engine.ClickGUI("Add 1 Lifes");
+        Assert.Equal(4, PlayerPrefs.GetInt("Lifes"));
+
+        StartLevel(2);
+        Engine.ClickGUI("Show API tests");
+        Engine.ClickGUI("Game Win");
+        Engine.Seconds(1.5f);
+        Assert.True(Open("MenuComplete"));
+        Assert.Equal(3, PlayerPrefs.GetInt("lastOpenedLevel"));
+
+        SceneManager.LoadScene("map");
+        Engine.Frames(2);
+        Engine.ClickGUI("Show API tests");
+        Engine.ClickGUI("PlayerPrefs CLEAR ALL");
+        Assert.False(PlayerPrefs.HasKey("lastOpenedLevel"));
+    }
+}
