@@ -170,6 +170,15 @@ public static class Scenes
         Button(hud.gameObject, "Open", hud.OnFacebookMessagesButtonClicked);
         Settings(canvas);
         DailyReward(canvas);
+        LuckyWheelTutorial wheelTutorial = Panel(canvas, "LuckyWheelTutorial", typeof(LuckyWheelTutorial)).GetComponent<LuckyWheelTutorial>();
+        Button(wheelTutorial.gameObject, "Close", wheelTutorial.Close);
+        Button(wheelTutorial.gameObject, "Open", wheelTutorial.OpenLuckyWheel);
+        GameObject rate = Panel(canvas, "Rate", typeof(RateCloseSystem));
+        rate.GetComponent<RateCloseSystem>().closeBtn = Make("Close", rate);
+        LevelCrossPromo promo = Make("CrossPromo", null, typeof(LevelCrossPromo)).GetComponent<LevelCrossPromo>();
+        promo.popupComingSoon = Panel(canvas, "ComingSoon");
+        Make("LateOpenCross", promo.popupComingSoon, typeof(LateOpenCross)).GetComponent<LateOpenCross>().CrossPromo = Make("CrossPromoOffer", canvas);
+        canvas.transform.Find("CrossPromoOffer").gameObject.SetActive(false);
         Chests(canvas, inOut);
         Make("CrossPromoButton", canvas).SetActive(false);
         Make("LuckyWheelMapButton", canvas).SetActive(false);
@@ -199,6 +208,9 @@ public static class Scenes
                 score.score = Label(score.gameObject, "Score");
                 score.playerName = Label(score.gameObject, "Name");
                 score.icon = Make("Icon", score.gameObject, typeof(Image)).GetComponent<Image>();
+                Make("Lifes", panel).SetActive(false);
+                Make("LifesUnlimited", panel).SetActive(false);
+                Make("Anim", panel, typeof(menucomptuto)).GetComponent<menucomptuto>().MenuComplete = panel;
             }
             else
             {
@@ -289,7 +301,13 @@ public static class Scenes
             boosters.freeButton[i].SetActive(false);
             pop.SetActive(false);
         }
-        boosters.boostTutoPopup = Make("BoostTutoPopup", menuPlay);
+        Button(Make("Image", menuPlay), "Next", ((AnimationManager)menuPlay.GetComponent(typeof(AnimationManager))).PlayLevel);
+        BoostTutorial tutorial = Make("BoostTutorial", menuPlay, typeof(BoostTutorial)).GetComponent<BoostTutorial>();
+        foreach (string boost in new string[] { "rocket", "ivy", "lava", "close" })
+        {
+            Button(tutorial.gameObject, boost, () => tutorial.TutorialClose(boost));
+        }
+        boosters.boostTutoPopup = tutorial.gameObject;
         boosters.boostTutoPopup.SetActive(false);
     }
 

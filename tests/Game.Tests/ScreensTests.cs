@@ -66,6 +66,7 @@ public class ScreensTests : GameScene
         Settle();
         Assert.True(mainscript.Score > 0);
         Assert.Equal(mainscript.Score.ToString(), GameObject.Find("Canvas/MenuComplete/Leadboardoffline/Score").GetComponent<Text>().text);
+        Assert.True(GameObject.Find("Canvas/MenuComplete/Lifes") != null);
     }
 
     [Fact]
@@ -134,5 +135,44 @@ public class ScreensTests : GameScene
         Engine.ClickGUI("Show API tests");
         Engine.ClickGUI("PlayerPrefs CLEAR ALL");
         Assert.False(PlayerPrefs.HasKey("lastOpenedLevel"));
+    }
+
+    [Fact]
+    public void TheSmallScreensOpenAndCloseAsTheirScriptsSay()
+    {
+        PlayerPrefs.SetInt("OpenLevel", 10);
+        SceneManager.LoadScene("map");
+        Engine.Frames(2);
+        // Rate us cannot be closed on level 10.
+        GameObject.Find("Canvas").transform.Find("Rate").gameObject.SetActive(true);
+        Assert.True(GameObject.Find("Canvas/Rate/Close") == null);
+        // The lucky wheel's tutorial closes only after three seconds, and opens the wheel.
+        GameObject.Find("Canvas").transform.Find("LuckyWheelTutorial").gameObject.SetActive(true);
+        Engine.ClickButton("Canvas/LuckyWheelTutorial/Close");
+        Assert.True(Open("LuckyWheelTutorial"));
+        Engine.Seconds(3f);
+        Assert.True(Engine.ClickButton("Canvas/LuckyWheelTutorial/Open"));
+        Assert.True(Open("LuckyWheelPopUp"));
+        Engine.ClickButton("Canvas/LuckyWheelTutorial/Close");
+        Assert.False(Open("LuckyWheelTutorial"));
+        // The cross promotion: coming soon, then the offer a moment later.
+        Engine.Click(GameObject.Find("CrossPromo"));
+        Assert.True(Open("ComingSoon"));
+        Engine.Seconds(1f);
+        Assert.True(GameObject.Find("Canvas/CrossPromoOffer") != null);
+    }
+
+    [Fact]
+    public void TheBoostTutorialOnThePlayMenuLeadsToABooster()
+    {
+        PlayerPrefs.SetInt("lastOpenedLevel", 22);
+        PlayerPrefs.SetInt("Level.021.StarsCount", 1);
+        SceneManager.LoadScene("map");
+        Engine.Frames(2);
+        Engine.Click(GameObject.Find("LevelsMap/Level1"));
+        Assert.True(GameObject.Find("Canvas/MenuPlay/BoostTutorial") != null);
+        Assert.True(Engine.ClickButton("Canvas/MenuPlay/BoostTutorial/rocket"));
+        Assert.True(GameObject.Find("Canvas/MenuPlay/BoostTutorial") == null);
+        Assert.True(GameObject.Find("Canvas/MenuPlay/BuyRocket") != null);
     }
 }
