@@ -170,6 +170,11 @@ public static class Scenes
         Button(hud.gameObject, "Open", hud.OnFacebookMessagesButtonClicked);
         Settings(canvas);
         DailyReward(canvas);
+        GameObject crowns = Make("CrownGameButton", canvas);
+        Make("Timer", crowns, typeof(Text), typeof(CrownTimer));
+        GameObject crownBar = Make("CrownStatusBar", crowns);
+        crownBar.SetActive(false);
+        crownBar.AddComponent<CrownStatusBar>().timer = crowns.transform.Find("Timer").gameObject;
         LuckyWheelTutorial wheelTutorial = Panel(canvas, "LuckyWheelTutorial", typeof(LuckyWheelTutorial)).GetComponent<LuckyWheelTutorial>();
         Button(wheelTutorial.gameObject, "Close", wheelTutorial.Close);
         Button(wheelTutorial.gameObject, "Open", wheelTutorial.OpenLuckyWheel);
@@ -402,6 +407,7 @@ public static class Scenes
             rewards.barCount[i] = Make("Bar" + i, wheel);
             rewards.barCount[i].SetActive(false);
         }
+        wheel.AddComponent<BigGiftBar>().barCount = rewards.barCount;
         rewards.BigReward = Make("BigReward", wheel);
         rewards.LuckyWheelTutorial = Make("LuckyWheelTutorial", wheel);
         rewards.FirsTimeText = Make("FirstTimeText", wheel);

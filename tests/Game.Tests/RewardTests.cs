@@ -120,4 +120,18 @@ public class RewardTests : GameScene
         Settle();
         Assert.Equal(0, PlayerPrefs.GetInt("crownNumber"));
     }
+
+    [Fact]
+    public void TheCrownStreakEndsWhenItsTimerRunsOut()
+    {
+        ClaimedToday();
+        PlayerPrefs.SetInt("crownNumber", 3);
+        PlayerPrefs.SetFloat("RestLifeTimerCrown", 5f);
+        PlayerPrefs.SetString("DateOfExitCrown", DateTime.Now.ToString());
+        Map();
+        Engine.Seconds(2f);
+        Assert.Equal(3, PlayerPrefs.GetInt("crownNumber"));
+        Engine.Seconds(5f);
+        Assert.Equal(0, PlayerPrefs.GetInt("crownNumber"));
+    }
 }
