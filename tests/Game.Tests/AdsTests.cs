@@ -10,8 +10,7 @@ public class AdsTests : GameScene
     public AdsTests()
     {
         Purchaser.m_StoreController = null;
-        PlayerPrefs.SetInt("Lauched", 1);
-        PlayerPrefs.SetInt("FirstPlay", 5);
+        PlayedBefore();
         SceneManager.LoadScene("menu");
         Engine.Frames(5);
     }
@@ -51,18 +50,12 @@ public class AdsTests : GameScene
         Assert.Equal(GameState.Win, GamePlay.Instance.GameStatus);
         Assert.Equal(0, AMRSDK.InterstitialsShown);
 
-        StartLevel(2);
-        LevelData.LimitAmount = 1;
-        Shoot(0f, 3f);
-        Settle();
+        LoseLevel(2);
         Assert.Equal(GameState.GameOver, GamePlay.Instance.GameStatus);
         Assert.Equal(1, AMRSDK.InterstitialsShown);
 
         PlayerPrefs.SetInt("remove_ads", 5);
-        StartLevel(2);
-        LevelData.LimitAmount = 1;
-        Shoot(0f, 3f);
-        Settle();
+        LoseLevel(2);
         Assert.Equal(GameState.GameOver, GamePlay.Instance.GameStatus);
         Assert.Equal(1, AMRSDK.InterstitialsShown);
     }

@@ -8,7 +8,7 @@ public class BoostTests : GameScene
     [Fact]
     public void BuyingABoostWithGemsStoresItsCountUnderItsNameAndSpendsTheGems()
     {
-        PlayerPrefs.SetInt("Lauched", 1);
+        PlayedBefore();
         PlayerPrefs.SetInt("Gems", 100);
         SceneManager.LoadScene("map");
         Engine.Frames(2);

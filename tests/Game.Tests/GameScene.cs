@@ -13,6 +13,22 @@ public abstract class GameScene : EngineTest
         ClaimedToday();
     }
 
+    /// <summary>A player who has launched the game before and spent the first life.</summary>
+    protected static void PlayedBefore()
+    {
+        PlayerPrefs.SetInt("Lauched", 1);
+        PlayerPrefs.SetInt("FirstPlay", 5);
+    }
+
+    /// <summary>Plays a level with one move left and misses: the level is lost.</summary>
+    protected void LoseLevel(int level)
+    {
+        StartLevel(level);
+        LevelData.LimitAmount = 1;
+        Shoot(0f, 3f);
+        Settle();
+    }
+
     /// <summary>The daily reward was taken today, so the map does not offer it.</summary>
     protected static void ClaimedToday()
     {

@@ -9,8 +9,7 @@ public class MapTests : GameScene
     /// <summary>A player who has played before: lives and gems saved, level 1 won.</summary>
     void Returning(int lives)
     {
-        PlayerPrefs.SetInt("Lauched", 1);
-        PlayerPrefs.SetInt("FirstPlay", 5);
+        PlayedBefore();
         PlayerPrefs.SetInt("Lifes", lives);
         PlayerPrefs.SetInt("Level.001.StarsCount", 2);
         PlayerPrefs.SetInt("lastOpenedLevel", 2);

@@ -35,10 +35,7 @@ public class PlayTests : GameScene
     [Fact]
     public void RunningOutOfMovesLoses()
     {
-        StartLevel(2);
-        LevelData.LimitAmount = 1;
-        Shoot(0f, 3f);
-        Settle();
+        LoseLevel(2);
         Assert.Equal(GameState.GameOver, GamePlay.Instance.GameStatus);
         Assert.True(Open("MenuPreGameOver"));
         Assert.Equal(0, PlayerPrefs.GetInt("lastOpenedLevel"));

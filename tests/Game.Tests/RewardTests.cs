@@ -8,8 +8,7 @@ public class RewardTests : GameScene
 {
     public RewardTests()
     {
-        PlayerPrefs.SetInt("Lauched", 1);
-        PlayerPrefs.SetInt("FirstPlay", 5);
+        PlayedBefore();
         PlayerPrefs.DeleteKey("LastRewardTime");
     }
 
@@ -114,10 +113,7 @@ public class RewardTests : GameScene
         Shoot(0f, 3f);
         Settle();
         Assert.Equal(1, PlayerPrefs.GetInt("crownNumber"));
-        StartLevel(2);
-        LevelData.LimitAmount = 1;
-        Shoot(0f, 3f);
-        Settle();
+        LoseLevel(2);
         Assert.Equal(0, PlayerPrefs.GetInt("crownNumber"));
     }
 

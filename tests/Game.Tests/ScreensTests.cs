@@ -8,8 +8,7 @@ public class ScreensTests : GameScene
 {
     public ScreensTests()
     {
-        PlayerPrefs.SetInt("Lauched", 1);
-        PlayerPrefs.SetInt("FirstPlay", 5);
+        PlayedBefore();
         PlayerPrefs.SetInt("Sound", 1);
         PlayerPrefs.SetInt("Music", 1);
     }

@@ -9,7 +9,7 @@ public class SpecialTests : GameScene
 {
     public SpecialTests()
     {
-        PlayerPrefs.SetInt("Lauched", 1);
+        PlayedBefore();
     }
 
     static GameObject At(int row, int col)

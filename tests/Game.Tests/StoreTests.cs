@@ -10,8 +10,7 @@ public class StoreTests : GameScene
     public StoreTests()
     {
         Purchaser.m_StoreController = null;
-        PlayerPrefs.SetInt("Lauched", 1);
-        PlayerPrefs.SetInt("FirstPlay", 5);
+        PlayedBefore();
         SceneManager.LoadScene("map");
         Engine.Frames(5);
     }
