@@ -149,6 +149,8 @@ public static class Scenes
         MainCamera();
         Make("TestPanel", null, typeof(Assets.Plugins.SmartLevelsMap.Scripts.TestLevelGUIReward));
         Make("LikeButton", null, typeof(LikeButton));
+        Make("LikeButtonIns", null, typeof(LikeButtonIns));
+        Make("LikeButtonTwitter", null, typeof(LikeButtonTwitter));
         GameObject menuPlay = Panel(canvas, "MenuPlay", typeof(AnimationManager));
         AnimationManager menu = menuPlay.GetComponent<AnimationManager>();
         Button(menuPlay, "Play", menu.PlayLevel);

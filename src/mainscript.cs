@@ -314,6 +314,8 @@ public class mainscript : MonoBehaviour
         if (PlayerPrefs.GetInt("RewadLevels") == 5)
         {
             PlayerPrefs.SetInt("lastOpenedLevel_rewarded", Mathf.Max(PlayerPrefs.GetInt("lastOpenedLevel_rewarded"), currentLevel + 1));
+            // Keyed as the reward timer clears them when the event ends.
+            PlayerPrefs.SetInt("R_Level.00" + currentLevel + ".StarsCount", Mathf.Max(PlayerPrefs.GetInt("R_Level.00" + currentLevel + ".StarsCount"), stars));
         }
         else
         {

@@ -130,4 +130,20 @@ public class RewardTests : GameScene
         Engine.Seconds(5f);
         Assert.Equal(0, PlayerPrefs.GetInt("crownNumber"));
     }
+
+    [Fact]
+    public void AFirstRoundRewardLevelPlaysFromItsOwnFilesAndKeepsItsOwnProgress()
+    {
+        PlayerPrefs.SetInt("RG_number", 1);
+        PlayerPrefs.SetInt("RewadLevels", 5);
+        PlayerPrefs.SetInt("OpenLevel_reward", 1);
+        StartLevel(1);
+        Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
+        Assert.Equal(21, LevelData.LimitAmount);
+        GamePlay.Instance.GameStatus = GameState.Win;
+        Engine.Frames(2);
+        Assert.Equal(2, PlayerPrefs.GetInt("lastOpenedLevel_rewarded"));
+        Assert.True(PlayerPrefs.GetInt("R_Level.001.StarsCount") >= 1);
+        Assert.Equal(0, PlayerPrefs.GetInt("lastOpenedLevel"));
+    }
 }

@@ -98,7 +98,7 @@ public class ScreensTests : GameScene
     }
 
     [Fact]
-    public void TheSocialLinkOpensItsPageWhereTheMapShowsIt()
+    public void TheSocialLinksOpenTheirPagesWhereTheMapShowsThem()
     {
         SceneManager.LoadScene("map");
         Engine.Frames(2);
@@ -106,7 +106,9 @@ public class ScreensTests : GameScene
         Assert.Empty(Application.OpenedUrls);
         Camera.main.transform.position = new Vector3(0, 280, -10);
         Engine.Click(GameObject.Find("LikeButton"));
-        Assert.Single(Application.OpenedUrls);
+        Engine.Click(GameObject.Find("LikeButtonIns"));
+        Engine.Click(GameObject.Find("LikeButtonTwitter"));
+        Assert.Equal(3, Application.OpenedUrls.Count);
     }
 
     [Fact]
