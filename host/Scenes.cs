@@ -171,6 +171,10 @@ public static class Scenes
         Link(hud, "_messagesDialog", Panel(canvas, "MessagesDialog", typeof(MessagesDialog)).GetComponent<MessagesDialog>());
         Button(hud.gameObject, "Open", hud.OnFacebookMessagesButtonClicked);
         Settings(canvas);
+        PlayerAvatar avatar = Make("PlayerAvatar", canvas, typeof(PlayerAvatar)).GetComponent<PlayerAvatar>();
+        avatar.imageRooster = Make("Rooster", avatar.gameObject);
+        avatar.imageAvatar = Make("Avatar", avatar.gameObject);
+        avatar.image = Make("Picture", avatar.imageAvatar, typeof(Image)).GetComponent<Image>();
         DailyReward(canvas);
         GameObject crowns = Make("CrownGameButton", canvas);
         Make("Timer", crowns, typeof(Text), typeof(CrownTimer));

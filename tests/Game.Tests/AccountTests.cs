@@ -36,9 +36,16 @@ public class AccountTests : GameScene
         PlayerPrefs.SetInt("lastOpenedLevel", 3);
         PlayerPrefs.SetInt("Level.001.StarsCount", 2);
         PlayerPrefs.SetInt("Level.002.StarsCount", 3);
+        SceneManager.LoadScene("map");
+        Engine.Frames(2);
+        Assert.True(GameObject.Find("Canvas/PlayerAvatar/Rooster") != null);
         LogInFromTheSettings();
         Assert.True(FB.IsLoggedIn);
         Assert.Equal("map", SceneManager.GetActiveScene().name);
+        // The map shows the player's picture instead of the rooster.
+        Engine.Seconds(1f);
+        Assert.True(GameObject.Find("Canvas/PlayerAvatar/Avatar/Picture").GetComponent<Image>().enabled);
+        Assert.True(GameObject.Find("Canvas/PlayerAvatar/Rooster") == null);
 
         FreshInstall();
         Assert.Equal(0, PlayerPrefs.GetInt("Gems"));
