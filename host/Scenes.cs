@@ -19,6 +19,7 @@ public static class Scenes
         Engine.RegisterScene("menu", Menu);
         Engine.RegisterScene("map", Map);
         Engine.RegisterScene("game", Game);
+        Engine.RegisterScene("mapReward", RewardMap);
         Engine.RegisterPrefab("Prefabs/ball", BallPrefab);
         foreach (string hint in new string[] { "IvyBoostTutorial", "lavaBoostTutorial", "rocketBoostTutorial", "BombBoostTutorial", "BombBoostTutorial2", "BombBoostTutorial3" })
         {
@@ -164,7 +165,7 @@ public static class Scenes
         InOutManager inOut = GameObject.Find("InOutManager").GetComponent<InOutManager>();
         inOut.twolife = Make("TwoLives", liveShop);
         inOut.fivelife = Make("FiveLives", liveShop);
-        Make("Timer", Make("time", Make("RewardGame", canvas))).transform.parent.parent.gameObject.SetActive(false);
+        RewardEvent(canvas);
         FacebookMessagesHud hud = Make("FacebookMessages", canvas, typeof(FacebookMessagesHud)).GetComponent<FacebookMessagesHud>();
         Link(hud, "_messageCountText", Label(hud.gameObject, "Count"));
         Link(hud, "_notificationBreadCrumb", Make("BreadCrumb", hud.gameObject));
@@ -667,6 +668,76 @@ public static class Scenes
         foreach (GameObject go in new GameObject[] { inOut.plusFive, inOut.colorballGame, inOut.fireballGame, inOut.rainbowballGame })
         {
             go.SetActive(false);
+        }
+    }
+
+    /// <summary>
+    /// The reward game's button on a map, with its countdown, and the popup that enters the event.
+    /// </summary>
+    static void RewardEvent(GameObject canvas)
+    {
+        GameObject rewardGame = Make("RewardGame", canvas);
+        Make("Timer", Make("time", rewardGame), typeof(Text), typeof(RewardTimer));
+        GameObject popup = Panel(canvas, "RewardPopup", typeof(RewardPopup), typeof(RewardManager));
+        RewardPopup content = popup.GetComponent<RewardPopup>();
+        content.gameImage = new GameObject[2];
+        content.headText = new GameObject[2];
+        content.descText = new GameObject[2];
+        content.button = new GameObject[2];
+        for (int i = 0; i < 2; i++)
+        {
+            content.gameImage[i] = Make("Image" + i, popup);
+            content.headText[i] = Make("Head" + i, popup);
+            content.descText[i] = Make("Desc" + i, popup);
+            content.button[i] = Button(popup, "Play" + i, popup.GetComponent<RewardManager>().PlayRewardGame).gameObject;
+            foreach (GameObject go in new GameObject[] { content.gameImage[i], content.headText[i], content.descText[i], content.button[i] })
+            {
+                go.SetActive(false);
+            }
+        }
+        Button(rewardGame, "Open", () => popup.SetActive(true));
+        rewardGame.SetActive(false);
+    }
+
+    /// <summary>
+    /// The reward game's map: its ten levels, the play menu showing where the player is, and the
+    /// gift menu.
+    /// </summary>
+    static void RewardMap()
+    {
+        GameObject canvas;
+        Common(out canvas);
+        MainCamera();
+        RewardEvent(canvas);
+        canvas.transform.Find("RewardGame").gameObject.SetActive(true);
+        GameObject menuPlay = Panel(canvas, "MenuPlay", typeof(AnimationManager), typeof(ModeInfo));
+        AnimationManager menu = menuPlay.GetComponent<AnimationManager>();
+        Button(menuPlay, "Play", menu.PlayLevel);
+        Button(menuPlay, "Close", menu.CloseMenu);
+        ModeInfo mode = menuPlay.GetComponent<ModeInfo>();
+        mode.rewardInfoLevel = new GameObject[] { Make("Mode1", menuPlay), Make("Mode2", menuPlay), Make("Mode3", menuPlay) };
+        InfoLevel info = Make("InfoLevel", Make("Image", menuPlay), typeof(InfoLevel)).GetComponent<InfoLevel>();
+        info.levels = new GameObject[10];
+        for (int i = 0; i < 10; i++)
+        {
+            info.levels[i] = Make("level" + (i + 1), info.gameObject);
+            Make("tick", info.levels[i]);
+            info.levels[i].SetActive(false);
+        }
+        GameObject gift = Panel(canvas, "RewardMenuGift", typeof(RewardManager), typeof(RewardGifts));
+        RewardGifts gifts = gift.GetComponent<RewardGifts>();
+        gifts.rewardgift1 = new GameObject[7];
+        for (int i = 0; i < 7; i++)
+        {
+            gifts.rewardgift1[i] = Make("Gift" + i, gift, typeof(RectTransform));
+            Label(Make("Image", gifts.rewardgift1[i]), "Text");
+            gifts.rewardgift1[i].SetActive(false);
+        }
+        Make("RewardIcon", null, typeof(RewardIconMove));
+        GameObject map = Make("LevelsMap", null, typeof(LevelsMap));
+        for (int i = 1; i <= 10; i++)
+        {
+            Make("Level" + i, map, typeof(MapLevel)).GetComponent<MapLevel>().Number = i;
         }
     }
 

@@ -313,7 +313,8 @@ public class mainscript : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("RewadLevels") == 5)
         {
-            PlayerPrefs.SetInt("lastOpenedLevel_rewarded", Mathf.Max(PlayerPrefs.GetInt("lastOpenedLevel_rewarded"), currentLevel + 1));
+            // The reward map opens the level after the last one won.
+            PlayerPrefs.SetInt("lastOpenedLevel_rewarded", Mathf.Max(PlayerPrefs.GetInt("lastOpenedLevel_rewarded"), currentLevel));
             // Keyed as the reward timer clears them when the event ends.
             PlayerPrefs.SetInt("R_Level.00" + currentLevel + ".StarsCount", Mathf.Max(PlayerPrefs.GetInt("R_Level.00" + currentLevel + ".StarsCount"), stars));
         }

@@ -142,8 +142,37 @@ public class RewardTests : GameScene
         Assert.Equal(21, LevelData.LimitAmount);
         GamePlay.Instance.GameStatus = GameState.Win;
         Engine.Frames(2);
-        Assert.Equal(2, PlayerPrefs.GetInt("lastOpenedLevel_rewarded"));
+        Assert.Equal(1, PlayerPrefs.GetInt("lastOpenedLevel_rewarded"));
         Assert.True(PlayerPrefs.GetInt("R_Level.001.StarsCount") >= 1);
         Assert.Equal(0, PlayerPrefs.GetInt("lastOpenedLevel"));
+    }
+
+    [Fact]
+    public void TheRewardEventIsEnteredFromTheMapAndItsLevelsPlayedInTurn()
+    {
+        ClaimedToday();
+        PlayerPrefs.SetInt("RG_number", 1);
+        PlayerPrefs.SetInt("Lifes", 5);
+        Map();
+        Assert.True(GameObject.Find("Canvas/RewardGame") != null);
+        Assert.True(Engine.ClickButton("Canvas/RewardGame/Open"));
+        Assert.True(Engine.ClickButton("Canvas/RewardPopup/Play0"));
+        Engine.Frames(3);
+        Assert.Equal("mapReward", SceneManager.GetActiveScene().name);
+        Assert.True(Open("MenuPlay"));
+        Assert.Equal(1, PlayerPrefs.GetInt("OpenLevel_reward"));
+
+        Assert.True(Engine.ClickButton("Canvas/MenuPlay/Play"));
+        Engine.Frames(5);
+        Assert.Equal("game", SceneManager.GetActiveScene().name);
+        Assert.Equal(21, LevelData.LimitAmount);
+        GamePlay.Instance.GameStatus = GameState.Win;
+        Engine.Seconds(1.5f);
+        Assert.True(Engine.ClickButton("Canvas/MenuComplete/Next"));
+        Engine.Frames(3);
+        Assert.Equal("mapReward", SceneManager.GetActiveScene().name);
+        Assert.Equal(2, PlayerPrefs.GetInt("OpenLevel_reward"));
+        Assert.Equal(0, PlayerPrefs.GetInt("lastOpenedLevel"));
+        Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors));
     }
 }
