@@ -37,7 +37,6 @@ public class mainscript : MonoBehaviour
 
     private bool shooting;
     private bool ended;
-    private Vector3 pressPoint;
 
     private static readonly BallColor[] basicColors = new BallColor[] { BallColor.blue, BallColor.green, BallColor.red, BallColor.purple, BallColor.yellow };
 
@@ -173,7 +172,6 @@ public class mainscript : MonoBehaviour
         bool inPlayArea = (point.y > -5.8f || point.y < -6.6f) && (point.y > -3.1f || point.y < -4.5f) && point.y < 5.68f;
         if (Input.GetMouseButtonDown(0) && inPlayArea && !StopControl && !PopupOpen())
         {
-            pressPoint = point;
             DrawLine._instance.draw = true;
         }
         else if (Input.GetMouseButtonUp(0) && DrawLine._instance.draw)
