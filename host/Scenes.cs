@@ -49,6 +49,14 @@ public static class Scenes
         return go;
     }
 
+    /// <summary>An object shown later by the scripts.</summary>
+    public static GameObject Hidden(string name, GameObject parent, params Type[] components)
+    {
+        GameObject go = Make(name, parent, components);
+        go.SetActive(false);
+        return go;
+    }
+
     /// <summary>A popup under the Canvas: hidden, tagged "UI".</summary>
     public static GameObject Panel(GameObject canvas, string name, params Type[] components)
     {
@@ -189,11 +197,10 @@ public static class Scenes
         rate.GetComponent<RateCloseSystem>().closeBtn = Make("Close", rate);
         LevelCrossPromo promo = Make("CrossPromo", null, typeof(LevelCrossPromo)).GetComponent<LevelCrossPromo>();
         promo.popupComingSoon = Panel(canvas, "ComingSoon");
-        Make("LateOpenCross", promo.popupComingSoon, typeof(LateOpenCross)).GetComponent<LateOpenCross>().CrossPromo = Make("CrossPromoOffer", canvas);
-        canvas.transform.Find("CrossPromoOffer").gameObject.SetActive(false);
+        Make("LateOpenCross", promo.popupComingSoon, typeof(LateOpenCross)).GetComponent<LateOpenCross>().CrossPromo = Hidden("CrossPromoOffer", canvas);
         Chests(canvas, inOut);
-        Make("CrossPromoButton", canvas).SetActive(false);
-        Make("LuckyWheelMapButton", canvas).SetActive(false);
+        Hidden("CrossPromoButton", canvas);
+        Hidden("LuckyWheelMapButton", canvas);
         Make("mapCanvasManager", null, typeof(mapCanvasManager)).GetComponent<mapCanvasManager>().CampaignButton = Make("CampaignButton", canvas);
         Panel(canvas, "NewLevels");
         Make("LevelUnlockManager", null, typeof(LevelUnlockManager)).GetComponent<LevelUnlockManager>().newLevels = Label(canvas, "NewLevelsTimer");
@@ -220,8 +227,8 @@ public static class Scenes
                 score.score = Label(score.gameObject, "Score");
                 score.playerName = Label(score.gameObject, "Name");
                 score.icon = Make("Icon", score.gameObject, typeof(Image)).GetComponent<Image>();
-                Make("Lifes", panel).SetActive(false);
-                Make("LifesUnlimited", panel).SetActive(false);
+                Hidden("Lifes", panel);
+                Hidden("LifesUnlimited", panel);
                 Make("Anim", panel, typeof(menucomptuto)).GetComponent<menucomptuto>().MenuComplete = panel;
             }
             else
@@ -244,7 +251,7 @@ public static class Scenes
         cameraObject.AddComponent<mainscript>();
         Make("TestPanel", null, typeof(Assets.Plugins.SmartLevelsMap.Scripts.TestLevelGUIReward));
         QuitMenu(canvas);
-        Make("Change", cameraObject).SetActive(false);
+        Hidden("Change", cameraObject);
 
         GameObject meshes = Make("-Meshes", null);
         GameObject balls = Make("-Ball", meshes, typeof(RewardedBoost), typeof(CrownBoostIvy), typeof(CrownBoostLava), typeof(CrownBoostRocket));
@@ -353,10 +360,10 @@ public static class Scenes
         Button(claim, "Button", gift.openChest);
         Button(claim, "Button_claim", gift.Claim);
         GameObject chest = Make("Chest", claim);
-        Make("Chest_opened", chest).SetActive(false);
+        Hidden("Chest_opened", chest);
         Make("Chest_closed", chest);
-        Make("StarBank_opened", Make("LevelBox", claim)).SetActive(false);
-        Make("LevelBoxOpened", Make("StarBox", claim)).SetActive(false);
+        Hidden("StarBank_opened", Make("LevelBox", claim));
+        Hidden("LevelBoxOpened", Make("StarBox", claim));
         gift.reward1 = new GameObject[5];
         gift.reward2 = new GameObject[5];
         for (int i = 0; i < 5; i++)
@@ -370,17 +377,15 @@ public static class Scenes
         foreach (GameObject box in new GameObject[] { gift.levelBoxChest, gift.starBankChest, gift.luckySpinChest })
         {
             Make("Closed", box);
-            Make("Opened", box).SetActive(false);
+            Hidden("Opened", box);
             box.SetActive(false);
         }
         Label(Make("Image", Panel(canvas, "LevelBoxPopup")), "Text");
 
         LevelChestManager levelChest = Make("LevelChest", canvas, typeof(LevelChestManager)).GetComponent<LevelChestManager>();
         levelChest.levelNumbers = new int[] { 5, 10, 20, 30, 40 };
-        levelChest.tutorial = Make("Tutorial", levelChest.gameObject);
-        levelChest.tutorial2 = Make("Tutorial2", levelChest.gameObject);
-        levelChest.tutorial.SetActive(false);
-        levelChest.tutorial2.SetActive(false);
+        levelChest.tutorial = Hidden("Tutorial", levelChest.gameObject);
+        levelChest.tutorial2 = Hidden("Tutorial2", levelChest.gameObject);
         levelChest.openButton = Button(levelChest.gameObject, "Open", levelChest.openChest).gameObject;
         levelChest.closeButton = Make("Closed", levelChest.gameObject);
         for (int i = 0; i < 4; i++)
@@ -395,10 +400,8 @@ public static class Scenes
         Make("ChestMap", null, typeof(ChestMap));
 
         StarBoxManager starBox = Make("StarBox", canvas, typeof(StarBoxManager)).GetComponent<StarBoxManager>();
-        starBox.tutorial = Make("Tutorial", starBox.gameObject);
-        starBox.tutorial2 = Make("Tutorial2", starBox.gameObject);
-        starBox.tutorial.SetActive(false);
-        starBox.tutorial2.SetActive(false);
+        starBox.tutorial = Hidden("Tutorial", starBox.gameObject);
+        starBox.tutorial2 = Hidden("Tutorial2", starBox.gameObject);
         starBox.openButton = Button(starBox.gameObject, "Open", starBox.openBox).gameObject;
         starBox.closeButton = Make("Closed", starBox.gameObject);
         starBox.starCount = Label(starBox.gameObject, "Count");
@@ -455,19 +458,19 @@ public static class Scenes
             Make("Highlight", card);
             button.lockImage = Make("Lock", card, typeof(Animation));
             button.rewardImage = Make("RewardImage", card, typeof(Image));
-            Make("Selected", button.rewardImage).SetActive(false);
+            Hidden("Selected", button.rewardImage);
             GameObject icon = Make("Icon", button.rewardImage, typeof(Animation));
             Make("Back", icon, typeof(Image));
             Make("Front", icon, typeof(Image));
             button.rewardImage.SetActive(false);
             button.back = Make("Back", card);
             button.back.SetActive(false);
-            Make("Done", card).SetActive(false);
+            Hidden("Done", card);
             manager.buttons[i] = card;
         }
         manager.claimButton = Button(panel, "ClaimButton", manager.claimReward).gameObject;
         manager.claimButton.SetActive(false);
-        Make("ComeAgain", panel).SetActive(false);
+        Hidden("ComeAgain", panel);
         Make("Claim", panel);
         Button(panel, "Continue", manager.openMenuPlay).gameObject.SetActive(false);
     }
@@ -483,8 +486,8 @@ public static class Scenes
         Label(support, "Version");
         Label(support, "PlayfabId");
         MenuSettings menu = settings.GetComponent<MenuSettings>();
-        Make("Offs", Button(content, "MusicOff", menu.MusicOnOff).gameObject).SetActive(false);
-        Make("Off", Button(content, "SoundOff", menu.SoundOnOff).gameObject).SetActive(false);
+        Hidden("Offs", Button(content, "MusicOff", menu.MusicOnOff).gameObject);
+        Hidden("Off", Button(content, "SoundOff", menu.SoundOnOff).gameObject);
         foreach (string language in new string[] { "English", "Turkish" })
         {
             Button(content, language, () => Lean.LeanLocalization.GetInstance().CurrentLanguage = language);
