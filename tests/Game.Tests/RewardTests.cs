@@ -9,7 +9,6 @@ public class RewardTests : GameScene
     public RewardTests()
     {
         PlayedBefore();
-        PlayerPrefs.DeleteKey("LastRewardTime");
     }
 
     void Map()
@@ -21,6 +20,7 @@ public class RewardTests : GameScene
     [Fact]
     public void TheDailyCardIsOfferedOnceADayAndGivesItsPrize()
     {
+        PlayerPrefs.DeleteKey("LastRewardTime");
         Map();
         Assert.True(Open("DailyReward"));
         Assert.True(Engine.ClickButton("Canvas/DailyReward/Cards/Card2"));
@@ -48,7 +48,6 @@ public class RewardTests : GameScene
     [Fact]
     public void TheMapChestOpensAtItsLevelAndGivesItsPrizeOnce()
     {
-        ClaimedToday();
         PlayerPrefs.SetInt("lastOpenedLevel", 2);
         Map();
         // Not yet at level 5: the chest only says where it opens.
@@ -67,7 +66,6 @@ public class RewardTests : GameScene
     [Fact]
     public void TheStarBoxFillsWithTheStarsWonAndOpensAtTwenty()
     {
-        ClaimedToday();
         PlayerPrefs.SetInt("StarBoxCount", 19);
         StartLevel(1);
         Shoot(0f, 3f);
@@ -85,7 +83,6 @@ public class RewardTests : GameScene
     [Fact]
     public void TheWheelTurnsAfterARewardedAdAndFiveSpinsOpenTheBigChest()
     {
-        ClaimedToday();
         SceneManager.LoadScene("menu");
         Engine.Seconds(1.5f);
         Engine.ClickButton("Canvas/MainMenu/Play");
@@ -108,7 +105,6 @@ public class RewardTests : GameScene
     [Fact]
     public void TheCrownStreakCountsAWinAndEndsOnALoss()
     {
-        ClaimedToday();
         StartLevel(1);
         Shoot(0f, 3f);
         Settle();
@@ -120,7 +116,6 @@ public class RewardTests : GameScene
     [Fact]
     public void TheCrownStreakEndsWhenItsTimerRunsOut()
     {
-        ClaimedToday();
         PlayerPrefs.SetInt("crownNumber", 3);
         PlayerPrefs.SetFloat("RestLifeTimerCrown", 5f);
         PlayerPrefs.SetString("DateOfExitCrown", DateTime.Now.ToString());
@@ -150,7 +145,6 @@ public class RewardTests : GameScene
     [Fact]
     public void TheRewardEventIsEnteredFromTheMapAndItsLevelsPlayedInTurn()
     {
-        ClaimedToday();
         PlayerPrefs.SetInt("RG_number", 1);
         PlayerPrefs.SetInt("Lifes", 5);
         Map();
