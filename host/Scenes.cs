@@ -717,6 +717,7 @@ public static class Scenes
         AnimationManager menu = menuPlay.GetComponent<AnimationManager>();
         Button(menuPlay, "Play", menu.PlayLevel);
         Button(menuPlay, "Close", menu.CloseMenu);
+        Make("Lifes", menuPlay);
         ModeInfo mode = menuPlay.GetComponent<ModeInfo>();
         mode.rewardInfoLevel = new GameObject[] { Make("Mode1", menuPlay), Make("Mode2", menuPlay), Make("Mode3", menuPlay) };
         InfoLevel info = Make("InfoLevel", Make("Image", menuPlay), typeof(InfoLevel)).GetComponent<InfoLevel>();
@@ -736,6 +737,9 @@ public static class Scenes
             Label(Make("Image", gifts.rewardgift1[i]), "Text");
             gifts.rewardgift1[i].SetActive(false);
         }
+        Button(gift, "Claim", gift.GetComponent<RewardManager>().ClaimGift);
+        // The gift's unlimited lives show their hours on a second label.
+        Label(Placeholders(Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>()).infinitiveAnim, "Count (1)");
         Make("RewardIcon", null, typeof(RewardIconMove));
         GameObject map = Make("LevelsMap", null, typeof(LevelsMap));
         for (int i = 1; i <= 10; i++)

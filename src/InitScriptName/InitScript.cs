@@ -237,7 +237,8 @@ namespace InitScriptName
             // OnLevelClicked tests. OpenLevel_reward is read and written back unchanged.
             if (SceneManager.GetActiveScene().name == "mapReward")
             {
-                GameObject.Find("Canvas").transform.Find("MenuPlay").gameObject.SetActive(true);
+                // Once the round's ten levels are won, the event's gift opens instead of a level.
+                GameObject.Find("Canvas").transform.Find(PlayerPrefs.GetInt("lastOpenedLevel_rewarded") >= 10 ? "RewardMenuGift" : "MenuPlay").gameObject.SetActive(true);
 
                 lastOpenedLevel = PlayerPrefs.GetInt("OpenLevel_reward");
                  

@@ -169,4 +169,28 @@ public class RewardTests : GameScene
         Assert.Equal(0, PlayerPrefs.GetInt("lastOpenedLevel"));
         Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors));
     }
+
+    [Fact]
+    public void TheRoundsGiftIsGivenOnceItsLevelsAreWonAndEndsTheRound()
+    {
+        // Round 9's gift: two hours of unlimited lives, two each of rainbow, venn and ivy.
+        PlayerPrefs.SetInt("RG_number", 9);
+        PlayerPrefs.SetInt("lastOpenedLevel_rewarded", 10);
+        SceneManager.LoadScene("mapReward");
+        Engine.Frames(3);
+        Assert.False(Open("MenuPlay"));
+        Assert.True(Engine.ClickButton("Canvas/RewardMenuGift/Claim"));
+        Engine.Seconds(5);
+        Assert.Equal("map", SceneManager.GetActiveScene().name);
+        Assert.Equal(1, InitScript.Instance.LifesUnlimited);
+        Assert.Equal(2, PlayerPrefs.GetInt("UnlimitedLifeTime"));
+        Assert.Equal(2, PlayerPrefs.GetInt("" + BoostType.RainbowBallBoost));
+        Assert.Equal(2, PlayerPrefs.GetInt("" + BoostType.ColorBallBoost));
+        Assert.Equal(2, PlayerPrefs.GetInt("ivyBoost"));
+        Assert.Equal(0, PlayerPrefs.GetInt("lavaBoost"));
+        // The round is over: its button leaves the map and the next round starts at level 1.
+        Assert.Equal(10, PlayerPrefs.GetInt("RG_number"));
+        Assert.Equal(0, PlayerPrefs.GetInt("lastOpenedLevel_rewarded"));
+        Assert.Null(GameObject.Find("Canvas/RewardGame"));
+    }
 }
