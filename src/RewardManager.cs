@@ -58,11 +58,7 @@ public class RewardManager : MonoBehaviour
         // The round is over: its button leaves the map, and the next round starts at its first
         // level.
         PlayerPrefs.SetInt("RG_number", PlayerPrefs.GetInt("RG_number") + PlayerPrefs.GetInt("RG_number") % 2);
-        for (int i = 1; i <= 10; i++)
-        {
-            PlayerPrefs.SetInt("R_Level.00" + i + ".StarsCount", 0);
-        }
-        PlayerPrefs.SetInt("lastOpenedLevel_rewarded", 0);
+        RewardTimer.resetLevels();
         PlayerPrefs.SetInt("RewadLevels", 0);
         // The lives' code is the one the animation labels in hours: 102 for 2 hours.
         InOutManager.instance.StartCoroutine(InOutManager.instance.rewardedGameWin(100 + counts[1], counts[0], counts[2], counts[3], counts[4], counts[5], counts[6]));

@@ -157,7 +157,7 @@ public class RewardTimer : MonoBehaviour
     /// Clears stars for keys built as "R_Level.00" + i, so for example i = 1 gives "R_Level.001"
     /// and i = 10 gives "R_Level.0010". It also resets the last opened rewarded level.
     /// </summary>
-    private void resetLevels(){
+    public static void resetLevels(){
         for(int i = 1;i<=10;i++){
                         PlayerPrefs.SetInt("R_Level.00"+i+".StarsCount",0);
         }
