@@ -31,6 +31,16 @@ public static class Scenes
                 return prefab;
             });
         }
+        // The move pickups: each flies from the ball hit to the moves and changes them.
+        foreach (string pickup in new string[] { "TargetBalls", "TargetExtra1Ball", "TargetExtra2Ball", "TargetDetract1Ball", "TargetDetract2Ball", "TargetDetract3Ball" })
+        {
+            Engine.RegisterPrefab("Prefabs/" + pickup, () =>
+            {
+                GameObject prefab = Make(pickup, null);
+                Make(pickup, prefab, typeof(SmoothMove2));
+                return prefab;
+            });
+        }
     }
 
     // ---- helpers ----
@@ -251,7 +261,7 @@ public static class Scenes
         cameraObject.AddComponent<mainscript>();
         Make("TestPanel", null, typeof(Assets.Plugins.SmartLevelsMap.Scripts.TestLevelGUIReward));
         QuitMenu(canvas);
-        Hidden("Change", cameraObject);
+        Button(cameraObject, "Change", cameraObject.GetComponent<mainscript>().ChangeBall);
 
         GameObject meshes = Make("-Meshes", null);
         GameObject balls = Make("-Ball", meshes, typeof(RewardedBoost), typeof(CrownBoostIvy), typeof(CrownBoostLava), typeof(CrownBoostRocket));

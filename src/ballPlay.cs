@@ -108,8 +108,10 @@ public partial class ball
                 }
             }
         }
-        yield return new WaitForSeconds(0.1f);
+        // What no longer hangs falls at once: the popped group, this ball among them, goes before
+        // the wait ends.
         DropFloating();
+        yield return new WaitForSeconds(0.1f);
         if (mainscript.Instance.newBall == gameObject)
         {
             mainscript.Instance.newBall = null;

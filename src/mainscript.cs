@@ -231,6 +231,15 @@ public class mainscript : MonoBehaviour
     IEnumerator EndShot()
     {
         yield return new WaitForSeconds(0.5f);
+        // A move pickup hit by the shot changes the moves when it lands.
+        while (targetBalls)
+        {
+            yield return null;
+        }
+        // The twin, random-change and eat balls change every second shot.
+        twinBallControl++;
+        randomChangeBallControl++;
+        eatBallControl++;
         GetColorsInGame();
         if (GamePlay.Instance.GameStatus == GameState.Win || GamePlay.Instance.GameStatus == GameState.GameOver)
         {
@@ -374,6 +383,25 @@ public class mainscript : MonoBehaviour
         {
             GameObject.Find("Canvas").transform.Find("MenuGameOver").gameObject.SetActive(true);
         }
+    }
+
+    /// <summary>
+    /// A tap on Change swaps the loaded ball with the next one.
+    /// </summary>
+    public void ChangeBall()
+    {
+        Grid catapult = boxCatapult.GetComponent<Grid>();
+        Grid second = boxSecond.GetComponent<Grid>();
+        if (shooting || catapult.Busy == null || second.Busy == null)
+        {
+            return;
+        }
+        GameObject loaded = catapult.Busy;
+        catapult.Busy = second.Busy;
+        second.Busy = loaded;
+        catapult.Busy.transform.position = boxCatapult.transform.position;
+        second.Busy.transform.position = boxSecond.transform.position;
+        SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.changeBall);
     }
 
     public GameObject createFirstBall(Vector3 pos)

@@ -73,6 +73,52 @@ public class PlayTests : GameScene
     }
 
     [Fact]
+    public void APoppingShotDropsWhatItLeavesHanging()
+    {
+        StartLevel(2);
+        // The green group under the second pair of the top row holds the blue pair at the bottom
+        // row's start: popping it lets that pair fall into the pots.
+        Loaded.GetComponent<ColorBallScript>().SetColor(BallColor.green);
+        int before = creatorBall.Instance.GridBalls().Count;
+        Shoot(-1.5f, 3f);
+        Settle();
+        Assert.Equal(before + 1 - 7 - 2, creatorBall.Instance.GridBalls().Count);
+        Assert.Equal(7 * 10 + 2 * 200, mainscript.Score);
+    }
+
+    [Fact]
+    public void ChangeSwapsTheLoadedAndTheNextBall()
+    {
+        StartLevel(2);
+        GameObject loaded = Loaded;
+        GameObject next = mainscript.Instance.boxSecond.GetComponent<Grid>().Busy;
+        Assert.True(Engine.ClickButton("Main Camera/Change"));
+        Assert.Same(next, Loaded);
+        Assert.Same(loaded, mainscript.Instance.boxSecond.GetComponent<Grid>().Busy);
+        Engine.Frames(30);
+        Assert.Same(next, Loaded);
+    }
+
+    [Fact]
+    public void APickupChangesTheMovesAndATwinBallTakesTheLoadedColourEverySecondShot()
+    {
+        StartLevel(2);
+        foreach (int col in new int[] { 0, 1 })
+        {
+            creatorBall.Instance.Cell(2, col).Busy.GetComponent<ColorBallScript>().SetColor(BallColor.extra2Ball);
+        }
+        GameObject twin = creatorBall.Instance.Cell(0, 5).Busy;
+        twin.GetComponent<ColorBallScript>().SetColor(BallColor.twinBall);
+        Shoot(-3f, 3f);
+        Settle();
+        Assert.Equal(15 - 1 + 2, LevelData.LimitAmount);
+        Assert.Equal("twinBall", twin.tag);
+        Shoot(1.5f, 3f);
+        Settle();
+        Assert.Equal(Loaded.tag, twin.tag);
+    }
+
+    [Fact]
     public void AShotBouncesOffASideBorder()
     {
         StartLevel(2);
