@@ -79,8 +79,12 @@ public static class Program
                 Engine.ReleaseMouse(Screen(arg));
                 return true;
             case "key":
+                if (arg != "escape")
+                {
+                    return false;
+                }
                 Engine.PressKey(KeyCode.Escape);
-                return arg == "escape";
+                return true;
             case "gui":
                 Engine.ClickGUI(arg);
                 return true;
@@ -89,11 +93,17 @@ public static class Program
         }
     }
 
+    /// <summary>A point of the screen, given in world units from the camera's centre.</summary>
     static Vector3 Screen(string xy)
     {
         string[] p = xy.Split(' ');
         Vector3 world = new Vector3(float.Parse(p[0], CultureInfo.InvariantCulture), float.Parse(p[1], CultureInfo.InvariantCulture), 0f);
-        return Camera.main != null ? Camera.main.WorldToScreenPoint(world) : world;
+        if (Camera.main == null)
+        {
+            return world;
+        }
+        Vector3 camera = Camera.main.transform.position;
+        return Camera.main.WorldToScreenPoint(world + new Vector3(camera.x, camera.y, 0f));
     }
 
     static void Print()
@@ -105,7 +115,8 @@ public static class Program
         {
             foreach (Transform child in canvas.transform)
             {
-                if (child.tag == "UI" && child.gameObject.activeSelf)
+                // The dynamite offer is the one panel that the level's tutorial does not close.
+                if ((child.tag == "UI" || child.name == "PreTutorial") && child.gameObject.activeSelf)
                 {
                     panels.Add(child.name);
                 }
@@ -124,5 +135,10 @@ public static class Program
             Console.WriteLine("  error: " + error.Split('\n')[0]);
         }
         Engine.Errors.Clear();
+        foreach (string url in Application.OpenedUrls)
+        {
+            Console.WriteLine("  opened: " + url);
+        }
+        Application.OpenedUrls.Clear();
     }
 }

@@ -204,17 +204,20 @@ public static class Scenes
         Button(wheelTutorial.gameObject, "Close", wheelTutorial.Close);
         Button(wheelTutorial.gameObject, "Open", wheelTutorial.OpenLuckyWheel);
         GameObject rate = Panel(canvas, "Rate", typeof(RateCloseSystem));
-        rate.GetComponent<RateCloseSystem>().closeBtn = Make("Close", rate);
+        rate.GetComponent<RateCloseSystem>().closeBtn = Button(rate, "Close", () => rate.SetActive(false)).gameObject;
+        Button(canvas, "RateButton", () => rate.SetActive(true));
         LevelCrossPromo promo = Make("CrossPromo", null, typeof(LevelCrossPromo)).GetComponent<LevelCrossPromo>();
         promo.popupComingSoon = Panel(canvas, "ComingSoon");
         Make("LateOpenCross", promo.popupComingSoon, typeof(LateOpenCross)).GetComponent<LateOpenCross>().CrossPromo = Hidden("CrossPromoOffer", canvas);
         Chests(canvas, inOut);
         Hidden("CrossPromoButton", canvas);
-        Hidden("LuckyWheelMapButton", canvas);
+        Button(canvas, "LuckyWheelMapButton", () => wheelTutorial.gameObject.SetActive(true)).gameObject.SetActive(false);
         Make("mapCanvasManager", null, typeof(mapCanvasManager)).GetComponent<mapCanvasManager>().CampaignButton = Make("CampaignButton", canvas);
         Panel(canvas, "NewLevels");
         Make("LevelUnlockManager", null, typeof(LevelUnlockManager)).GetComponent<LevelUnlockManager>().newLevels = Label(canvas, "NewLevelsTimer");
         GameObject map = Make("LevelsMap", null, typeof(LevelsMap));
+        // The social links sit at the map's top, 271 above its start.
+        map.GetComponent<LevelsMap>().Height = 280f;
         for (int i = 1; i <= 20; i++)
         {
             Make("Level" + i, map, typeof(MapLevel)).GetComponent<MapLevel>().Number = i;
@@ -252,7 +255,10 @@ public static class Scenes
         }
         Make("Settings", canvas);
         Tutorial(canvas);
-        GameObject dynamite = Make("Dynamite", Panel(canvas, "PreTutorial"));
+        // The rewarded dynamite is offered at the level's start, over the level's tutorial.
+        GameObject preTutorial = Make("PreTutorial", canvas);
+        GameObject dynamite = Make("Dynamite", preTutorial);
+        Button(preTutorial, "Close", () => preTutorial.SetActive(false));
 
         Lamps(canvas);
         Boosts(canvas);
@@ -428,14 +434,14 @@ public static class Scenes
             rewards.barCount[i].SetActive(false);
         }
         wheel.AddComponent<BigGiftBar>().barCount = rewards.barCount;
-        rewards.BigReward = Make("BigReward", wheel);
-        rewards.LuckyWheelTutorial = Make("LuckyWheelTutorial", wheel);
-        rewards.FirsTimeText = Make("FirstTimeText", wheel);
+        rewards.BigReward = Hidden("BigReward", wheel);
+        // The first-time text on the map leads to the wheel's tutorial, which opens the wheel.
+        rewards.LuckyWheelTutorial = canvas.transform.Find("LuckyWheelTutorial").gameObject;
+        Button firstTime = Button(canvas, "FirstTimeText", rewards.CloseTutorial);
+        firstTime.onClick.AddListener(() => firstTime.gameObject.SetActive(false));
+        rewards.FirsTimeText = firstTime.gameObject;
+        rewards.FirsTimeText.SetActive(false);
         rewards.DailyRewardMap = Make("DailyRewardMap", canvas);
-        foreach (GameObject go in new GameObject[] { rewards.BigReward, rewards.LuckyWheelTutorial, rewards.FirsTimeText })
-        {
-            go.SetActive(false);
-        }
     }
 
     /// <summary>
@@ -572,26 +578,31 @@ public static class Scenes
     static void Tutorial(GameObject canvas)
     {
         GameTutorial tutorial = Panel(canvas, "GameTutorial", typeof(GameTutorial)).GetComponent<GameTutorial>();
-        GameObject[] Set(string name, int count, out GameObject container)
+        // Each popup, animation and mask closes by its control; a target hint closes on its timer.
+        GameObject[] Set(string name, int count, out GameObject container, Action<GameObject> close)
         {
             container = Make(name, tutorial.gameObject);
             GameObject[] items = new GameObject[count];
             for (int i = 0; i < count; i++)
             {
-                items[i] = Make(name + i, container);
+                GameObject item = items[i] = Make(name + i, container);
                 for (int j = 0; j < 7; j++)
                 {
-                    Make("Part" + j, items[i]);
+                    Make("Part" + j, item);
                 }
-                items[i].SetActive(false);
+                if (close != null)
+                {
+                    Button(item, "Close", () => close(item));
+                }
+                item.SetActive(false);
             }
             container.SetActive(false);
             return items;
         }
-        tutorial.PopupTutorial = Set("Popup", 10, out tutorial.Popup);
-        tutorial.TargetTutorial = Set("Target", 10, out tutorial.Target);
-        tutorial.AnimTutorial = Set("Anim", 10, out tutorial.Anim);
-        tutorial.MaskTutorial = Set("Mask", 13, out tutorial.Mask);
+        tutorial.PopupTutorial = Set("Popup", 10, out tutorial.Popup, tutorial.PopupClose);
+        tutorial.TargetTutorial = Set("Target", 10, out tutorial.Target, null);
+        tutorial.AnimTutorial = Set("Anim", 10, out tutorial.Anim, item => tutorial.PlayingTutorial());
+        tutorial.MaskTutorial = Set("Mask", 13, out tutorial.Mask, tutorial.MaskClose);
     }
 
     /// <summary>

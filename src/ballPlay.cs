@@ -134,7 +134,8 @@ public partial class ball
             body.simulated = true;
             body.isKinematic = false;
             body.gravityScale = 1f;
-            body.velocity = new Vector2(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(0f, 2f));
+            // A small sideways push, so that a ball from the grid's edge still falls into a pot.
+            body.velocity = new Vector2(UnityEngine.Random.Range(-0.3f, 0.3f), UnityEngine.Random.Range(0f, 2f));
             b.transform.SetParent(null);
         }
     }

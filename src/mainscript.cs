@@ -37,6 +37,7 @@ public class mainscript : MonoBehaviour
 
     private bool shooting;
     private bool ended;
+    private bool boostersDue;
 
     private static readonly BallColor[] basicColors = new BallColor[] { BallColor.blue, BallColor.green, BallColor.red, BallColor.purple, BallColor.yellow };
 
@@ -84,14 +85,15 @@ public class mainscript : MonoBehaviour
             boxFirst.GetComponent<Grid>().Busy = createFirstBall(boxFirst.transform.position);
         }
         GamePlay.Instance.GameStatus = GameState.Playing;
-        PlaceBoosters();
+        boostersDue = true;
         // The level's tutorial, if it has one, shows at its start.
         GameObject.Find("Canvas").transform.Find("GameTutorial").gameObject.SetActive(true);
     }
 
     /// <summary>
-    /// At the level's start the boosters chosen on the play menu (rocket, ivy, lava) and those of
-    /// the crown streak (an ivy and a lava for each crown past the first) are placed on the grid.
+    /// Once the level's dynamite offer is closed, the boosters chosen on the play menu (rocket, ivy,
+    /// lava) and those of the crown streak (an ivy and a lava for each crown past the first) are
+    /// placed on the grid.
     /// </summary>
     void PlaceBoosters()
     {
@@ -126,6 +128,15 @@ public class mainscript : MonoBehaviour
 
     void Update()
     {
+        // A dynamite taken places the boosters itself once it has landed.
+        if (boostersDue && !PanelOpen("PreTutorial"))
+        {
+            boostersDue = false;
+            if (!creatorBall.Instance.Balls.GetComponent<RewardedBoost>().dynamiteActive)
+            {
+                PlaceBoosters();
+            }
+        }
         GameState status = GamePlay.Instance.GameStatus;
         // The level may also be ended from outside (the test panel): it ends as it would in play.
         if (!ended && status == GameState.Win)
@@ -220,6 +231,7 @@ public class mainscript : MonoBehaviour
         shot.GetComponent<Rigidbody2D>().velocity = direction.normalized * ballSpeed;
         newBall = shot;
         shooting = true;
+        PassLampTutorialStep();
         LevelData.LimitAmount--;
         SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.launching);
     }
@@ -236,10 +248,12 @@ public class mainscript : MonoBehaviour
         {
             yield return null;
         }
-        // The twin, random-change and eat balls change every second shot.
+        // The twin, random-change and eat balls change every second shot; a tutorial's forced
+        // colour holds for the first.
         twinBallControl++;
         randomChangeBallControl++;
         eatBallControl++;
+        boxCatapult.GetComponent<Grid>().ballColorChange++;
         GetColorsInGame();
         if (GamePlay.Instance.GameStatus == GameState.Win || GamePlay.Instance.GameStatus == GameState.GameOver)
         {
@@ -256,6 +270,26 @@ public class mainscript : MonoBehaviour
         else if (GamePlay.Instance.GameStatus == GameState.Playing)
         {
             GamePlay.Instance.GameStatus = GameState.Play;
+        }
+    }
+
+    /// <summary>
+    /// A lamp tutorial's first step (levels 5, 7, 11 and 14) is passed by the shot at the balls it
+    /// lifted: they go back, its mask closes, and its lamp's step is due when the lamp fills.
+    /// </summary>
+    void PassLampTutorialStep()
+    {
+        int step = System.Array.IndexOf(new int[] { 5, 7, 11, 14 }, currentLevel);
+        string[] keys = { "VendaTutorial", "GrowTutorial", "FireTutorial", "WaterTutorial" };
+        if (step >= 0 && PlayerPrefs.GetInt(keys[step]) == 1)
+        {
+            GameTutorial tutorial = GameObject.Find("Canvas").transform.Find("GameTutorial").GetComponent<GameTutorial>();
+            tutorial.PullBack(new string[] { "yellow", "green", "red", "blue" }[step]);
+            if (tutorial.gameObject.activeSelf)
+            {
+                tutorial.PlayingTutorial();
+            }
+            PlayerPrefs.SetInt(keys[step], 2);
         }
     }
 
@@ -291,7 +325,8 @@ public class mainscript : MonoBehaviour
     /// </summary>
     public bool IsTarget(GameObject b)
     {
-        string tag = b.tag;
+        // A target the grow power overgrew keeps its tag in tagLastIvy.
+        string tag = b.tag == "ivy" && !string.IsNullOrEmpty(b.GetComponent<ball>().tagLastIvy) ? b.GetComponent<ball>().tagLastIvy : b.tag;
         switch (LevelData.mode)
         {
             case ModeGame.Animals: return tag.StartsWith("animal");

@@ -1,7 +1,7 @@
 // Stand-in for the SmartLevelsMap plugin's level map (LevelsMap, MapLevel, LevelReachedEventArgs,
 // IMapProgressManager, DemoButton): map levels numbered from 1 that show the stars the progress
 // manager gives; a click on a level that is reached (level 1, or one after a level with stars)
-// raises LevelSelected with its number.
+// raises LevelSelected with its number; a vertical drag scrolls the map's camera.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,8 +46,25 @@ public class LevelsMap : MonoBehaviour
 
 	public bool StarsEnabled = true;
 	public bool IsConfirmationEnabled;
+	/// <summary>How far above its start the map's camera scrolls; the scene sets it.</summary>
+	public float Height;
+	private float pressedY;
 
 	private void Awake() { _instance = this; }
+
+	/// <summary>A vertical drag on the map (press, then release elsewhere) scrolls its camera by the
+	/// drag, within the map's height.</summary>
+	private void Update()
+	{
+		Camera camera = Camera.main;
+		if (Input.GetMouseButtonDown(0)) this.pressedY = camera.ScreenToWorldPoint(Input.mousePosition).y;
+		else if (Input.GetMouseButtonUp(0))
+		{
+			Vector3 position = camera.transform.position;
+			position.y = Mathf.Clamp(position.y + this.pressedY - camera.ScreenToWorldPoint(Input.mousePosition).y, 0f, this.Height);
+			camera.transform.position = position;
+		}
+	}
 
 	private void Start() { UpdateMapLevels(); }
 

@@ -35,14 +35,19 @@ public abstract class GameScene : EngineTest
         PlayerPrefs.SetString("LastRewardTime", System.DateTime.Now.ToString("O"));
     }
 
-    /// <summary>Loads the game scene at a level and runs frames until the launcher is loaded.</summary>
-    protected void StartLevel(int level)
+    /// <summary>Loads the game scene at a level, runs frames until the launcher is loaded, and goes on
+    /// without the dynamite offered.</summary>
+    protected void StartLevel(int level, bool declineDynamite = true)
     {
         PlayerPrefs.SetInt("OpenLevel", level);
         SceneManager.LoadScene("game");
         for (int i = 0; i < 300 && GamePlay.Instance.GameStatus != GameState.Playing; i++)
         {
             Engine.Frames(1);
+        }
+        if (declineDynamite)
+        {
+            Engine.ClickButton("Canvas/PreTutorial/Close");
         }
         Engine.Frames(20);
     }

@@ -47,6 +47,8 @@ public class MapTests : GameScene
         Assert.Equal(1, PlayerPrefs.GetInt("RocketActive"));
 
         Engine.ClickButton("Canvas/MenuPlay/Play");
+        Engine.Frames(2);
+        Assert.True(Engine.ClickButton("Canvas/PreTutorial/Close"));
         Engine.Seconds(4f);
         Assert.Equal("game", SceneManager.GetActiveScene().name);
         Assert.Equal(1, GridBalls("light"));

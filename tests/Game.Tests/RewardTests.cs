@@ -81,13 +81,20 @@ public class RewardTests : GameScene
     }
 
     [Fact]
-    public void TheWheelTurnsAfterARewardedAdAndFiveSpinsOpenTheBigChest()
+    public void TheWheelOpensFromTheMapTurnsAfterARewardedAdAndFiveSpinsOpenTheBigChest()
     {
+        PlayerPrefs.SetInt("lastOpenedLevel", 3);
         SceneManager.LoadScene("menu");
         Engine.Seconds(1.5f);
         Engine.ClickButton("Canvas/MainMenu/Play");
         Engine.Frames(3);
-        GameObject.Find("Canvas").transform.Find("LuckyWheelPopUp").gameObject.SetActive(true);
+        // The first time, a text on the map leads to the wheel's tutorial; then the map's button does.
+        Assert.True(Engine.ClickButton("Canvas/FirstTimeText"));
+        Assert.True(Open("LuckyWheelTutorial"));
+        Engine.Seconds(3f);
+        Engine.ClickButton("Canvas/LuckyWheelTutorial/Close");
+        Assert.True(Engine.ClickButton("Canvas/LuckyWheelMapButton"));
+        Assert.True(Engine.ClickButton("Canvas/LuckyWheelTutorial/Open"));
         Assert.True(Engine.ClickButton("Canvas/LuckyWheelPopUp/Spin"));
         Engine.Seconds(5f);
         Assert.True(InitScript.Gems > 0 || InitScript.Instance.LifesUnlimited == 1);

@@ -58,6 +58,28 @@ public class ScreensTests : GameScene
     }
 
     [Fact]
+    public void ALampTutorialLevelIsPlayedThroughItsSteps()
+    {
+        StartLevel(5);
+        // The first step lifts the yellow balls; its mask closes by its control.
+        Assert.True(Engine.ClickButton("Canvas/GameTutorial/Mask/Mask1/Close"));
+        Engine.Frames(10);
+        Assert.False(Open("GameTutorial"));
+        Assert.Equal("yellow", Loaded.tag);
+        Shoot(-2.5f, 3f);
+        Settle();
+        Assert.Equal(2, PlayerPrefs.GetInt("VendaTutorial"));
+        // The next yellow group fills the lamp: its step shows, and a tap on it gives its power.
+        Shoot(2f, 3f);
+        Settle();
+        Assert.True(GameObject.Find("Canvas/GameTutorial/Mask/Mask2") != null);
+        Assert.True(Engine.ClickButton("Canvas/YellowLamp/Use"));
+        Assert.Equal(4, PlayerPrefs.GetInt("VendaTutorial"));
+        Assert.False(Open("GameTutorial"));
+        Assert.Equal(Powerups.VENDA, Loaded.GetComponent<ball>().PowerUp);
+    }
+
+    [Fact]
     public void TheCompletedLevelShowsItsScore()
     {
         StartLevel(1);
@@ -104,7 +126,12 @@ public class ScreensTests : GameScene
         Engine.Frames(2);
         Engine.Click(GameObject.Find("LikeButton"));
         Assert.Empty(Application.OpenedUrls);
-        Camera.main.transform.position = new Vector3(0, 280, -10);
+        // Dragged down a screen at a time, the map scrolls up to its top.
+        for (int i = 0; i < 25; i++)
+        {
+            Engine.PressMouse(new Vector3(Screen.width / 2f, Screen.height - 10f, 0f));
+            Engine.ReleaseMouse(new Vector3(Screen.width / 2f, 10f, 0f));
+        }
         Engine.Click(GameObject.Find("LikeButton"));
         Engine.Click(GameObject.Find("LikeButtonIns"));
         Engine.Click(GameObject.Find("LikeButtonTwitter"));
@@ -145,7 +172,8 @@ public class ScreensTests : GameScene
         SceneManager.LoadScene("map");
         Engine.Frames(2);
         // Rate us cannot be closed on level 10.
-        GameObject.Find("Canvas").transform.Find("Rate").gameObject.SetActive(true);
+        Assert.True(Engine.ClickButton("Canvas/RateButton"));
+        Assert.True(Open("Rate"));
         Assert.True(GameObject.Find("Canvas/Rate/Close") == null);
         // The lucky wheel's tutorial closes only after three seconds, and opens the wheel.
         GameObject.Find("Canvas").transform.Find("LuckyWheelTutorial").gameObject.SetActive(true);

@@ -118,16 +118,18 @@ public class SpecialTests : GameScene
     }
 
     [Fact]
-    public void AWatchedAdPlacesTheRewardedDynamite()
+    public void AWatchedAdPlacesTheRewardedDynamiteAndThenTheBoostersOnce()
     {
+        PlayerPrefs.SetInt("crownNumber", 2);
         SceneManager.LoadScene("menu");
         Engine.Frames(5);
-        StartLevel(2);
-        GameObject.Find("Canvas").transform.Find("PreTutorial").gameObject.SetActive(true);
+        StartLevel(2, false);
         Assert.True(Engine.ClickButton("Canvas/PreTutorial/Dynamite/Watch"));
         Engine.Seconds(4f);
         Assert.Equal(1, creatorBall.Instance.GridBalls().Count(b => b.tag.StartsWith("Bomb")));
-        Assert.False(Open("PreTutorial"));
+        Assert.Equal(1, GridBalls("ivy"));
+        Assert.Equal(1, GridBalls("lava"));
+        Assert.False(GameObject.Find("Canvas").transform.Find("PreTutorial").gameObject.activeSelf);
         Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
     }
 
