@@ -112,7 +112,7 @@ public static class Scenes
         Panel(canvas, "BoostTutorial");
         Make("LifesTimer", Make("Lifes", canvas), typeof(Text), typeof(LIFESAddUnlimited));
         GameObject unlimited = Make("LifesUnlimited", canvas);
-        Make("LifesTimerUnlimited", unlimited, typeof(Text), typeof(LIFESAddUnlimited));
+        Make("LifesTimerUnlimited", Make("Image", unlimited), typeof(Text), typeof(LIFESAddUnlimited));
         unlimited.SetActive(false);
         Make("FBLoginDeneme", null, typeof(FBLoginDeneme));
         Make("AutoNotification", null, typeof(AutoNotification));
@@ -175,14 +175,10 @@ public static class Scenes
         Button(menuPlay, "Play", menu.PlayLevel);
         Button(menuPlay, "Close", menu.CloseMenu);
         PreLevelBoosters(menuPlay);
-        Shop(canvas.transform.Find("GemsShop").gameObject);
-        GameObject liveShop = canvas.transform.Find("LiveShop").gameObject;
-        AnimationManager lives = liveShop.AddComponent<AnimationManager>();
-        Button(liveShop, "BuyTwo", () => lives.BuyLives(2));
-        Button(liveShop, "BuyFive", () => lives.BuyLives(5));
-        InOutManager inOut = GameObject.Find("InOutManager").GetComponent<InOutManager>();
-        inOut.twolife = Make("TwoLives", liveShop);
-        inOut.fivelife = Make("FiveLives", liveShop);
+        InOutManager inOut = Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>();
+        Offers(canvas, Shop(canvas));
+        Button(canvas, "GemsButton", () => canvas.transform.Find("GemsShop").gameObject.SetActive(true));
+        LiveShop(canvas, inOut);
         RewardEvent(canvas);
         FacebookMessagesHud hud = Make("FacebookMessages", canvas, typeof(FacebookMessagesHud)).GetComponent<FacebookMessagesHud>();
         Link(hud, "_messageCountText", Label(hud.gameObject, "Count"));
@@ -228,6 +224,7 @@ public static class Scenes
     {
         GameObject canvas;
         Common(out canvas);
+        GameObject picker = GameOverPicker(canvas);
         foreach (string name in new string[] { "MenuComplete", "MenuPreGameOver", "MenuGameOver" })
         {
             GameObject panel = Panel(canvas, name, typeof(AnimationManager));
@@ -246,7 +243,11 @@ public static class Scenes
             }
             else
             {
-                Button(panel, "Retry", menu.RetryLevel);
+                Button(panel, "Retry", () => picker.SetActive(true));
+            }
+            if (name == "MenuPreGameOver")
+            {
+                Button(panel, "RewardedVideo", () => menu.ShowRewardedVideo(5));
             }
         }
         foreach (string name in new string[] { "OutOfMoves", "MenuSettings", "LevelCleared" })
@@ -261,7 +262,11 @@ public static class Scenes
         Button(preTutorial, "Close", () => preTutorial.SetActive(false));
 
         Lamps(canvas);
-        Boosts(canvas);
+        InOutManager inOut = Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>();
+        Boosts(canvas, inOut);
+        Shop(canvas);
+        LiveShop(canvas, inOut);
+        Placeholders(inOut);
 
         GameObject cameraObject = MainCamera();
         cameraObject.AddComponent<mainscript>();
@@ -306,35 +311,57 @@ public static class Scenes
     }
 
     /// <summary>
+    /// The rocket, ivy and lava boosters of a picker (the play menu's or the game-over one), as it
+    /// finds them before it unlocks them: each hidden behind its lock, with its check, plus and
+    /// count, and its popup that sells it for gems (and gives it free when the picker has a free
+    /// one).
+    /// </summary>
+    static void BoosterSlots(MonoBehaviour picker, UnityAction[] opens, UnityAction buy, UnityAction close, UnityAction free)
+    {
+        GameObject panel = picker.gameObject;
+        string[] names = { "Rocket", "Ivy", "Lava" };
+        GameObject[][] slots = new GameObject[6][];
+        for (int k = 0; k < 6; k++)
+        {
+            slots[k] = new GameObject[3];
+        }
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject boost = slots[0][i] = Button(panel, names[i], opens[i]).gameObject;
+            slots[1][i] = Make(names[i] + "Lock", panel);
+            slots[2][i] = Hidden("Check", boost);
+            slots[3][i] = Make("Plus", boost);
+            slots[4][i] = Make("Count", boost, typeof(Text));
+            GameObject pop = slots[5][i] = Hidden("Buy" + names[i], panel);
+            Button(pop, "Sell", buy);
+            Button(pop, "Close", close);
+            if (free != null)
+            {
+                Button(pop, "Free", free).gameObject.SetActive(false);
+            }
+            boost.SetActive(false);
+        }
+        string[] fields = { "boosts", "locksBoosts", "checks", "plus", "boostCount", "buyBoostPop" };
+        for (int k = 0; k < 6; k++)
+        {
+            Link(picker, fields[k], slots[k]);
+        }
+    }
+
+    /// <summary>
     /// The play menu's boosters for the level's start: rocket, ivy and lava, each with its popup that
     /// sells it for gems.
     /// </summary>
     static void PreLevelBoosters(GameObject menuPlay)
     {
         MenuPlayBoosters boosters = menuPlay.AddComponent<MenuPlayBoosters>();
-        string[] names = { "Rocket", "Ivy", "Lava" };
-        UnityAction[] opens = { boosters.openRocket, boosters.openIvy, boosters.openLava };
-        boosters.boosts = new GameObject[3];
-        boosters.locksBoosts = new GameObject[3];
-        boosters.checks = new GameObject[3];
-        boosters.plus = new GameObject[3];
-        boosters.boostCount = new GameObject[3];
-        boosters.buyBoostPop = new GameObject[3];
+        BoosterSlots(boosters, new UnityAction[] { boosters.openRocket, boosters.openIvy, boosters.openLava }, boosters.BuyBoost, boosters.ClosePop, boosters.FreeBuyBoost);
         boosters.sellButton = new GameObject[3];
         boosters.freeButton = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
-            GameObject boost = boosters.boosts[i] = Button(menuPlay, names[i], opens[i]).gameObject;
-            boosters.locksBoosts[i] = Make("Lock", boost);
-            boosters.checks[i] = Make("Check", boost);
-            boosters.plus[i] = Make("Plus", boost);
-            boosters.boostCount[i] = Make("Count", boost, typeof(Text));
-            boosters.checks[i].SetActive(false);
-            GameObject pop = boosters.buyBoostPop[i] = Make("Buy" + names[i], menuPlay);
-            boosters.sellButton[i] = Button(pop, "Sell", boosters.BuyBoost).gameObject;
-            boosters.freeButton[i] = Button(pop, "Free", boosters.FreeBuyBoost).gameObject;
-            boosters.freeButton[i].SetActive(false);
-            pop.SetActive(false);
+            boosters.sellButton[i] = boosters.buyBoostPop[i].transform.Find("Sell").gameObject;
+            boosters.freeButton[i] = boosters.buyBoostPop[i].transform.Find("Free").gameObject;
         }
         Button(Make("Image", menuPlay), "Next", ((AnimationManager)menuPlay.GetComponent(typeof(AnimationManager))).PlayLevel);
         BoostTutorial tutorial = Make("BoostTutorial", menuPlay, typeof(BoostTutorial)).GetComponent<BoostTutorial>();
@@ -349,7 +376,7 @@ public static class Scenes
     /// <summary>
     /// The in-out animations' objects not set yet, each with a count label.
     /// </summary>
-    static InOutManager Placeholders(InOutManager inOut)
+    static void Placeholders(InOutManager inOut)
     {
         foreach (System.Reflection.FieldInfo field in typeof(InOutManager).GetFields())
         {
@@ -357,11 +384,23 @@ public static class Scenes
             {
                 GameObject placeholder = Make(field.Name, inOut.gameObject);
                 Label(placeholder, "Count");
+                // The hours of unlimited lives, and the labels of a banner's and a chest's prizes.
+                if (field.Name == "lifeAnim" || field.Name == "infinitiveAnim")
+                {
+                    Label(placeholder, "Count (1)");
+                }
+                if (field.Name == "bannerStar" || field.Name == "chestStar" || field.Name == "chestFireball" || field.Name == "chestColorball")
+                {
+                    Label(placeholder, "Text");
+                }
+                if (field.Name == "bannerLife" || field.Name == "chestLife")
+                {
+                    Label(Make("etiket", placeholder), "Text");
+                }
                 placeholder.SetActive(false);
                 field.SetValue(inOut, placeholder);
             }
         }
-        return inOut;
     }
 
     /// <summary>
@@ -516,43 +555,128 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The gem shop: one shop a buyer tier, each with its packs, and the store's purchaser.
+    /// The gem shop: one shop a buyer tier with the packs its price script lists and remove ads,
+    /// one banner pack a tier, the restore button, a gem for a rewarded video and the close. Each
+    /// buy button asks the store for its product.
     /// </summary>
-    static void Shop(GameObject gemsShop)
+    static Purchaser Shop(GameObject canvas)
     {
+        GameObject gemsShop = canvas.transform.Find("GemsShop").gameObject;
+        Purchaser purchaser = Make("Purchaser", null, typeof(Purchaser)).GetComponent<Purchaser>();
         ShopConditions conditions = gemsShop.AddComponent<ShopConditions>();
+        string[] packs = { "Small", "Medium", "Large", "XL", "XXL", "Extra", "Super" };
+        string[][] tiers =
+        {
+            new string[] { "Small", "Medium", "Large", "XL", "XXL" },
+            new string[] { "Small", "Medium", "Large", "XL", "XXL" },
+            new string[] { "Small", "Large", "XL", "XXL", "Extra" },
+            new string[] { "Small", "Large", "XXL", "Extra", "Super" },
+            new string[] { "Small", "Medium", "Large", "XXL", "Super" },
+        };
+        Type[] prices = { typeof(ShopPrices1), typeof(ShopPrices2), typeof(ShopPrices3), typeof(ShopPrices4), typeof(ShopPrices5) };
+        string[] banners = { "friends_201_tiny", "friends_202_standard", "friends_203_big", "friends_204_huge", "friends_205_mega" };
+        ShopPricesBanners bannerPrices = Make("Banners", gemsShop, typeof(ShopPricesBanners)).GetComponent<ShopPricesBanners>();
+        bannerPrices.PriceText = new Text[5];
+        bannerPrices.DiscountPriceText = new Text[5];
+        bannerPrices.Boosters = new GameObject[5];
         conditions.Shops = new GameObject[5];
         conditions.Banners = new GameObject[5];
         for (int i = 0; i < 5; i++)
         {
-            GameObject shop = Make("Shop" + (i + 1), gemsShop);
-            foreach (string pack in new string[] { "Small", "Medium", "Large", "XL", "XXL", "Extra", "Super" })
+            GameObject shop = conditions.Shops[i] = Make("Shop" + (i + 1), gemsShop, prices[i]);
+            Text[] labels = new Text[6];
+            for (int j = 0; j < 5; j++)
             {
-                Make(pack, shop);
+                string product = "friends_10" + (Array.IndexOf(packs, tiers[i][j]) + 1) + "_" + tiers[i][j].ToLower();
+                labels[j] = Label(Button(shop, tiers[i][j], () => purchaser.BuyConsumable(product)).gameObject, "Price");
             }
+            GameObject removeAds = Button(shop, "RemoveAds", () => purchaser.BuyConsumable("friends_501_removeads")).gameObject;
+            labels[5] = Label(removeAds, "Price");
+            Link(shop.GetComponent(prices[i]), "PriceText", labels);
+            Link(shop.GetComponent(prices[i]), "removeAdsButton", removeAds);
             shop.SetActive(false);
-            conditions.Shops[i] = shop;
-            conditions.Banners[i] = Make("Banner" + (i + 1), gemsShop);
-            conditions.Banners[i].SetActive(false);
+
+            string banner = banners[i];
+            conditions.Banners[i] = Hidden("Banner" + (i + 1), bannerPrices.gameObject);
+            bannerPrices.PriceText[i] = Label(Button(conditions.Banners[i], "Buy", () => purchaser.BuyConsumable(banner)).gameObject, "Price");
+            bannerPrices.DiscountPriceText[i] = Label(conditions.Banners[i], "OldPrice");
+            bannerPrices.Boosters[i] = Make("Boosters", conditions.Banners[i]);
         }
-        ShopPrices1 prices = conditions.Shops[0].AddComponent<ShopPrices1>();
-        prices.PriceText = new Text[6];
-        for (int i = 0; i < 6; i++)
-        {
-            prices.PriceText[i] = Label(conditions.Shops[0], "Price" + i);
-        }
-        prices.removeAdsButton = Make("RemoveAds", conditions.Shops[0]);
         conditions.LifesUnlimited = Make("LifesUnlimited", gemsShop);
         conditions.LifesGemsShop = Make("LifesGemsShop", gemsShop);
         conditions.LifesGemsShopUnlimited = Make("LifesGemsShopUnlimited", gemsShop);
         conditions.LifesTimer = Make("LifesTimer", gemsShop);
-        conditions.RestoreButton = Make("RestoreButton", gemsShop);
-        Make("RewardedAds", Make("Image", gemsShop));
-        InOutManager inOut = Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>();
-        inOut.lifeBar = Make("LifeBar", gemsShop.transform.parent.gameObject);
-        inOut.starBar = Make("StarBar", gemsShop.transform.parent.gameObject);
-        inOut.starBox = Make("StarBox", gemsShop.transform.parent.gameObject);
-        Make("Purchaser", null, typeof(Purchaser));
+        conditions.RestoreButton = Button(gemsShop, "RestoreButton", purchaser.RestorePurchases).gameObject;
+        Button(Make("Image", gemsShop), "RewardedAds", conditions.ShowRewarded);
+        Button(gemsShop, "Close", gemsShop.AddComponent<AnimationManager>().CloseMenu);
+        return purchaser;
+    }
+
+    /// <summary>
+    /// The offers the map's buttons open, each with its price script and buy button, and the
+    /// remove-ads shop.
+    /// </summary>
+    static void Offers(GameObject canvas, Purchaser purchaser)
+    {
+        string[] names = { "StarterPack", "SpecialOffer", "BestDeal", "ExclusiveOffer" };
+        Type[] prices = { typeof(StarterPrice), typeof(SpecialPrice), typeof(BestPrice), typeof(ExclusivePrice) };
+        string[] products = { "friends_301_starter", "friends_302_special", "friends_303_best", "friends_304_exclusive" };
+        for (int i = 0; i < 4; i++)
+        {
+            GameObject offer = Panel(canvas, names[i], prices[i]);
+            string product = products[i];
+            Link(offer.GetComponent(prices[i]), "PriceText", new Text[] { Label(offer, "Price"), Label(offer, "OldPrice") });
+            Link(offer.GetComponent(prices[i]), "Boosters", new GameObject[] { Make("Boosters", offer) });
+            Button(offer, "Buy", () => purchaser.BuyConsumable(product));
+            Button(offer, "Close", () => offer.SetActive(false));
+            Button(canvas, names[i] + "Button", () => offer.SetActive(true));
+        }
+        GameObject removeAds = Panel(canvas, "RemoveAdsShop", typeof(RemovePrice));
+        removeAds.GetComponent<RemovePrice>().PriceText = Label(removeAds, "Price");
+        Button(removeAds, "Buy", () => purchaser.BuyConsumable("friends_501_removeads"));
+        Button(removeAds, "Close", () => removeAds.SetActive(false));
+        Button(canvas, "RemoveAdsButton", () => removeAds.SetActive(true)).gameObject.AddComponent<removeBtn>();
+    }
+
+    /// <summary>
+    /// The life shop: two lives or all five for gems, a life for a rewarded video, the heart that
+    /// video brings, and the close.
+    /// </summary>
+    static void LiveShop(GameObject canvas, InOutManager inOut)
+    {
+        GameObject liveShop = canvas.transform.Find("LiveShop").gameObject;
+        AnimationManager lives = liveShop.AddComponent<AnimationManager>();
+        Button(liveShop, "BuyTwo", () => lives.BuyLives(2));
+        Button(liveShop, "BuyFive", () => lives.BuyLives(5));
+        Button(liveShop, "RewardedVideo", () => lives.ShowRewardedVideo(6));
+        Button(liveShop, "Close", lives.CloseMenu);
+        inOut.twolife = Make("TwoLives", liveShop);
+        inOut.fivelife = Make("FiveLives", liveShop);
+        Hidden("HeartIcon1", canvas);
+    }
+
+    /// <summary>
+    /// The game-over booster picker, where the retry of a lost level begins: its rocket, ivy and
+    /// lava, the boost balls it shows, the lives, and the retry with the boosters chosen.
+    /// </summary>
+    static GameObject GameOverPicker(GameObject canvas)
+    {
+        GameObject panel = Panel(canvas, "MenuGameoverSelectBooster", typeof(AnimationManager), typeof(menugameoverselectbooster));
+        menugameoverselectbooster picker = panel.GetComponent<menugameoverselectbooster>();
+        Make("Lifes", panel);
+        picker.UnlimitedTimer = Label(Hidden("LifesUnlimited", panel), "Timer");
+        GameObject boosts = Make("Boosters", Make("Image", panel));
+        foreach (string boost in new string[] { "ColorBallBoost", "FireBallBoost" })
+        {
+            GameObject icon = Make(boost, boosts);
+            Hidden("Count", icon);
+            Make("Image", icon);
+        }
+        BoosterSlots(picker, new UnityAction[] { picker.openRocket, picker.openIvy, picker.openLava }, picker.BuyBoost, picker.ClosePop, null);
+        AnimationManager menu = panel.GetComponent<AnimationManager>();
+        Button(panel, "Play", menu.RetryLevel);
+        Button(panel, "Close", menu.CloseMenu);
+        return panel;
     }
 
     /// <summary>
@@ -615,7 +739,7 @@ public static class Scenes
         shop.BuyButton = Button(image, "BuyBoost", shop.BuyBoost).gameObject;
         Label(shop.BuyButton, "Price");
         shop.FreeButton = Button(image, "FreeBoost", shop.FreeBuyBoost).gameObject;
-        shop.CloseButton = Make("Close", image);
+        shop.CloseButton = Button(image, "Close", shop.gameObject.AddComponent<AnimationManager>().CloseMenu).gameObject;
         shop.icon = Make("Icon", image, typeof(Image)).GetComponent<Image>();
         shop.header = Label(image, "Header");
         shop.description = Label(image, "Description");
@@ -642,57 +766,39 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The boost icons of a level, the shop that sells boost balls for gems, and the animations of
-    /// what was bought.
+    /// The boost icons of a level, the shop that sells the aim and switch boosts for gems, and the
+    /// animations of what was bought.
     /// </summary>
-    static void Boosts(GameObject canvas)
+    static void Boosts(GameObject canvas, InOutManager inOut)
     {
-        foreach (BoostType type in new BoostType[] { BoostType.ColorBallBoost, BoostType.FireBallBoost, BoostType.RainbowBallBoost })
+        foreach (BoostType type in new BoostType[] { BoostType.ColorBallBoost, BoostType.FireBallBoost, BoostType.RainbowBallBoost, BoostType.AimBoost, BoostType.ExtraSwitchBallsBoost })
         {
             BoostIcon icon = Make(type.ToString(), canvas, typeof(BoostIcon)).GetComponent<BoostIcon>();
             icon.type = type;
             GameObject count = Make("Count", icon.gameObject);
             icon.boostCount = Label(count, type.ToString());
             Make("Image", icon.gameObject);
+            // The tutorials' highlight of the icon.
+            Hidden("Mask", icon.gameObject);
             Button(icon.gameObject, "Button", icon.BuyBoost);
+            icon.checkaim = icon.checkswitch = Hidden("Check", icon.gameObject);
+            icon.selectedAim = icon.selectedSwap = Hidden("Selected", icon.gameObject);
         }
-        Panel(canvas, "MenuGameoverSelectBooster");
-        GameObject shopObject = Panel(canvas, "BoostShop", typeof(BoostShop), typeof(AnimationManager));
-        BoostShop shop = shopObject.GetComponent<BoostShop>();
-        shop.icons = new Sprite[10];
-        shop.smallicons = new Sprite[10];
-        shop.counts = new string[] { "3", "6", "12" };
-        shop.prices = shop.prices2 = shop.prices3 = shop.prices4 = new int[] { 10, 18, 30 };
-        shop.Image = Make("Image", shopObject, typeof(RectTransform));
-        shop.icon = Make("Icon", shop.Image, typeof(Image)).GetComponent<Image>();
-        shop.smallicon = Make("SmallIcon", shop.Image, typeof(Image)).GetComponent<Image>();
-        shop.smallicon2 = Make("SmallIcon2", shop.Image, typeof(Image)).GetComponent<Image>();
-        shop.smallicon3 = Make("SmallIcon3", shop.Image, typeof(Image)).GetComponent<Image>();
-        shop.description = Label(shop.Image, "Description");
-        shop.head = Label(shop.Image, "Head");
-        shop.price = Label(shop.Image, "Price");
-        shop.price2 = Label(shop.Image, "Price2");
-        shop.price3 = Label(shop.Image, "Price3");
-        shop.counttext = Label(shop.Image, "Count");
-        shop.counttext2 = Label(shop.Image, "Count2");
-        shop.counttext3 = Label(shop.Image, "Count3");
-        shop.buttons = new GameObject[4];
-        string[] buttons = { "BuyBoost", "BuyBoost2", "BuyBoost3", "BuyBoost5Ball" };
-        for (int i = 0; i < 4; i++)
-        {
-            GameObject button = null;
-            button = Button(shop.Image, buttons[i], () => shop.BuyBoost(button)).gameObject;
-            shop.buttons[i] = button;
-        }
-        InOutManager inOut = Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>();
-        inOut.plusFive = Make("PlusFive", canvas);
-        inOut.colorballGame = Make("ColorballGame", canvas);
-        inOut.fireballGame = Make("FireballGame", canvas);
-        inOut.rainbowballGame = Make("RainbowballGame", canvas);
-        foreach (GameObject go in new GameObject[] { inOut.plusFive, inOut.colorballGame, inOut.fireballGame, inOut.rainbowballGame })
-        {
-            go.SetActive(false);
-        }
+        GameObject single = Panel(canvas, "BoostShopSingle", typeof(BoostShopMap), typeof(AnimationManager));
+        BoostShopMap shop = single.GetComponent<BoostShopMap>();
+        GameObject image = Make("Image", single);
+        shop.icon = Make("Icon", image, typeof(Image)).GetComponent<Image>();
+        shop.header = Label(image, "Header");
+        shop.description = Label(image, "Description");
+        shop.icons = new Sprite[] { new Sprite(), new Sprite() };
+        shop.pricesmap = new int[] { 10, 15 };
+        shop.pricesgame = new int[] { 15, 20 };
+        Label(Button(image, "BuyBoost", shop.BuyBoost).gameObject, "Price");
+        Button(image, "Close", single.GetComponent<AnimationManager>().CloseMenu);
+        inOut.plusFive = Hidden("PlusFive", canvas);
+        inOut.colorballGame = Hidden("ColorballGame", canvas);
+        inOut.fireballGame = Hidden("FireballGame", canvas);
+        inOut.rainbowballGame = Hidden("RainbowballGame", canvas);
     }
 
     /// <summary>
@@ -759,8 +865,10 @@ public static class Scenes
             gifts.rewardgift1[i].SetActive(false);
         }
         Button(gift, "Claim", gift.GetComponent<RewardManager>().ClaimGift);
-        // The gift's unlimited lives show their hours on a second label.
-        Label(Placeholders(Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>()).infinitiveAnim, "Count (1)");
+        InOutManager inOut = Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>();
+        Shop(canvas);
+        LiveShop(canvas, inOut);
+        Placeholders(inOut);
         Make("RewardIcon", null, typeof(RewardIconMove));
         GameObject map = Make("LevelsMap", null, typeof(LevelsMap));
         for (int i = 1; i <= 10; i++)

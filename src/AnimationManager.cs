@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// The buttons of the level menus (MenuPlay, MenuComplete, MenuPreGameOver, MenuGameOver) and of
-/// the boost shops on them.
+/// The buttons of the level menus (MenuPlay, MenuComplete, MenuPreGameOver, MenuGameOver, the
+/// game-over booster picker), of the life shop, and of the shops that close over a level.
 /// </summary>
 public class AnimationManager : MonoBehaviour
 {
@@ -18,12 +18,6 @@ public class AnimationManager : MonoBehaviour
             SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.coin);
             InitScript.Instance.BuyBoost(boostType, price, count);
             CloseMenu();
-            // In a level a boost ball bought goes onto the loaded ball at once.
-            if (SceneManager.GetActiveScene().name == "game" && (boostType == BoostType.ColorBallBoost || boostType == BoostType.FireBallBoost || boostType == BoostType.RainbowBallBoost))
-            {
-                PlayerPrefs.SetInt("" + boostType, PlayerPrefs.GetInt("" + boostType) - 1);
-                InitScript.Instance.SpendBoost(boostType);
-            }
         }
         else
         {
@@ -113,6 +107,24 @@ public class AnimationManager : MonoBehaviour
     public void GoToMap()
     {
         SceneManager.LoadScene(PlayerPrefs.GetInt("RewadLevels") == 5 ? "mapReward" : "map");
+    }
+
+    /// <summary>
+    /// The rewarded videos of the lost level's menu (award 5) and of the life shop (award 6): the
+    /// ads manager gives the award once the video has been watched.
+    /// </summary>
+    public void ShowRewardedVideo(int award)
+    {
+        SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.button);
+        if (AMR.AMRSDK.isRewardedVideoReady())
+        {
+            PlayerPrefs.SetInt("RewardedVideoAwards", award);
+            AMR.AMRSDK.showRewardedVideo();
+        }
+        else
+        {
+            Debug.Log("unity-script: IronSource.Agent.isRewardedVideoAvailable - False");
+        }
     }
 
     /// <summary>

@@ -31,13 +31,32 @@ public class AdsTests : GameScene
         Engine.Seconds(1.5f);
         Assert.True(Engine.ClickButton("Canvas/MainMenu/Play"));
         Engine.Frames(5);
-        GameObject shop = GameObject.Find("Canvas").transform.Find("GemsShop").gameObject;
-        shop.SetActive(true);
+        GameObject.Find("Canvas").transform.Find("GemsShop").gameObject.SetActive(true);
         Assert.True(AMRSDK.isRewardedVideoReady());
-        shop.GetComponent<ShopConditions>().ShowRewarded();
+        Assert.True(Engine.ClickButton("Canvas/GemsShop/Image/RewardedAds"));
         Engine.Seconds(3f);
         Assert.Equal(1, InitScript.Gems);
         Assert.Equal(1, AMRSDK.RewardedShown);
+    }
+
+    [Fact]
+    public void TheLostLevelsAndTheLifeShopsRewardedVideosGiveAGemAndALife()
+    {
+        Engine.Seconds(1.5f);
+        PlayerPrefs.SetInt("Lifes", 0);
+        LoseLevel(2);
+        Assert.True(Engine.ClickButton("Canvas/MenuPreGameOver/RewardedVideo"));
+        Engine.Seconds(3f);
+        Assert.Equal(1, InitScript.Gems);
+        // With no life left, the retry opens the life shop.
+        Assert.True(Engine.ClickButton("Canvas/MenuPreGameOver/Retry"));
+        Assert.True(Engine.ClickButton("Canvas/MenuGameoverSelectBooster/Play"));
+        Assert.True(Open("LiveShop"));
+        Assert.True(Engine.ClickButton("Canvas/LiveShop/RewardedVideo"));
+        Engine.Seconds(3f);
+        Assert.Equal(1, InitScript.Lifes);
+        Assert.False(Open("LiveShop"));
+        Assert.Equal(2, AMRSDK.RewardedShown);
     }
 
     [Fact]

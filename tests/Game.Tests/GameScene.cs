@@ -11,6 +11,7 @@ public abstract class GameScene : EngineTest
     {
         Scenes.Register();
         ClaimedToday();
+        BoostVariables.resetChange();
     }
 
     /// <summary>A player who has launched the game before and spent the first life.</summary>

@@ -40,6 +40,13 @@ public class MapTests : GameScene
         PlayerPrefs.SetInt("Gems", 100);
         PlayerPrefs.SetInt("MenuPlayRocketTutorial", 1);
         Returning(5);
+        // The boosters are locked below level 22.
+        Engine.Click(GameObject.Find("LevelsMap/Level2"));
+        Assert.False(Engine.ClickButton("Canvas/MenuPlay/Rocket"));
+        Assert.True(GameObject.Find("Canvas/MenuPlay/RocketLock") != null);
+        Engine.ClickButton("Canvas/MenuPlay/Close");
+        PlayerPrefs.SetInt("lastOpenedLevel", 22);
+        PlayerPrefs.SetInt("BoostTutorial", 1);
         Engine.Click(GameObject.Find("LevelsMap/Level2"));
         Assert.True(Engine.ClickButton("Canvas/MenuPlay/Rocket"));
         Assert.True(Engine.ClickButton("Canvas/MenuPlay/BuyRocket/Sell"));

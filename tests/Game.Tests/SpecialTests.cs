@@ -105,16 +105,24 @@ public class SpecialTests : GameScene
     }
 
     [Fact]
-    public void ABoostBallBoughtWithGemsLoadsOntoTheLauncher()
+    public void TheBoostIconsOpenTheirShopWhichSellsTheSwitchBoostWhoseThirdBallLoads()
     {
         PlayerPrefs.SetInt("Gems", 50);
         StartLevel(2);
-        GameObject shop = GameObject.Find("Canvas").transform.Find("BoostShop").gameObject;
-        shop.GetComponent<BoostShop>().SetBoost(BoostType.ColorBallBoost);
-        Assert.True(Engine.ClickButton("Canvas/BoostShop/Image/BuyBoost"));
-        Assert.Equal(40, InitScript.Gems);
-        Assert.True(Loaded.GetComponent<ball>().colorBall);
-        Assert.False(shop.activeSelf);
+        Assert.True(Engine.ClickButton("Canvas/FireBallBoost/Button"));
+        Assert.True(Open("BoostShopSingle"));
+        Assert.True(Engine.ClickButton("Canvas/BoostShopSingle/Image/Close"));
+        Assert.False(Open("BoostShopSingle"));
+
+        Assert.True(Engine.ClickButton("Canvas/ExtraSwitchBallsBoost/Button"));
+        Assert.Equal("20", GameObject.Find("Canvas/BoostShopSingle/Image/BuyBoost/Price").GetComponent<Text>().text);
+        Assert.True(Engine.ClickButton("Canvas/BoostShopSingle/Image/BuyBoost"));
+        Assert.Equal(30, InitScript.Gems);
+        Assert.True(BoostVariables.ExtraSwitchBallsBoost);
+        Shoot(0f, 3f);
+        Settle();
+        Assert.True(mainscript.Instance.boxFirst.GetComponent<Grid>().Busy != null);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -131,6 +139,26 @@ public class SpecialTests : GameScene
         Assert.Equal(1, GridBalls("lava"));
         Assert.False(GameObject.Find("Canvas").transform.Find("PreTutorial").gameObject.activeSelf);
         Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
+    }
+
+    [Fact]
+    public void ALostLevelsRetryGoesThroughTheBoosterPickerAndStartsWithTheBoostersChosen()
+    {
+        PlayerPrefs.SetInt("Lifes", 5);
+        PlayerPrefs.SetInt("lastOpenedLevel", 18);
+        PlayerPrefs.SetInt("rocketBoost", 1);
+        LoseLevel(2);
+        Assert.True(Engine.ClickButton("Canvas/MenuPreGameOver/Retry"));
+        Assert.True(Open("MenuGameoverSelectBooster"));
+        Assert.True(Engine.ClickButton("Canvas/MenuGameoverSelectBooster/Rocket"));
+        Assert.True(Engine.ClickButton("Canvas/MenuGameoverSelectBooster/Play"));
+        Engine.Frames(3);
+        Assert.Equal(4, InitScript.Lifes);
+        Assert.True(Engine.ClickButton("Canvas/PreTutorial/Close"));
+        Engine.Seconds(1f);
+        Assert.Equal(2, mainscript.Instance.currentLevel);
+        Assert.Equal(1, GridBalls("light"));
+        Assert.Equal(0, PlayerPrefs.GetInt("rocketBoost"));
     }
 
     [Fact]

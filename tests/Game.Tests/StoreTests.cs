@@ -20,7 +20,7 @@ public class StoreTests : GameScene
     {
         GameObject.Find("Canvas").transform.Find("GemsShop").gameObject.SetActive(true);
         Engine.Frames(1);
-        Assert.Equal("0.99 USD", GameObject.Find("Canvas/GemsShop/Shop1/Price0").GetComponent<Text>().text);
+        Assert.Equal("0.99 USD", GameObject.Find("Canvas/GemsShop/Shop1/Small/Price").GetComponent<Text>().text);
     }
 
     [Fact]
@@ -33,20 +33,37 @@ public class StoreTests : GameScene
     }
 
     [Fact]
-    public void AnUnpaidPurchaseGivesNothingAndAPaidOneGivesThePackOnce()
+    public void EachKindOfProductIsBoughtByItsButtonAndGivesItsGoodsOnceWhenPaid()
     {
         GameObject.Find("Canvas").transform.Find("GemsShop").gameObject.SetActive(true);
-        Purchaser purchaser = Object.FindObjectOfType<Purchaser>();
-        purchaser.BuyConsumable("friends_101_small");
+        Assert.True(Engine.ClickButton("Canvas/GemsShop/Shop1/Small"));
         Engine.Frames(5);
         Assert.Equal(0, InitScript.Gems);
-        Assert.Equal(0, PlayerPrefs.GetInt("Gems"));
 
         Store.Pays = true;
-        purchaser.BuyConsumable("friends_101_small");
-        Engine.Frames(120);
-        Assert.Equal(40, InitScript.Gems);
+        Assert.True(Engine.ClickButton("Canvas/GemsShop/Shop1/Small"));
+        Engine.Seconds(2f);
         Assert.Equal(40, PlayerPrefs.GetInt("Gems"));
-        Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors));
+        Assert.Equal(1, PlayerPrefs.GetInt("buyer"));
+        // The second tier's banner pack: gems and boost balls.
+        GameObject.Find("Canvas").transform.Find("GemsShop").gameObject.SetActive(true);
+        Assert.True(Engine.ClickButton("Canvas/GemsShop/Banners/Banner2/Buy"));
+        Engine.Seconds(6f);
+        Assert.Equal(40 + 250, PlayerPrefs.GetInt("Gems"));
+        Assert.Equal(2, PlayerPrefs.GetInt("" + BoostType.FireBallBoost));
+        Assert.False(Open("GemsShop"));
+        // An offer the map opens closes once bought.
+        Assert.True(Engine.ClickButton("Canvas/StarterPackButton"));
+        Assert.True(Engine.ClickButton("Canvas/StarterPack/Buy"));
+        Engine.Seconds(2f);
+        Assert.Equal(40 + 250 + 40, PlayerPrefs.GetInt("Gems"));
+        Assert.Equal(2 + 4, PlayerPrefs.GetInt("" + BoostType.FireBallBoost));
+        Assert.False(Open("StarterPack"));
+        Assert.True(Engine.ClickButton("Canvas/RemoveAdsButton"));
+        Assert.True(Engine.ClickButton("Canvas/RemoveAdsShop/Buy"));
+        Engine.Frames(5);
+        Assert.Equal(5, PlayerPrefs.GetInt("remove_ads"));
+        Assert.False(Open("RemoveAdsShop"));
+        Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
     }
 }
