@@ -150,6 +150,8 @@ public static class Scenes
         Button(exitImage, "Quit", exitDialog.CloseApp);
         Panel(canvas, "tutofacebok");
         Button(gdpr.GDPRpop, "Accept", gdpr.AcceptConditions);
+        Button(gdpr.GDPRpop, "Privacy", gdpr.Privacy);
+        Button(gdpr.GDPRpop, "Terms", gdpr.Terms);
     }
 
     static GameObject MainCamera()
@@ -211,13 +213,8 @@ public static class Scenes
         Make("mapCanvasManager", null, typeof(mapCanvasManager)).GetComponent<mapCanvasManager>().CampaignButton = Make("CampaignButton", canvas);
         Panel(canvas, "NewLevels");
         Make("LevelUnlockManager", null, typeof(LevelUnlockManager)).GetComponent<LevelUnlockManager>().newLevels = Label(canvas, "NewLevelsTimer");
-        GameObject map = Make("LevelsMap", null, typeof(LevelsMap));
         // The social links sit at the map's top, 271 above its start.
-        map.GetComponent<LevelsMap>().Height = 280f;
-        for (int i = 1; i <= 20; i++)
-        {
-            Make("Level" + i, map, typeof(MapLevel)).GetComponent<MapLevel>().Number = i;
-        }
+        LevelMarkers(20).Height = 280f;
     }
 
     static void Game()
@@ -250,11 +247,11 @@ public static class Scenes
                 Button(panel, "RewardedVideo", () => menu.ShowRewardedVideo(5));
             }
         }
-        foreach (string name in new string[] { "OutOfMoves", "MenuSettings", "LevelCleared" })
+        foreach (string name in new string[] { "OutOfMoves", "LevelCleared" })
         {
             Panel(canvas, name);
         }
-        Make("Settings", canvas);
+        LevelSettings(canvas);
         Tutorial(canvas);
         // The rewarded dynamite is offered at the level's start, over the level's tutorial.
         GameObject preTutorial = Make("PreTutorial", canvas);
@@ -412,7 +409,9 @@ public static class Scenes
         Placeholders(inOut);
         GameObject claim = Panel(canvas, "Claimscreen", typeof(ChestGift), typeof(Animation));
         ChestGift gift = claim.GetComponent<ChestGift>();
-        Button(claim, "Button", gift.openChest);
+        GameObject open = Button(claim, "Button", gift.openChest).gameObject;
+        // The opening clip hides the open button; the claim shows the claim button again.
+        claim.GetComponent<Animation>().Clip = clip => open.SetActive(false);
         Button(claim, "Button_claim", gift.Claim);
         GameObject chest = Make("Chest", claim);
         Hidden("Chest_opened", chest);
@@ -531,7 +530,8 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The settings menu: version and player id, music and sound, Facebook login and logout.
+    /// The map's settings menu: version and player id, music and sound, languages, Facebook login
+    /// and logout.
     /// </summary>
     static void Settings(GameObject canvas)
     {
@@ -541,8 +541,7 @@ public static class Scenes
         Label(support, "Version");
         Label(support, "PlayfabId");
         MenuSettings menu = settings.GetComponent<MenuSettings>();
-        Hidden("Offs", Button(content, "MusicOff", menu.MusicOnOff).gameObject);
-        Hidden("Off", Button(content, "SoundOff", menu.SoundOnOff).gameObject);
+        AudioSettings(settings, content);
         foreach (string language in new string[] { "English", "Turkish" })
         {
             Button(content, language, () => Lean.LeanLocalization.GetInstance().CurrentLanguage = language);
@@ -550,8 +549,33 @@ public static class Scenes
         GUIEvents login = Make("FaceBook", content, typeof(GUIEvents)).GetComponent<GUIEvents>();
         menu.LoginButton = Button(login.gameObject, "Login", login.FaceBookLogin).gameObject;
         GUIEvents logout = Make("FaceBookLogout", content, typeof(GUIEvents)).GetComponent<GUIEvents>();
-        menu.LogOutButton = Button(logout.gameObject, "Logout", logout.FaceBookLogout).gameObject;
+        Button logoutButton = Button(logout.gameObject, "Logout", logout.FaceBookLogout);
+        logoutButton.onClick.AddListener(menu.LogOut);
+        menu.LogOutButton = logoutButton.gameObject;
         Button(canvas, "SettingsButton", menu.Settings);
+    }
+
+    /// <summary>
+    /// The music and sound switches of a settings panel, with the marks that show them off, and its
+    /// close.
+    /// </summary>
+    static void AudioSettings(GameObject settings, GameObject content)
+    {
+        AudioSettingsUI audio = settings.GetComponent<AudioSettingsUI>();
+        Hidden("Offs", Button(content, "MusicOff", audio.MusicOnOff).gameObject);
+        Hidden("Off", Button(content, "SoundOff", audio.SoundOnOff).gameObject);
+        Button(content, "Close", () => settings.SetActive(false));
+    }
+
+    /// <summary>
+    /// The settings of a level and of the reward map: music and sound, and the button that opens
+    /// them.
+    /// </summary>
+    static void LevelSettings(GameObject canvas)
+    {
+        GameObject settings = Panel(canvas, "MenuSettings", typeof(AudioSettingsUI));
+        AudioSettings(settings, Make("Image", settings));
+        Button(canvas, "Settings", () => settings.SetActive(true));
     }
 
     /// <summary>
@@ -869,12 +893,24 @@ public static class Scenes
         Shop(canvas);
         LiveShop(canvas, inOut);
         Placeholders(inOut);
+        LevelSettings(canvas);
+        Make("TestPanel", null, typeof(Assets.Plugins.SmartLevelsMap.Scripts.TestLevelGUIReward));
         Make("RewardIcon", null, typeof(RewardIconMove));
+        LevelMarkers(10);
+    }
+
+    /// <summary>
+    /// The level map, its markers under Levels.
+    /// </summary>
+    static LevelsMap LevelMarkers(int count)
+    {
         GameObject map = Make("LevelsMap", null, typeof(LevelsMap));
-        for (int i = 1; i <= 10; i++)
+        GameObject levels = Make("Levels", map);
+        for (int i = 1; i <= count; i++)
         {
-            Make("Level" + i, map, typeof(MapLevel)).GetComponent<MapLevel>().Number = i;
+            Make("Level" + i, levels, typeof(MapLevel)).GetComponent<MapLevel>().Number = i;
         }
+        return map.GetComponent<LevelsMap>();
     }
 
     static Grid Slot(string name, Vector3 position)

@@ -318,6 +318,7 @@ public class AccountManager
             if (IsFirstPlay == true)
             {
                 PlayerPrefs.SetInt("Lifes", 5);
+                InitScriptName.InitScript.Lifes = 5;
             }
 
             Action saveSuccessCallback = () =>

@@ -91,7 +91,6 @@ public class AnimationManager : MonoBehaviour
     /// </summary>
     public void RetryLevel()
     {
-        InitScript.openAgain = true;
         PlayLevel();
     }
 

@@ -85,4 +85,31 @@ public class AudioSettingsUI : MonoBehaviour {
 	{
 	}
 
+	/// <summary>
+	/// The sound button: the game's sounds go off or on, the choice is kept and shown.
+	/// </summary>
+	public void SoundOnOff()
+	{
+		int sound = PlayerPrefs.GetInt("Sound") == 0 ? 1 : 0;
+		PlayerPrefs.SetInt("Sound", sound);
+		PlayerPrefs.Save();
+		SoundBase.Instance.GetComponent<AudioSource>().volume = sound;
+		OnEnable();
+	}
+
+	/// <summary>
+	/// The music button: the music goes off or on, the choice is kept and shown.
+	/// </summary>
+	public void MusicOnOff()
+	{
+		int music = PlayerPrefs.GetInt("Music") == 0 ? 1 : 0;
+		PlayerPrefs.SetInt("Music", music);
+		PlayerPrefs.Save();
+		MusicPlay player = FindObjectOfType<MusicPlay>();
+		if (player != null)
+		{
+			player.GetComponent<AudioSource>().mute = music == 0;
+		}
+		OnEnable();
+	}
 }

@@ -43,7 +43,6 @@ public class FBLoginDeneme : MonoBehaviour
     {
         if (FB.IsLoggedIn && string.IsNullOrEmpty(result.Error))
         {
-            PlayerPrefs.SetString("FacebookId", AccessToken.CurrentAccessToken.UserId);
             InitScriptName.InitScript.profilePic = Resources.Load<Sprite>("avatar_" + AccessToken.CurrentAccessToken.UserId);
             NetworkManager.PlayerPictureLoaded();
             AccountManager.Instance.Login(GotoMap, GotoMap);

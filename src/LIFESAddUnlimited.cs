@@ -191,6 +191,16 @@ UnlimitedLifeTime=PlayerPrefs.GetInt("UnlimitedLifeTime");
 
                         break;
                     }
+                case 6025:
+                    {
+                        TotalTimeForRestLifeHours = 0;
+                        TotalTimeForRestLifeMin = 25;
+                        TotalTimeForRestLifeSec = 0;
+
+                        TotalTimeForRestLife = ((TotalTimeForRestLifeHours) * 60 * 60) + (TotalTimeForRestLifeMin * 60) + (TotalTimeForRestLifeSec);
+
+                        break;
+                    }
                 case 6030:
                     {
                         TotalTimeForRestLifeHours = 0;

@@ -55,6 +55,6 @@ public class LevelManager : MonoBehaviour
     }
     private void MapFriendChallange()
     {
-        OnMapFriend();
+        if (OnMapFriend != null) OnMapFriend();
     }
 }

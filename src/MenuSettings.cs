@@ -70,34 +70,6 @@ public class MenuSettings : MonoBehaviour {
 		}
 	}
 
-	/// <summary>
-	/// The sound button: the game's sounds go off or on, the choice is kept and shown.
-	/// </summary>
-	public void SoundOnOff()
-	{
-		int sound = PlayerPrefs.GetInt("Sound") == 0 ? 1 : 0;
-		PlayerPrefs.SetInt("Sound", sound);
-		PlayerPrefs.Save();
-		SoundBase.Instance.GetComponent<AudioSource>().volume = sound;
-		GetComponent<AudioSettingsUI>().SendMessage("OnEnable");
-	}
-
-	/// <summary>
-	/// The music button: the music goes off or on, the choice is kept and shown.
-	/// </summary>
-	public void MusicOnOff()
-	{
-		int music = PlayerPrefs.GetInt("Music") == 0 ? 1 : 0;
-		PlayerPrefs.SetInt("Music", music);
-		PlayerPrefs.Save();
-		MusicPlay player = FindObjectOfType<MusicPlay>();
-		if (player != null)
-		{
-			player.GetComponent<AudioSource>().mute = music == 0;
-		}
-		GetComponent<AudioSettingsUI>().SendMessage("OnEnable");
-	}
-
 	public void Connect() { 
 		SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.button);
 	

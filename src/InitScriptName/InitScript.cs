@@ -248,6 +248,12 @@ namespace InitScriptName
                 PlayerPrefs.SetInt("OpenLevel_reward", lastOpenedLevel);
                 PlayerPrefs.Save();
             }
+            // Next on a won level leads to the next level's play menu on the map.
+            if (openNext && SceneManager.GetActiveScene().name == "map")
+            {
+                GameObject.Find("Canvas").transform.Find("MenuPlay").gameObject.SetActive(true);
+            }
+            openNext = false;
         }
 
         void Update()
@@ -897,6 +903,9 @@ namespace InitScriptName
                     break;
                 case 6020:
                     time = 20;
+                    break;
+                case 6025:
+                    time = 25;
                     break;
                 case 6030:
                     time = 30;

@@ -106,13 +106,14 @@ namespace UnityEngine
 
 	public class Animation : Behaviour
 	{
-		/// <summary>Every clip it was told to play, in order ("" for the default clip).</summary>
-		public readonly List<string> Calls = new List<string>();
+		/// <summary>What a clip switches when it plays (the clip's name, "" for the default one), as the scene sets it.</summary>
+		public System.Action<string> Clip;
+		private string playing;
 		public bool isPlaying { get; private set; }
-		public bool Play() { this.Calls.Add(""); this.isPlaying = true; return true; }
-		public bool Play(string animation) { this.Calls.Add(animation); this.isPlaying = true; return true; }
+		public bool Play() { return this.Play(""); }
+		public bool Play(string animation) { this.playing = animation; this.isPlaying = true; this.Clip?.Invoke(animation); return true; }
 		public void Stop() { this.isPlaying = false; }
 		public void Stop(string name) { this.isPlaying = false; }
-		public bool IsPlaying(string name) { return this.isPlaying && this.Calls.Count > 0 && this.Calls[this.Calls.Count - 1] == name; }
+		public bool IsPlaying(string name) { return this.isPlaying && this.playing == name; }
 	}
 }

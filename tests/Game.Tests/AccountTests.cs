@@ -42,6 +42,8 @@ public class AccountTests : GameScene
         LogInFromTheSettings();
         Assert.True(FB.IsLoggedIn);
         Assert.Equal("map", SceneManager.GetActiveScene().name);
+        // A new account starts with five lives.
+        Assert.Equal(5, InitScript.Lifes);
         // The map shows the player's picture instead of the rooster.
         Engine.Seconds(1f);
         Assert.True(GameObject.Find("Canvas/PlayerAvatar/Avatar/Picture").GetComponent<Image>().enabled);
@@ -55,7 +57,7 @@ public class AccountTests : GameScene
         Assert.Equal(55, InitScript.Gems);
         Assert.Equal(3, PlayerPrefs.GetInt("lastOpenedLevel"));
         Assert.Equal(3, PlayerPrefs.GetInt("Level.002.StarsCount"));
-        Assert.Equal(3, GameObject.Find("LevelsMap/Level2").GetComponent<MapLevel>().StarsCount);
+        Assert.Equal(3, GameObject.Find("LevelsMap/Levels/Level2").GetComponent<MapLevel>().StarsCount);
     }
 
     [Fact]

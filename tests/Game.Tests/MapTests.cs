@@ -21,9 +21,9 @@ public class MapTests : GameScene
     public void PickingALevelOpensItsPlayMenuAndPlayStartsItForALife()
     {
         Returning(5);
-        Assert.False(GameObject.Find("LevelsMap/Level2").GetComponent<MapLevel>().IsLocked);
-        Assert.True(GameObject.Find("LevelsMap/Level3").GetComponent<MapLevel>().IsLocked);
-        Engine.Click(GameObject.Find("LevelsMap/Level2"));
+        Assert.False(GameObject.Find("LevelsMap/Levels/Level2").GetComponent<MapLevel>().IsLocked);
+        Assert.True(GameObject.Find("LevelsMap/Levels/Level3").GetComponent<MapLevel>().IsLocked);
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level2"));
         Assert.True(Open("MenuPlay"));
         Assert.Equal(2, PlayerPrefs.GetInt("OpenLevel"));
 
@@ -41,13 +41,13 @@ public class MapTests : GameScene
         PlayerPrefs.SetInt("MenuPlayRocketTutorial", 1);
         Returning(5);
         // The boosters are locked below level 22.
-        Engine.Click(GameObject.Find("LevelsMap/Level2"));
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level2"));
         Assert.False(Engine.ClickButton("Canvas/MenuPlay/Rocket"));
         Assert.True(GameObject.Find("Canvas/MenuPlay/RocketLock") != null);
         Engine.ClickButton("Canvas/MenuPlay/Close");
         PlayerPrefs.SetInt("lastOpenedLevel", 22);
         PlayerPrefs.SetInt("BoostTutorial", 1);
-        Engine.Click(GameObject.Find("LevelsMap/Level2"));
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level2"));
         Assert.True(Engine.ClickButton("Canvas/MenuPlay/Rocket"));
         Assert.True(Engine.ClickButton("Canvas/MenuPlay/BuyRocket/Sell"));
         Assert.Equal(70, InitScript.Gems);
@@ -95,12 +95,12 @@ public class MapTests : GameScene
     public void ALockedLevelDoesNotOpen()
     {
         Returning(5);
-        Engine.Click(GameObject.Find("LevelsMap/Level3"));
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level3"));
         Assert.False(Open("MenuPlay"));
     }
 
     [Fact]
-    public void WinningReturnsToTheMapWithTheNextLevelOpenAndItsStars()
+    public void NextOnAWonLevelLeadsToTheNextLevelsPlayMenuOnTheMap()
     {
         Returning(5);
         PlayerPrefs.SetInt("OpenLevel", 1);
@@ -111,15 +111,16 @@ public class MapTests : GameScene
         Engine.Frames(5);
         Assert.Equal("map", SceneManager.GetActiveScene().name);
         Assert.Equal(2, PlayerPrefs.GetInt("OpenLevel"));
-        Assert.True(GameObject.Find("LevelsMap/Level1").GetComponent<MapLevel>().StarsCount >= 1);
-        Assert.False(GameObject.Find("LevelsMap/Level2").GetComponent<MapLevel>().IsLocked);
+        Assert.True(Open("MenuPlay"));
+        Assert.True(GameObject.Find("LevelsMap/Levels/Level1").GetComponent<MapLevel>().StarsCount >= 1);
+        Assert.False(GameObject.Find("LevelsMap/Levels/Level2").GetComponent<MapLevel>().IsLocked);
     }
 
     [Fact]
     public void WithoutALifePlayDoesNotStartTheLevel()
     {
         Returning(0);
-        Engine.Click(GameObject.Find("LevelsMap/Level1"));
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level1"));
         Engine.ClickButton("Canvas/MenuPlay/Play");
         Engine.Frames(5);
         Assert.Equal("map", SceneManager.GetActiveScene().name);
@@ -180,7 +181,7 @@ public class MapTests : GameScene
     public void TheBackKeyClosesTheTopPopup()
     {
         Returning(5);
-        Engine.Click(GameObject.Find("LevelsMap/Level1"));
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level1"));
         Assert.True(Open("MenuPlay"));
         Engine.PressKey(KeyCode.Escape);
         Assert.False(Open("MenuPlay"));

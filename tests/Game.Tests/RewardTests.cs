@@ -64,6 +64,23 @@ public class RewardTests : GameScene
     }
 
     [Fact]
+    public void TwoChestsAreClaimedOneAfterTheOther()
+    {
+        PlayerPrefs.SetInt("lastOpenedLevel", 4);
+        PlayerPrefs.SetInt("StarBoxCount", 20);
+        Map();
+        Engine.Click(GameObject.Find("ChestMap"));
+        OpenTheChest();
+        int gems = InitScript.Gems;
+        Assert.True(Engine.ClickButton("Canvas/StarBox/Open"));
+        Assert.True(Open("Claimscreen"));
+        Assert.True(Engine.ClickButton("Canvas/Claimscreen/Button_claim"));
+        Assert.True(InitScript.Gems > gems);
+        Assert.False(Open("Claimscreen"));
+        Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
+    }
+
+    [Fact]
     public void TheStarBoxFillsWithTheStarsWonAndOpensAtTwenty()
     {
         PlayerPrefs.SetInt("StarBoxCount", 19);

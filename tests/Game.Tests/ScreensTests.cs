@@ -112,7 +112,7 @@ public class ScreensTests : GameScene
         PlayerPrefs.SetInt("Lifes", 5);
         SceneManager.LoadScene("map");
         Engine.Frames(2);
-        Engine.Click(GameObject.Find("LevelsMap/Level1"));
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level1"));
         Engine.ClickButton("Canvas/MenuPlay/Play");
         Assert.Equal(4, PlayerPrefs.GetInt("Lifes"));
         Assert.True(NotificationManager.Scheduled.ContainsKey(1));
@@ -198,7 +198,7 @@ public class ScreensTests : GameScene
         PlayerPrefs.SetInt("Level.021.StarsCount", 1);
         SceneManager.LoadScene("map");
         Engine.Frames(2);
-        Engine.Click(GameObject.Find("LevelsMap/Level1"));
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level1"));
         Assert.True(GameObject.Find("Canvas/MenuPlay/BoostTutorial") != null);
         Assert.True(Engine.ClickButton("Canvas/MenuPlay/BoostTutorial/rocket"));
         Assert.True(GameObject.Find("Canvas/MenuPlay/BoostTutorial") == null);
