@@ -211,10 +211,17 @@ public static class Scenes
         Hidden("CrossPromoButton", canvas);
         Button(canvas, "LuckyWheelMapButton", () => wheelTutorial.gameObject.SetActive(true)).gameObject.SetActive(false);
         Make("mapCanvasManager", null, typeof(mapCanvasManager)).GetComponent<mapCanvasManager>().CampaignButton = Make("CampaignButton", canvas);
-        Panel(canvas, "NewLevels");
-        Make("LevelUnlockManager", null, typeof(LevelUnlockManager)).GetComponent<LevelUnlockManager>().newLevels = Label(canvas, "NewLevelsTimer");
+        // The new levels: the popup of a batch that opens, with the stars won of those open, and the
+        // time to the next batch.
+        NewLevels newLevels = Panel(canvas, "NewLevels", typeof(NewLevels)).GetComponent<NewLevels>();
+        newLevels.TotalStarCount = Label(newLevels.gameObject, "TotalStarCount");
+        newLevels.CompleteLevels = Label(newLevels.gameObject, "CompleteLevels");
+        newLevels.TotalStarObj = Make("TotalStar", newLevels.gameObject).transform;
+        newLevels.star = Make("Star", newLevels.gameObject).transform;
+        Button(newLevels.gameObject, "Close", () => newLevels.gameObject.SetActive(false));
+        Make("LevelUnlockManager", null, typeof(LevelUnlockManager)).GetComponent<LevelUnlockManager>().newLevels = Make("NewLevelsTimer", canvas, typeof(Text), typeof(NewLevelsTimer)).GetComponent<Text>();
         // The social links sit at the map's top, 271 above its start.
-        LevelMarkers(20).Height = 280f;
+        LevelMarkers(40).Height = 280f;
     }
 
     static void Game()
@@ -750,7 +757,7 @@ public static class Scenes
         tutorial.PopupTutorial = Set("Popup", 10, out tutorial.Popup, tutorial.PopupClose);
         tutorial.TargetTutorial = Set("Target", 10, out tutorial.Target, null);
         tutorial.AnimTutorial = Set("Anim", 10, out tutorial.Anim, item => tutorial.PlayingTutorial());
-        tutorial.MaskTutorial = Set("Mask", 13, out tutorial.Mask, tutorial.MaskClose);
+        tutorial.MaskTutorial = Set("Mask", 28, out tutorial.Mask, tutorial.MaskClose);
     }
 
     /// <summary>

@@ -37,10 +37,10 @@ public class LevelUnlockManager : MonoBehaviour
     void Update()
     {
         isTimerOn = findStage() < level.Length - 1 && !isDateReached();
-        // The next batch opens on its date.
+        // The next batch opens on its date, with the new-levels popup.
         if (isDateReached())
         {
-            updateStage();
+            activatePopup();
         }
     }
 

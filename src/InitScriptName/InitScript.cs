@@ -744,10 +744,15 @@ namespace InitScriptName
 
 
         /// <summary>
-        /// The stars saved for the level when it was won; 0 before that.
+        /// The stars saved for the level when it was won; 0 before that. The reward map shows its
+        /// reward levels' stars, kept as the reward timer clears them.
         /// </summary>
         public int LoadLevelStarsCount(int level)
         {
+            if (SceneManager.GetActiveScene().name == "mapReward")
+            {
+                return PlayerPrefs.GetInt("R_Level.00" + level + ".StarsCount");
+            }
             return AccountManager.Instance.GetStarCountByLevel(level);
         }
 

@@ -26,7 +26,7 @@ public class AccountTests : GameScene
         Engine.Reset();
         FB.Reset();
         PlayFabClientAPI.ForgetLogin();
-        ClaimedToday();
+        SeenToday();
     }
 
     [Fact]

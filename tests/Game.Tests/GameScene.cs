@@ -10,7 +10,7 @@ public abstract class GameScene : EngineTest
     protected GameScene()
     {
         Scenes.Register();
-        ClaimedToday();
+        SeenToday();
         BoostVariables.resetChange();
     }
 
@@ -30,10 +30,12 @@ public abstract class GameScene : EngineTest
         Settle();
     }
 
-    /// <summary>The daily reward was taken today, so the map does not offer it.</summary>
-    protected static void ClaimedToday()
+    /// <summary>The daily reward was taken today and the batch of new levels open today seen, so
+    /// the map offers neither.</summary>
+    protected static void SeenToday()
     {
         PlayerPrefs.SetString("LastRewardTime", System.DateTime.Now.ToString("O"));
+        PlayerPrefs.SetInt("UnlockStage", 1);
     }
 
     /// <summary>Loads the game scene at a level, runs frames until the launcher is loaded, and goes on

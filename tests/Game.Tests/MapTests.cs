@@ -2,6 +2,7 @@ using System;
 using InitScriptName;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 public class MapTests : GameScene
@@ -142,16 +143,19 @@ public class MapTests : GameScene
     }
 
     [Fact]
-    public void ADateLockedBatchOpensOnItsDate()
+    public void ABatchWhoseDateHasComeOpensWithTheNewLevelsPopupAndTheTimeToTheNext()
     {
+        PlayerPrefs.DeleteKey("UnlockStage");
         Returning(5);
-        LevelUnlockManager unlock = LevelUnlockManager.instance;
-        Assert.Equal(0, unlock.findStage());
-        Assert.Equal(40, unlock.GetTotalLevel());
-        unlock.unlockDates[0] = DateTime.Now.AddSeconds(-1).ToString("s");
-        Engine.Frames(1);
-        Assert.Equal(1, unlock.findStage());
-        Assert.Equal(60, unlock.GetTotalLevel());
+        // The first batch's date has passed: the next one opens, 30 levels, with the stars won of them.
+        Assert.True(Open("NewLevels"));
+        Assert.Equal(1, PlayerPrefs.GetInt("UnlockStage"));
+        Assert.Equal("2/87", GameObject.Find("Canvas/NewLevels/TotalStarCount").GetComponent<Text>().text);
+        Assert.True(Engine.ClickButton("Canvas/NewLevels/Close"));
+        // Back on the map, the timer counts down to the next batch.
+        Returning(5);
+        Assert.False(Open("NewLevels"));
+        Assert.StartsWith((int)(new DateTime(2028, 1, 1) - DateTime.Now).TotalHours + ":", GameObject.Find("Canvas/NewLevelsTimer").GetComponent<Text>().text);
     }
 
     [Fact]

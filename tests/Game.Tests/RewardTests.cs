@@ -167,6 +167,45 @@ public class RewardTests : GameScene
     }
 
     [Fact]
+    public void EveryMapLevelAndEveryRoundsLevelsLoadAndAWonRewardLevelOpensTheNextOnTheRewardMap()
+    {
+        PlayerPrefs.SetInt("Lifes", 5);
+        Map();
+        for (int level = 1; level <= LevelsMap._instance.GetMapLevels().Count; level++)
+        {
+            Assert.True(LevelData.LoadLevel(level), "level " + level);
+        }
+        PlayerPrefs.SetInt("RewadLevels", 5);
+        for (int round = 1; round <= 31; round += 2)
+        {
+            PlayerPrefs.SetInt("RG_number", round);
+            for (int level = 1; level <= 10; level++)
+            {
+                Assert.True(LevelData.LoadLevel(level), "round " + round + " level " + level);
+            }
+        }
+        // The second round: its first level won, the reward map opens its second.
+        PlayerPrefs.SetInt("RG_number", 3);
+        PlayerPrefs.SetInt("OpenLevel_reward", 1);
+        StartLevel(1);
+        Engine.ClickGUI("Show API tests");
+        Engine.ClickGUI("Game Win");
+        Engine.Seconds(1.5f);
+        Assert.True(Engine.ClickButton("Canvas/MenuComplete/Next"));
+        Engine.Frames(3);
+        Assert.Equal("mapReward", SceneManager.GetActiveScene().name);
+        Assert.True(Engine.ClickButton("Canvas/MenuPlay/Close"));
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level3"));
+        Assert.False(Open("MenuPlay"));
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level2"));
+        Assert.True(Open("MenuPlay"));
+        Assert.True(Engine.ClickButton("Canvas/MenuPlay/Play"));
+        Engine.Frames(5);
+        Assert.Equal(2, mainscript.Instance.currentLevel);
+        Assert.Equal(22, LevelData.LimitAmount);
+    }
+
+    [Fact]
     public void TheRewardEventIsEnteredFromTheMapAndItsLevelsPlayedInTurn()
     {
         PlayerPrefs.SetInt("RG_number", 1);
