@@ -185,7 +185,8 @@ public static class Scenes
         FacebookMessagesHud hud = Make("FacebookMessages", canvas, typeof(FacebookMessagesHud)).GetComponent<FacebookMessagesHud>();
         Link(hud, "_messageCountText", Label(hud.gameObject, "Count"));
         Link(hud, "_notificationBreadCrumb", Make("BreadCrumb", hud.gameObject));
-        Link(hud, "_messagesDialog", Panel(canvas, "MessagesDialog", typeof(MessagesDialog)).GetComponent<MessagesDialog>());
+        Link(hud, "_messagesDialog", LifeRequestDialog<MessagesDialog>(canvas, "MessagesDialog", "Accept", dialog => dialog.OnAcceptClicked));
+        Link(hud, "_askForLivesDialog", canvas.transform.Find("AskForLivesDialog").GetComponent<AskForLivesDialog>());
         Button(hud.gameObject, "Open", hud.OnFacebookMessagesButtonClicked);
         Settings(canvas);
         PlayerAvatar avatar = Make("PlayerAvatar", canvas, typeof(PlayerAvatar)).GetComponent<PlayerAvatar>();
@@ -680,10 +681,31 @@ public static class Scenes
         Button(liveShop, "BuyTwo", () => lives.BuyLives(2));
         Button(liveShop, "BuyFive", () => lives.BuyLives(5));
         Button(liveShop, "RewardedVideo", () => lives.ShowRewardedVideo(6));
+        Button(liveShop, "AskFriends", LifeRequestDialog<AskForLivesDialog>(canvas, "AskForLivesDialog", "Ask", dialog => dialog.OnAskClicked).OpenDialog);
         Button(liveShop, "Close", lives.CloseMenu);
         inOut.twolife = Make("TwoLives", liveShop);
         inOut.fivelife = Make("FiveLives", liveShop);
         Hidden("HeartIcon1", canvas);
+    }
+
+    /// <summary>
+    /// A dialog of life requests: its rows, each from the row template (the friend, the message, the
+    /// toggle that chooses it, the picture), the button that acts on those chosen, and the close.
+    /// </summary>
+    static T LifeRequestDialog<T>(GameObject canvas, string name, string act, Func<T, UnityAction> action) where T : MonoBehaviour
+    {
+        T dialog = Panel(canvas, name, typeof(T)).GetComponent<T>();
+        GameObject rows = Make("Rows", dialog.gameObject);
+        LifeRequestData row = Hidden("Row", rows, typeof(LifeRequestData)).GetComponent<LifeRequestData>();
+        row.Text0 = Label(row.gameObject, "Name");
+        row.Text1 = Label(row.gameObject, "Message");
+        row.Toggle = Make("Toggle", row.gameObject, typeof(Toggle)).GetComponent<Toggle>();
+        row.ProfileImage = Make("Picture", row.gameObject, typeof(RawImage)).GetComponent<RawImage>();
+        Link(dialog, "_rowTemplate", row);
+        Link(dialog, "_rows", rows.transform);
+        Button(dialog.gameObject, act, action(dialog));
+        Button(dialog.gameObject, "Close", () => dialog.gameObject.SetActive(false));
+        return dialog;
     }
 
     /// <summary>

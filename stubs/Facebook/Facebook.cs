@@ -1,8 +1,13 @@
 // Stand-in for the Facebook SDK for Unity (Facebook.Unity), a sign-in service: logging in succeeds
-// for one local player whose id is the environment variable FACEBOOK_USER_ID (default 1000);
-// FB.API answers from what the stand-in holds (Graph); app events are recorded, nothing is sent.
+// for one local player whose id is the environment variable FACEBOOK_USER_ID (default 1000). App
+// requests between players are kept in a JSON file whose path is the environment variable
+// FACEBOOK_DATA (default: facebook.json in the working folder): FB.API answers "/me/apprequests" with
+// those sent to the player, and deletes one by its id; app events are recorded, nothing is sent.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
 using UnityEngine;
 
 namespace Facebook.Unity
@@ -20,10 +25,13 @@ namespace Facebook.Unity
 		IDictionary<string, object> ResultDictionary { get; }
 	}
 	public interface IGraphResult : IResult { }
+	public interface IAppRequestResult : IResult { string RequestID { get; } IEnumerable<string> To { get; } }
 	public interface ILoginResult : IResult { AccessToken AccessToken { get; } }
 
-	internal sealed class Result : IGraphResult, ILoginResult
+	internal sealed class Result : IGraphResult, ILoginResult, IAppRequestResult
 	{
+		public string RequestID { get; set; }
+		public IEnumerable<string> To { get; set; }
 		public string Error { get; set; }
 		public bool Cancelled { get; set; }
 		public string RawResult { get; set; } = "";
@@ -41,8 +49,21 @@ namespace Facebook.Unity
 
 	public static class FB
 	{
-		/// <summary>What FB.API answers, by query path; a path with nothing here answers an empty "data" list.</summary>
-		public static readonly Dictionary<string, Dictionary<string, object>> Graph = new Dictionary<string, Dictionary<string, object>>();
+		private sealed class SentRequest
+		{
+			public string Id { get; set; }
+			public string Message { get; set; }
+			public string From { get; set; }
+			public string To { get; set; }
+		}
+
+		private static string Path { get { return Environment.GetEnvironmentVariable("FACEBOOK_DATA") ?? "facebook.json"; } }
+		private static List<SentRequest> Load()
+		{
+			return File.Exists(Path) ? JsonSerializer.Deserialize<List<SentRequest>>(File.ReadAllText(Path)) : new List<SentRequest>();
+		}
+		private static void Store(List<SentRequest> requests) { File.WriteAllText(Path, JsonSerializer.Serialize(requests)); }
+
 		/// <summary>Every app event logged, in order.</summary>
 		public static readonly List<string> LoggedEvents = new List<string>();
 
@@ -68,12 +89,45 @@ namespace Facebook.Unity
 
 		public static void LogOut() { AccessToken.CurrentAccessToken = null; }
 
+		/// <summary>"/me/apprequests" lists the app requests sent to the player; DELETE "/ID" removes one.</summary>
 		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
 		{
 			Result result = new Result();
+			List<SentRequest> requests = Load();
 			if (!IsLoggedIn) result.Error = "An active access token must be used to query information about the current user.";
-			else if (Graph.TryGetValue(query, out Dictionary<string, object> held)) result.ResultDictionary = new Dictionary<string, object>(held);
+			else if (method == HttpMethod.DELETE)
+			{
+				requests.RemoveAll(r => "/" + r.Id == query);
+				Store(requests);
+				result.ResultDictionary["success"] = true;
+			}
+			else if (query == "/me/apprequests")
+			{
+				result.ResultDictionary["data"] = requests.Where(r => r.To == LocalUserId).Select(r => (object)new Dictionary<string, object>
+				{
+					{ "id", r.Id },
+					{ "message", r.Message },
+					{ "from", new Dictionary<string, object> { { "id", r.From } } },
+					{ "to", new Dictionary<string, object> { { "id", r.To } } },
+				}).ToList();
+			}
 			else result.ResultDictionary["data"] = new List<object>();
+			if (callback != null) Engine.Later(() => callback(result));
+		}
+
+		/// <summary>Sends the message to each player in to: one request, seen by each as its id and theirs.</summary>
+		public static void AppRequest(string message, IEnumerable<string> to = null, IEnumerable<object> filters = null, IEnumerable<string> excludeIds = null, int? maxRecipients = null, string data = "", string title = "", FacebookDelegate<IAppRequestResult> callback = null)
+		{
+			Result result = new Result();
+			if (!IsLoggedIn) result.Error = "An active access token must be used to send an app request.";
+			else
+			{
+				List<SentRequest> requests = Load();
+				result.RequestID = (requests.Count == 0 ? 1 : requests.Max(r => long.Parse(r.Id.Split('_')[0])) + 1).ToString();
+				result.To = to.ToList();
+				requests.AddRange(result.To.Select(id => new SentRequest { Id = result.RequestID + "_" + id, Message = message, From = LocalUserId, To = id }));
+				Store(requests);
+			}
 			if (callback != null) Engine.Later(() => callback(result));
 		}
 
@@ -82,12 +136,11 @@ namespace Facebook.Unity
 			LoggedEvents.Add(logEvent);
 		}
 
-		/// <summary>Forgets the login, the answers and the recorded events.</summary>
+		/// <summary>Forgets the login and the recorded events, as a restart of the game does.</summary>
 		public static void Reset()
 		{
 			IsInitialized = false;
 			AccessToken.CurrentAccessToken = null;
-			Graph.Clear();
 			LoggedEvents.Clear();
 		}
 	}

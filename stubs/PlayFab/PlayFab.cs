@@ -109,13 +109,11 @@ namespace PlayFab
 			if (resultCallback != null) Engine.Later(() => resultCallback(result));
 		}
 
-		/// <summary>The player's friends: the other players whose Facebook id is in FriendFacebookIds.</summary>
-		public static readonly List<string> FriendFacebookIds = new List<string>();
-
+		/// <summary>The player's friends: the other players who signed in with Facebook.</summary>
 		public static void GetFriendsList(GetFriendsListRequest request, Action<GetFriendsListResult> resultCallback, Action<PlayFabError> errorCallback, object customData = null)
 		{
 			if (!Authenticated(errorCallback)) return;
-			List<FriendInfo> friends = Load().Where(p => FriendFacebookIds.Contains(p.FacebookId))
+			List<FriendInfo> friends = Load().Where(p => p.PlayFabId != current.PlayFabId && !string.IsNullOrEmpty(p.FacebookId))
 				.Select(p => new FriendInfo { FriendPlayFabId = p.PlayFabId, FacebookInfo = new UserFacebookInfo { FacebookId = p.FacebookId } }).ToList();
 			GetFriendsListResult result = new GetFriendsListResult { Friends = friends };
 			if (resultCallback != null) Engine.Later(() => resultCallback(result));

@@ -84,13 +84,15 @@ namespace UnityEngine
 			Step(1f / 60f);
 		}
 
-		/// <summary>Clicks the Button on the object at this path (see GameObject.Find); false when none is there.</summary>
+		/// <summary>Clicks the Button on the object at this path (see GameObject.Find), or flips its Toggle; false when neither is there.</summary>
 		public static bool ClickButton(string path) { GameObject go = GameObject.Find(path); return go != null && ClickButton(go); }
 		public static bool ClickButton(GameObject target)
 		{
 			Button b = target.GetComponent<Button>();
-			if (b == null || !target.activeInHierarchy || !b.interactable) return false;
-			Guard(() => b.onClick.Invoke());
+			Toggle t = target.GetComponent<Toggle>();
+			Selectable s = (Selectable)b ?? t;
+			if (s == null || !target.activeInHierarchy || !s.interactable) return false;
+			Guard(() => { if (b != null) b.onClick.Invoke(); else t.isOn = !t.isOn; });
 			Step(1f / 60f);
 			return true;
 		}

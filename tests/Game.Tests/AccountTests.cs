@@ -18,12 +18,16 @@ public class AccountTests : GameScene
         Engine.Frames(20);
     }
 
-    /// <summary>The same player on a fresh install: a new PlayerPrefs file, the game started anew.</summary>
-    void FreshInstall()
+    /// <summary>The game stopped, and started anew on a device of its own (a PlayerPrefs file of that
+    /// name, kept as saved) by the Facebook player of that id.</summary>
+    void OnDevice(string device, string facebookId = null)
     {
-        System.Environment.SetEnvironmentVariable("GAME_PLAYERPREFS", System.IO.Path.Combine(Folder, "prefs2.json"));
+        System.Environment.SetEnvironmentVariable("GAME_PLAYERPREFS", System.IO.Path.Combine(Folder, "stopped.json"));
         PlayerPrefs.Reload();
         Engine.Reset();
+        System.Environment.SetEnvironmentVariable("GAME_PLAYERPREFS", System.IO.Path.Combine(Folder, device + ".json"));
+        System.Environment.SetEnvironmentVariable("FACEBOOK_USER_ID", facebookId);
+        PlayerPrefs.Reload();
         FB.Reset();
         PlayFabClientAPI.ForgetLogin();
         SeenToday();
@@ -49,7 +53,8 @@ public class AccountTests : GameScene
         Assert.True(GameObject.Find("Canvas/PlayerAvatar/Avatar/Picture").GetComponent<Image>().enabled);
         Assert.True(GameObject.Find("Canvas/PlayerAvatar/Rooster") == null);
 
-        FreshInstall();
+        // The same player on a fresh install.
+        OnDevice("fresh");
         Assert.Equal(0, PlayerPrefs.GetInt("Gems"));
         LogInFromTheSettings();
         Engine.Frames(10);
@@ -106,30 +111,42 @@ public class AccountTests : GameScene
     }
 
     [Fact]
-    public void AReceivedLifeRequestShowsOnTheMessagesBadge()
+    public void AFriendAskedForALifeSendsOneWhichTheAskerTakes()
     {
-        // A friend who plays too, and the request the friend sent.
-        System.Environment.SetEnvironmentVariable("FACEBOOK_USER_ID", "2000");
+        // B plays too; A, out of lives, asks B from the life shop.
+        OnDevice("b", "2000");
         LogInFromTheSettings();
-        FB.Reset();
-        PlayFabClientAPI.ForgetLogin();
-        System.Environment.SetEnvironmentVariable("FACEBOOK_USER_ID", null);
-        PlayFabClientAPI.FriendFacebookIds.Add("2000");
-        FB.Graph["/me/apprequests"] = new Dictionary<string, object>
-        {
-            { "data", new List<object> { new Dictionary<string, object>
-            {
-                { "id", "r1" },
-                { "message", "I'm out of lives, please send me one!" },
-                { "to", new Dictionary<string, object> { { "id", FB.LocalUserId } } },
-                { "from", new Dictionary<string, object> { { "id", "2000" } } },
-            } } },
-        };
+        OnDevice("a", "1000");
         LogInFromTheSettings();
-        Engine.Frames(10);
+        InitScript.Instance.SpendLife(5);
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level1"));
+        Assert.True(Engine.ClickButton("Canvas/MenuPlay/Play"));
+        Assert.True(Engine.ClickButton("Canvas/LiveShop/AskFriends"));
+        Assert.True(GameObject.Find("Canvas/AskForLivesDialog/Rows/2000") != null);
+        Assert.True(Engine.ClickButton("Canvas/AskForLivesDialog/Ask"));
+        Engine.Frames(2);
+
+        // B sees the request on the badge and sends a life.
+        OnDevice("b", "2000");
+        LogInFromTheSettings();
         Assert.Equal("1", GameObject.Find("Canvas/FacebookMessages/Count").GetComponent<Text>().text);
-        Assert.True(GameObject.Find("Canvas/FacebookMessages").transform.Find("BreadCrumb").gameObject.activeSelf);
         Assert.True(Engine.ClickButton("Canvas/FacebookMessages/Open"));
-        Assert.True(Open("MessagesDialog"));
+        Assert.Equal(MessageTypes.REQUEST_LIFE_MESSAGE, GameObject.Find("Canvas/MessagesDialog/Rows/1000/Message").GetComponent<Text>().text);
+        Assert.True(Engine.ClickButton("Canvas/MessagesDialog/Accept"));
+        Engine.Frames(2);
+        Assert.Equal("", GameObject.Find("Canvas/FacebookMessages/Count").GetComponent<Text>().text);
+
+        // A takes it: one more life, and the badge clears.
+        OnDevice("a", "1000");
+        LogInFromTheSettings();
+        Assert.Equal("1", GameObject.Find("Canvas/FacebookMessages/Count").GetComponent<Text>().text);
+        Assert.True(Engine.ClickButton("Canvas/FacebookMessages/Open"));
+        Assert.True(Engine.ClickButton("Canvas/MessagesDialog/Accept"));
+        Engine.Frames(2);
+        Assert.Equal(1, InitScript.Lifes);
+        Assert.Equal("", GameObject.Find("Canvas/FacebookMessages/Count").GetComponent<Text>().text);
+        OnDevice("a", "1000");
+        LogInFromTheSettings();
+        Assert.Equal("", GameObject.Find("Canvas/FacebookMessages/Count").GetComponent<Text>().text);
     }
 }

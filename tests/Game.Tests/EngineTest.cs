@@ -18,11 +18,12 @@ public abstract class EngineTest : IDisposable
         Directory.CreateDirectory(Folder);
         Environment.SetEnvironmentVariable("GAME_PLAYERPREFS", Path.Combine(Folder, "prefs.json"));
         Environment.SetEnvironmentVariable("PLAYFAB_DATA", Path.Combine(Folder, "playfab.json"));
+        Environment.SetEnvironmentVariable("FACEBOOK_DATA", Path.Combine(Folder, "facebook.json"));
+        Environment.SetEnvironmentVariable("FACEBOOK_USER_ID", null);
         Debug.Sink = null;
         Facebook.Unity.FB.Reset();
         PlayFab.PlayFabClientAPI.ForgetLogin();
         PlayFab.PlayFabClientAPI.Reachable = true;
-        PlayFab.PlayFabClientAPI.FriendFacebookIds.Clear();
         AMR.AMRSDK.Reset();
         UnityEngine.Purchasing.Store.Pays = false;
         NotificationManager.Scheduled.Clear();
