@@ -2,7 +2,7 @@
 // for one local player whose id is the environment variable FACEBOOK_USER_ID (default 1000). App
 // requests between players are kept in a JSON file whose path is the environment variable
 // FACEBOOK_DATA (default: facebook.json in the working folder): FB.API answers "/me/apprequests" with
-// those sent to the player, and deletes one by its id; app events are recorded, nothing is sent.
+// those sent to the player, and deletes one by its id; app events go nowhere.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,21 +20,16 @@ namespace Facebook.Unity
 	public interface IResult
 	{
 		string Error { get; }
-		bool Cancelled { get; }
-		string RawResult { get; }
 		IDictionary<string, object> ResultDictionary { get; }
 	}
 	public interface IGraphResult : IResult { }
-	public interface IAppRequestResult : IResult { string RequestID { get; } IEnumerable<string> To { get; } }
+	public interface IAppRequestResult : IResult { string RequestID { get; } }
 	public interface ILoginResult : IResult { AccessToken AccessToken { get; } }
 
 	internal sealed class Result : IGraphResult, ILoginResult, IAppRequestResult
 	{
 		public string RequestID { get; set; }
-		public IEnumerable<string> To { get; set; }
 		public string Error { get; set; }
-		public bool Cancelled { get; set; }
-		public string RawResult { get; set; } = "";
 		public IDictionary<string, object> ResultDictionary { get; set; } = new Dictionary<string, object>();
 		public AccessToken AccessToken { get; set; }
 	}
@@ -44,7 +39,6 @@ namespace Facebook.Unity
 		public static AccessToken CurrentAccessToken { get; internal set; }
 		public string UserId { get; internal set; }
 		public string TokenString { get; internal set; }
-		public DateTime ExpirationTime { get; internal set; }
 	}
 
 	public static class FB
@@ -64,8 +58,6 @@ namespace Facebook.Unity
 		}
 		private static void Store(List<SentRequest> requests) { File.WriteAllText(Path, JsonSerializer.Serialize(requests)); }
 
-		/// <summary>Every app event logged, in order.</summary>
-		public static readonly List<string> LoggedEvents = new List<string>();
 
 		public static bool IsInitialized { get; private set; }
 		public static bool IsLoggedIn { get { return AccessToken.CurrentAccessToken != null; } }
@@ -81,8 +73,8 @@ namespace Facebook.Unity
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)
 		{
 			if (!IsInitialized) throw new InvalidOperationException("Facebook object is not yet loaded. Did you call FB.Init() ?");
-			AccessToken.CurrentAccessToken = new AccessToken { UserId = LocalUserId, TokenString = "token-" + LocalUserId, ExpirationTime = DateTime.Now.AddDays(60) };
-			Result result = new Result { AccessToken = AccessToken.CurrentAccessToken, RawResult = "{\"user_id\":\"" + LocalUserId + "\"}" };
+			AccessToken.CurrentAccessToken = new AccessToken { UserId = LocalUserId, TokenString = "token-" + LocalUserId };
+			Result result = new Result { AccessToken = AccessToken.CurrentAccessToken };
 			result.ResultDictionary["user_id"] = LocalUserId;
 			if (callback != null) Engine.Later(() => callback(result));
 		}
@@ -124,24 +116,19 @@ namespace Facebook.Unity
 			{
 				List<SentRequest> requests = Load();
 				result.RequestID = (requests.Count == 0 ? 1 : requests.Max(r => long.Parse(r.Id.Split('_')[0])) + 1).ToString();
-				result.To = to.ToList();
-				requests.AddRange(result.To.Select(id => new SentRequest { Id = result.RequestID + "_" + id, Message = message, From = LocalUserId, To = id }));
+				requests.AddRange(to.Select(id => new SentRequest { Id = result.RequestID + "_" + id, Message = message, From = LocalUserId, To = id }));
 				Store(requests);
 			}
 			if (callback != null) Engine.Later(() => callback(result));
 		}
 
-		public static void LogAppEvent(string logEvent, float? valueToSum = null, Dictionary<string, object> parameters = null)
-		{
-			LoggedEvents.Add(logEvent);
-		}
+		public static void LogAppEvent(string logEvent, float? valueToSum = null, Dictionary<string, object> parameters = null) { }
 
-		/// <summary>Forgets the login and the recorded events, as a restart of the game does.</summary>
+		/// <summary>Forgets the login, as a restart of the game does.</summary>
 		public static void Reset()
 		{
 			IsInitialized = false;
 			AccessToken.CurrentAccessToken = null;
-			LoggedEvents.Clear();
 		}
 	}
 }

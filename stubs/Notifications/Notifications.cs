@@ -4,16 +4,10 @@ using System.Collections.Generic;
 
 public class Notification
 {
-	public Notification(string id, string title, string body) { this.Id = id; this.Title = title; this.Body = body; }
-	public string Id { get; }
-	public string Title { get; }
-	public string Body { get; }
-	public bool Sound { get; private set; }
-	public bool Sticky { get; private set; }
+	public Notification(string id, string title, string body) { }
 	public long DelayMs { get; internal set; }
-	public long RepeatMs { get; internal set; }
-	public void EnableSound(bool enabled) { this.Sound = enabled; }
-	public void SetSticky(bool sticky) { this.Sticky = sticky; }
+	public void EnableSound(bool enabled) { }
+	public void SetSticky(bool sticky) { }
 }
 
 public static class NotificationManager
@@ -24,7 +18,6 @@ public static class NotificationManager
 	public static void ShowNotification(int id, Notification notification, long delayMs, long repeatMs)
 	{
 		notification.DelayMs = delayMs;
-		notification.RepeatMs = repeatMs;
 		Scheduled[id] = notification;
 	}
 

@@ -48,7 +48,6 @@ namespace PlayFab
 		}
 		private static void Store(List<Player> players) { File.WriteAllText(Path, JsonSerializer.Serialize(players)); }
 
-		public static bool IsClientLoggedIn() { return current != null; }
 		/// <summary>Ends the session, as a restart of the game does.</summary>
 		public static void ForgetLogin() { current = null; }
 
@@ -114,7 +113,7 @@ namespace PlayFab
 		{
 			if (!Authenticated(errorCallback)) return;
 			List<FriendInfo> friends = Load().Where(p => p.PlayFabId != current.PlayFabId && !string.IsNullOrEmpty(p.FacebookId))
-				.Select(p => new FriendInfo { FriendPlayFabId = p.PlayFabId, FacebookInfo = new UserFacebookInfo { FacebookId = p.FacebookId } }).ToList();
+				.Select(p => new FriendInfo { FacebookInfo = new UserFacebookInfo { FacebookId = p.FacebookId } }).ToList();
 			GetFriendsListResult result = new GetFriendsListResult { Friends = friends };
 			if (resultCallback != null) Engine.Later(() => resultCallback(result));
 		}
@@ -125,13 +124,13 @@ namespace PlayFab.ClientModels
 {
 	public class LoginWithFacebookRequest { public string AccessToken; public bool? CreateAccount; }
 	public class LoginResult { public string PlayFabId; public bool NewlyCreated; }
-	public class GetUserDataRequest { public List<string> Keys; public string PlayFabId; }
-	public class UserDataRecord { public string Value; public DateTime LastUpdated; }
+	public class GetUserDataRequest { }
+	public class UserDataRecord { public string Value; }
 	public class GetUserDataResult { public Dictionary<string, UserDataRecord> Data; }
 	public class UpdateUserDataRequest { public Dictionary<string, string> Data; }
 	public class UpdateUserDataResult { }
-	public class GetFriendsListRequest { public bool? IncludeFacebookFriends; }
-	public class UserFacebookInfo { public string FacebookId; public string FullName; }
-	public class FriendInfo { public string FriendPlayFabId; public UserFacebookInfo FacebookInfo; }
+	public class GetFriendsListRequest { }
+	public class UserFacebookInfo { public string FacebookId; }
+	public class FriendInfo { public UserFacebookInfo FacebookInfo; }
 	public class GetFriendsListResult { public List<FriendInfo> Friends; }
 }

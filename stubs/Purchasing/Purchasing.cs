@@ -1,7 +1,7 @@
 // Stand-in for Unity IAP (UnityEngine.Purchasing, UnityEngine.Purchasing.Security), the store's
 // billing: products get their prices from store-prices.txt beside the program; a purchase answers
-// unpaid (OnPurchaseFailed) unless a test's own call sets Store.Pays; the receipt validator accepts
-// no receipt, and the generated store-key classes hold no key.
+// unpaid (OnPurchaseFailed) unless a test's own call sets Store.Pays; the generated store-key classes
+// hold no key.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -27,8 +27,6 @@ namespace UnityEngine.Purchasing
 	{
 		ProductCollection products { get; }
 		void InitiatePurchase(Product product);
-		void InitiatePurchase(string productId);
-		void ConfirmPendingPurchase(Product product);
 	}
 
 	public interface IStoreExtension { }
@@ -38,10 +36,9 @@ namespace UnityEngine.Purchasing
 
 	public class ProductDefinition
 	{
-		public ProductDefinition(string id, ProductType type) { this.id = id; this.storeSpecificId = id; this.type = type; }
+		public ProductDefinition(string id) { this.id = id; this.storeSpecificId = id; }
 		public string id { get; }
 		public string storeSpecificId { get; }
-		public ProductType type { get; }
 	}
 
 	public class ProductMetadata
@@ -49,8 +46,6 @@ namespace UnityEngine.Purchasing
 		public string localizedPriceString { get; internal set; }
 		public decimal localizedPrice { get; internal set; }
 		public string isoCurrencyCode { get; internal set; }
-		public string localizedTitle { get; internal set; } = "";
-		public string localizedDescription { get; internal set; } = "";
 	}
 
 	public class Product
@@ -59,16 +54,12 @@ namespace UnityEngine.Purchasing
 		public ProductDefinition definition { get; }
 		public ProductMetadata metadata { get; }
 		public bool availableToPurchase { get { return this.metadata != null; } }
-		public string receipt { get; internal set; }
-		public bool hasReceipt { get { return this.receipt != null; } }
-		public string transactionID { get; internal set; }
 	}
 
 	public class ProductCollection
 	{
 		internal readonly List<Product> list = new List<Product>();
 		public Product WithID(string id) { return this.list.FirstOrDefault(p => p.definition.id == id); }
-		public Product[] all { get { return this.list.ToArray(); } }
 	}
 
 	public class PurchaseEventArgs
@@ -89,7 +80,7 @@ namespace UnityEngine.Purchasing
 		public ConfigurationBuilder AddProduct(string id, ProductType type)
 		{
 			this.products.RemoveAll(p => p.id == id);
-			this.products.Add(new ProductDefinition(id, type));
+			this.products.Add(new ProductDefinition(id));
 			return this;
 		}
 	}
@@ -117,23 +108,18 @@ namespace UnityEngine.Purchasing
 	internal sealed class Controller : IStoreController, IExtensionProvider, IAppleExtensions
 	{
 		private readonly IStoreListener listener;
-		private int transactions;
 		public ProductCollection products { get; } = new ProductCollection();
 		internal Controller(IStoreListener listener) { this.listener = listener; }
 
-		public void InitiatePurchase(string productId) { this.InitiatePurchase(this.products.WithID(productId)); }
 		public void InitiatePurchase(Product product)
 		{
 			Engine.Later(() =>
 			{
 				if (product == null || !product.availableToPurchase) { this.listener.OnPurchaseFailed(product, PurchaseFailureReason.ProductUnavailable); return; }
 				if (!Store.Pays) { this.listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined); return; }
-				product.transactionID = "T" + (++this.transactions);
-				product.receipt = "{\"Store\":\"fake\",\"TransactionID\":\"" + product.transactionID + "\"}";
 				this.listener.ProcessPurchase(new PurchaseEventArgs(product));
 			});
 		}
-		public void ConfirmPendingPurchase(Product product) { }
 		public T GetExtension<T>() where T : IStoreExtension { return (T)(object)this; }
 		public void RestoreTransactions(Action<bool> callback) { Engine.Later(() => callback(true)); }
 	}
@@ -162,37 +148,10 @@ namespace UnityEngine.Purchasing
 
 namespace UnityEngine.Purchasing.Security
 {
-	public interface IPurchaseReceipt
-	{
-		string productID { get; }
-		DateTime purchaseDate { get; }
-		string transactionID { get; }
-	}
-	public class GooglePlayReceipt : IPurchaseReceipt
-	{
-		public string productID { get; set; }
-		public DateTime purchaseDate { get; set; }
-		public string transactionID { get; set; }
-		public int purchaseState { get; set; }
-		public string purchaseToken { get; set; }
-	}
-	public class AppleInAppPurchaseReceipt : IPurchaseReceipt
-	{
-		public string productID { get; set; }
-		public DateTime purchaseDate { get; set; }
-		public string transactionID { get; set; }
-		public string originalTransactionIdentifier { get; set; }
-		public DateTime subscriptionExpirationDate { get; set; }
-		public DateTime cancellationDate { get; set; }
-		public int quantity { get; set; }
-	}
-	public class IAPSecurityException : Exception { public IAPSecurityException(string message) : base(message) { } }
-
-	/// <summary>Accepts no receipt: the stand-in has no store key to check one with.</summary>
+	/// <summary>The receipt validator, made with the store keys; this build checks no receipt with it.</summary>
 	public class CrossPlatformValidator
 	{
 		public CrossPlatformValidator(byte[] googlePublicKey, byte[] appleRootCert, string appBundleId) { }
-		public IPurchaseReceipt[] Validate(string unityIAPReceipt) { throw new IAPSecurityException("The receipt could not be validated"); }
 	}
 
 	/// <summary>Generated store-key class: it holds no key here.</summary>

@@ -13,16 +13,12 @@ namespace UnityEngine
 	{
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get { return deltaTime; } }
-		public static float realtimeSinceStartup { get { return time; } }
-		public static float timeSinceLevelLoad { get { return time; } }
-		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get; private set; }
-		internal static void Reset() { time = 0f; deltaTime = 0f; frameCount = 0; timeScale = 1f; }
-		internal static void Advance(float dt) { frameCount++; deltaTime = dt * timeScale; time += deltaTime; }
+		internal static void Reset() { time = 0f; deltaTime = 0f; frameCount = 0; }
+		internal static void Advance(float dt) { frameCount++; deltaTime = dt; time += deltaTime; }
 	}
 
-	public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	public static class Input
 	{
@@ -30,12 +26,9 @@ namespace UnityEngine
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		public static Vector3 mousePosition { get; private set; }
 		public static bool multiTouchEnabled { get; set; }
-		public static int touchCount { get { return held ? 1 : 0; } }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
-		public static bool GetMouseButton(int button) { return button == 0 && held; }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-		public static bool GetKey(KeyCode key) { return keysDown.Contains(key); }
 		internal static void Press(Vector3 p) { mousePosition = p; held = true; down = true; }
 		internal static void Release(Vector3 p) { mousePosition = p; held = false; up = true; }
 		internal static void EndFrame() { down = false; up = false; keysDown.Clear(); }
@@ -48,18 +41,12 @@ namespace UnityEngine
 		public static Action<string> Sink = s => Console.Error.WriteLine(s);
 		internal static void Write(string s) { Sink?.Invoke(s); }
 		public static void Log(object message) { Write(Convert.ToString(message, CultureInfo.InvariantCulture)); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Write("Warning: " + message); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message)
 		{
 			Engine.Errors.Add(Convert.ToString(message));
 			Write("Error: " + message);
 		}
-		public static void LogError(object message, Object context) { LogError(message); }
-		public static void LogException(Exception e) { Engine.LogException(e); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
 	}
 
 	/// <summary>Kept in a JSON file whose path is the environment variable GAME_PLAYERPREFS (default: playerprefs.json in the working folder).</summary>
@@ -111,7 +98,6 @@ namespace UnityEngine
 		public TextAsset() { }
 		public TextAsset(string text) { this.text = text; }
 		public string text { get; private set; }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(this.text); } }
 	}
 
 	/// <summary>Text files come from the Resources folder beside the program (the game's src/Resources);
@@ -136,13 +122,6 @@ namespace UnityEngine
 			if (file != null) return new TextAsset(File.ReadAllText(file)) { name = System.IO.Path.GetFileNameWithoutExtension(file) };
 			return Load<GameObject>(path);
 		}
-		public static Object Load(string path, Type type)
-		{
-			if (type == typeof(TextAsset)) return Load<TextAsset>(path);
-			if (type == typeof(Sprite)) return Load<Sprite>(path);
-			if (type == typeof(AudioClip)) return Load<AudioClip>(path);
-			return Load(path);
-		}
 		public static T Load<T>(string path) where T : Object
 		{
 			string name = path.Substring(path.LastIndexOf('/') + 1);
@@ -156,34 +135,27 @@ namespace UnityEngine
 			if (typeof(T) == typeof(AudioClip)) return new AudioClip { name = name } as T;
 			return null;
 		}
-		public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
 	}
 
 	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-	public enum SystemLanguage { English = 10, Turkish = 37, Unknown = 43 }
 
 	public static class Application
 	{
 		public static readonly List<string> OpenedUrls = new List<string>();
 		public static bool QuitRequested { get; private set; }
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxEditor; } }
-		public static bool isEditor { get { return true; } }
-		public static bool isMobilePlatform { get { return false; } }
 		public static string version { get { return "1.0"; } }
 		public static string identifier { get { return "com.game.bubbleshooter"; } }
-		public static string productName { get { return "Bubble Shooter"; } }
 		public static int targetFrameRate { get; set; } = -1;
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
-		public static string persistentDataPath { get { return System.IO.Path.GetTempPath(); } }
 		[Obsolete] public static int loadedLevel { get { return SceneManagement.SceneManager.GetActiveScene().buildIndex; } }
 		public static void OpenURL(string url) { OpenedUrls.Add(url); }
 		public static void Quit() { QuitRequested = true; }
 		internal static void Reset() { OpenedUrls.Clear(); QuitRequested = false; internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; }
 	}
 
-	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	public static class Screen
 	{
@@ -195,7 +167,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize { get; set; } = 5f;
-		public bool orthographic { get; set; } = true;
 		public static Camera main
 		{
 			get
@@ -229,8 +200,6 @@ namespace UnityEngine
 			names.Add(layerName);
 			return names.Count - 1;
 		}
-		public static string LayerToName(int layer) { return layer < names.Count ? names[layer] : ""; }
-		public static int GetMask(params string[] layerNames) { int m = 0; foreach (string n in layerNames) m |= 1 << NameToLayer(n); return m; }
 		public static implicit operator int(LayerMask m) { return m.value; }
 		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
 	}
@@ -243,17 +212,14 @@ namespace UnityEngine.SceneManagement
 		internal Scene(string name) { this.name = name; }
 		public string name { get; }
 		public int buildIndex { get { return Array.IndexOf(new[] { "menu", "map", "game", "mapReward", "map2" }, this.name); } }
-		public bool IsValid() { return !string.IsNullOrEmpty(this.name); }
 	}
 
-	public enum LoadSceneMode { Single, Additive }
 
 	public static class SceneManager
 	{
 		internal static Scene activeScene = new Scene("");
 		public static Scene GetActiveScene() { return activeScene; }
 		public static void LoadScene(string sceneName) { Engine.LoadScene(sceneName); }
-		public static void LoadScene(string sceneName, LoadSceneMode mode) { Engine.LoadScene(sceneName); }
 		public static AsyncOperation LoadSceneAsync(string sceneName) { Engine.LoadScene(sceneName); return new AsyncOperation(); }
 	}
 }

@@ -29,7 +29,7 @@ namespace UnityEngine
 		/// <summary>Errors the scripts logged or threw, as Unity's console would show them.</summary>
 		public static readonly List<string> Errors = new List<string>();
 
-		private sealed class InvokeCall { public MonoBehaviour owner; public string method; public float at; public float repeat; }
+		private sealed class InvokeCall { public MonoBehaviour owner; public string method; public float at; }
 
 		// ---- the host's and the tests' controls ----
 
@@ -164,7 +164,7 @@ namespace UnityEngine
 				else if (!b.gameObject.activeInHierarchy)
 				{
 					Sleep(b);
-					if (b is MonoBehaviour m) StopCoroutines(m, c => true);
+					if (b is MonoBehaviour m) StopCoroutines(m);
 				}
 			}
 		}
@@ -347,7 +347,7 @@ namespace UnityEngine
 			if (c.destroyed) return;
 			if (c is MonoBehaviour m)
 			{
-				StopCoroutines(m, x => true);
+				StopCoroutines(m);
 				invokes.RemoveAll(i => i.owner == m);
 				if (m.awoken) Call(m, "OnDestroy");
 			}
@@ -452,7 +452,7 @@ namespace UnityEngine
 			Guard(() =>
 			{
 				object result = m.Invoke(target, args);
-				if (result is IEnumerator routine) StartCoroutine(target, routine, name);
+				if (result is IEnumerator routine) StartCoroutine(target, routine);
 			});
 		}
 
@@ -471,12 +471,11 @@ namespace UnityEngine
 
 		// ---- Invoke ----
 
-		internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string method, float time)
 		{
-			invokes.Add(new InvokeCall { owner = owner, method = method, at = Time.time + time, repeat = repeat });
+			invokes.Add(new InvokeCall { owner = owner, method = method, at = Time.time + time });
 		}
 		internal static void CancelInvoke(MonoBehaviour owner, string method) { invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method)); }
-		internal static bool IsInvoking(MonoBehaviour owner, string method) { return invokes.Any(i => i.owner == owner && (method == null || i.method == method)); }
 
 		private static void RunInvokes()
 		{
@@ -484,8 +483,7 @@ namespace UnityEngine
 			{
 				if (!invokes.Contains(call) || call.at > Time.time + 1e-5f) continue;
 				if (call.owner == null) { invokes.Remove(call); continue; }
-				if (call.repeat > 0f) call.at += call.repeat;
-				else invokes.Remove(call);
+				invokes.Remove(call);
 				Call(call.owner, call.method);
 			}
 		}
@@ -494,7 +492,7 @@ namespace UnityEngine
 
 		internal enum YieldPhase { Update, FixedUpdate, EndOfFrame }
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) return null;
 			if (!owner.gameObject.activeInHierarchy)
@@ -502,16 +500,16 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine c = new Coroutine { owner = owner, root = routine, methodName = methodName };
+			Coroutine c = new Coroutine { owner = owner };
 			c.stack.Push(routine);
 			coroutines.Add(c);
 			Advance(c);
 			return c;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> which)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
-			foreach (Coroutine c in coroutines.Where(c => c.owner == owner && which(c)).ToList()) { c.done = true; coroutines.Remove(c); }
+			foreach (Coroutine c in coroutines.Where(c => c.owner == owner).ToList()) { c.done = true; coroutines.Remove(c); }
 		}
 
 		private static void ResumeCoroutines(YieldPhase phase)
@@ -533,7 +531,6 @@ namespace UnityEngine
 				case WaitForFixedUpdate _: return phase == YieldPhase.FixedUpdate;
 				case WaitForSeconds s: return phase == YieldPhase.Update && Time.time + 1e-5f >= c.waitStart + s.seconds;
 				case Coroutine other: return phase == YieldPhase.Update && other.done;
-				case AsyncOperation op: return phase == YieldPhase.Update && op.isDone;
 				default: return phase == YieldPhase.Update;
 			}
 		}
@@ -583,8 +580,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal IEnumerator root;
-		internal string methodName;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object waitFor;
 		internal float waitStart;
@@ -600,10 +595,5 @@ namespace UnityEngine
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
 	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone { get; internal set; } = true;
-		public float progress { get { return this.isDone ? 1f : 0f; } }
-		public bool allowSceneActivation { get; set; } = true;
-	}
+	public class AsyncOperation : YieldInstruction { }
 }

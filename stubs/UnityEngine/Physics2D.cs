@@ -8,13 +8,9 @@ namespace UnityEngine
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity { get; set; }
-		public float angularVelocity { get; set; }
 		public bool isKinematic { get; set; }
 		public float gravityScale { get; set; } = 1f;
-		public float mass { get; set; } = 1f;
 		public bool simulated { get; set; } = true;
-		public void AddForce(Vector2 force) { if (!this.isKinematic) this.velocity += force / this.mass; }
-		public void MovePosition(Vector2 p) { this.transform.position = new Vector3(p.x, p.y, this.transform.position.z); }
 	}
 
 	public class Collider2D : Behaviour
@@ -30,7 +26,6 @@ namespace UnityEngine
 				return (Vector2)this.transform.position + new Vector2(this.offset.x * s.x, this.offset.y * s.y);
 			}
 		}
-		public bool OverlapPoint(Vector2 p) { return Physics2D.Overlaps(this, p, 0f); }
 	}
 
 	public class CircleCollider2D : Collider2D
@@ -41,11 +36,10 @@ namespace UnityEngine
 
 	public class BoxCollider2D : Collider2D
 	{
-		public Vector2 size { get; set; } = Vector2.one;
+		public Vector2 size { get; set; } = new Vector2(1f, 1f);
 		internal Vector2 WorldHalf { get { Vector3 s = this.transform.lossyScale; return new Vector2(Mathf.Abs(this.size.x * s.x) / 2f, Mathf.Abs(this.size.y * s.y) / 2f); } }
 	}
 
-	public class PolygonCollider2D : Collider2D { }
 
 	public class Collision2D
 	{
@@ -155,12 +149,10 @@ namespace UnityEngine
 			return false;
 		}
 
-		public static Collider2D[] OverlapCircleAll(Vector2 point, float radius) { return OverlapCircleAll(point, radius, -1); }
 		public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask)
 		{
 			return Engine.SceneObjects().Where(g => g.activeInHierarchy && (layerMask & (1 << g.layer)) != 0)
 				.SelectMany(g => g.GetComponents<Collider2D>()).Where(c => Live(c) && Overlaps(c, point, radius)).ToArray();
 		}
-		public static Collider2D OverlapPoint(Vector2 point) { return OverlapCircleAll(point, 0f).FirstOrDefault(); }
 	}
 }

@@ -27,7 +27,6 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return this.localPos; } set { this.localPos = value; } }
 		public Quaternion localRotation { get { return this.localRot; } set { this.localRot = value; } }
 		public Vector3 localScale { get { return this.scale; } set { this.scale = value; } }
-		public Vector3 localEulerAngles { get { return this.localRot.eulerAngles; } set { this.localRot = Quaternion.Euler(value); } }
 		public Vector3 lossyScale
 		{
 			get { return this.parentTransform == null ? this.scale : Vector3.Scale(this.parentTransform.lossyScale, this.scale); }
@@ -44,8 +43,6 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles { get { return this.rotation.eulerAngles; } set { this.rotation = Quaternion.Euler(value); } }
 		public Vector3 up { get { return this.rotation * Vector3.up; } set { this.rotation = Quaternion.FromToRotation(Vector3.up, value); } }
-		public Vector3 right { get { return this.rotation * Vector3.right; } set { this.rotation = Quaternion.FromToRotation(Vector3.right, value); } }
-		public Vector3 forward { get { return this.rotation * Vector3.forward; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return this.position + this.rotation * Vector3.Scale(this.lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -54,11 +51,7 @@ namespace UnityEngine
 			Vector3 v = Quaternion.Inverse(this.rotation) * (p - this.position);
 			return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
 		}
-		public void Translate(Vector3 translation) { this.position += translation; }
-		public void Translate(float x, float y, float z) { this.Translate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 eulers) { this.localRot = this.localRot * Quaternion.Euler(eulers); }
-		public void Rotate(float x, float y, float z) { this.Rotate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 axis, float angle) { this.localRot = this.localRot * Quaternion.AngleAxis(angle, axis); }
 
 		public Transform parent { get { return this.parentTransform; } set { this.SetParent(value, true); } }
 		public void SetParent(Transform p) { this.SetParent(p, true); }
@@ -84,16 +77,6 @@ namespace UnityEngine
 			if (index < 0 || index >= this.children.Count) throw new UnityException("Transform child out of bounds");
 			return this.children[index];
 		}
-		public int GetSiblingIndex() { return this.parentTransform == null ? 0 : this.parentTransform.children.IndexOf(this); }
-		public void SetSiblingIndex(int index)
-		{
-			if (this.parentTransform == null) return;
-			this.parentTransform.children.Remove(this);
-			this.parentTransform.children.Insert(Mathf.Clamp(index, 0, this.parentTransform.children.Count), this);
-		}
-		public void SetAsLastSibling() { this.SetSiblingIndex(int.MaxValue); }
-		public void SetAsFirstSibling() { this.SetSiblingIndex(0); }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentTransform) if (t == p) return true; return false; }
 
 		/// <summary>Finds a child by name, or by a path "a/b" of children, inactive ones included.</summary>
 		public Transform Find(string path)
@@ -108,17 +91,11 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild(string path) { return this.Find(path); }
 		public IEnumerator GetEnumerator() { return new List<Transform>(this.children).GetEnumerator(); }
 	}
 
 	public class RectTransform : Transform
 	{
 		public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
-		public Vector2 anchoredPosition { get { return this.localPosition; } set { this.localPosition = value; } }
-		public Vector2 anchorMin { get; set; }
-		public Vector2 anchorMax { get; set; }
-		public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
-		public Rect rect { get { return new Rect(-this.sizeDelta.x / 2, -this.sizeDelta.y / 2, this.sizeDelta.x, this.sizeDelta.y); } }
 	}
 }

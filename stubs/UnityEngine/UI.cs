@@ -19,8 +19,6 @@ namespace UnityEngine.Events
 	{
 		private List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) { this.listeners.Add(call); }
-		public void RemoveListener(UnityAction call) { this.listeners.Remove(call); }
-		public void RemoveAllListeners() { this.listeners.Clear(); }
 		public void Invoke() { foreach (UnityAction a in this.listeners.ToArray()) a(); }
 		internal override UnityEventBase Copy() { UnityEvent e = (UnityEvent)this.MemberwiseClone(); e.listeners = new List<UnityAction>(this.listeners); return e; }
 	}
@@ -30,8 +28,6 @@ namespace UnityEngine.Events
 	{
 		private List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> call) { this.listeners.Add(call); }
-		public void RemoveListener(UnityAction<T0> call) { this.listeners.Remove(call); }
-		public void RemoveAllListeners() { this.listeners.Clear(); }
 		public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in this.listeners.ToArray()) a(arg0); }
 		internal override UnityEventBase Copy() { UnityEvent<T0> e = (UnityEvent<T0>)this.MemberwiseClone(); e.listeners = new List<UnityAction<T0>>(this.listeners); return e; }
 	}
@@ -40,7 +36,6 @@ namespace UnityEngine.Events
 namespace UnityEngine.EventSystems
 {
 	public class UIBehaviour : MonoBehaviour { }
-	public class EventSystem : UIBehaviour { }
 }
 
 namespace UnityEngine.UI
@@ -50,7 +45,6 @@ namespace UnityEngine.UI
 	public class Graphic : EventSystems.UIBehaviour
 	{
 		public Color color { get; set; } = Color.white;
-		public bool raycastTarget { get; set; } = true;
 		public RectTransform rectTransform { get { return this.transform as RectTransform ?? this.gameObject.AddComponent<RectTransform>(); } }
 	}
 
@@ -59,31 +53,22 @@ namespace UnityEngine.UI
 	public class Text : MaskableGraphic
 	{
 		public string text { get; set; } = "";
-		public int fontSize { get; set; } = 14;
 	}
 
 	public class Image : MaskableGraphic
 	{
 		public enum Type { Simple, Sliced, Tiled, Filled }
 		public Sprite sprite { get; set; }
-		public Sprite overrideSprite { get { return this.sprite; } set { this.sprite = value; } }
 		public Type type { get; set; }
 		public float fillAmount { get { return this.fill; } set { this.fill = Mathf.Clamp01(value); } }
 		private float fill = 1f;
-		public bool preserveAspect { get; set; }
-		public void SetNativeSize() { }
 	}
 
-	public class RawImage : MaskableGraphic
-	{
-		public Texture texture { get; set; }
-	}
+	public class RawImage : MaskableGraphic { }
 
 	public class Selectable : EventSystems.UIBehaviour
 	{
 		public bool interactable { get; set; } = true;
-		public Graphic targetGraphic { get; set; }
-		public Image image { get { return this.GetComponent<Image>(); } }
 	}
 
 	public class Button : Selectable
@@ -122,25 +107,12 @@ namespace UnityEngine.UI
 		public string text { get { return this.current; } set { if (this.current == value) return; this.current = value ?? ""; this.onValueChanged.Invoke(this.current); } }
 	}
 
-	public class ScrollRect : EventSystems.UIBehaviour
-	{
-		public Vector2 normalizedPosition { get; set; }
-		public float verticalNormalizedPosition { get; set; }
-		public float horizontalNormalizedPosition { get; set; }
-	}
-
 	public class Canvas : Behaviour
 	{
 		public int sortingOrder { get; set; }
 		public string sortingLayerName { get; set; } = "Default";
 	}
 
-	public class CanvasGroup : Behaviour
-	{
-		public float alpha { get; set; } = 1f;
-		public bool interactable { get; set; } = true;
-		public bool blocksRaycasts { get; set; } = true;
-	}
 }
 
 namespace UnityEngine
@@ -156,7 +128,6 @@ namespace UnityEngine
 		public static void EndVertical() { }
 		public static void BeginHorizontal(params GUILayoutOption[] options) { }
 		public static void EndHorizontal() { }
-		public static void Space(float pixels) { }
 		public static void Label(string text, params GUILayoutOption[] options) { }
 		public static bool Button(string text, params GUILayoutOption[] options)
 		{
@@ -164,7 +135,6 @@ namespace UnityEngine
 			Engine.guiClick = null;
 			return true;
 		}
-		public static string TextField(string text, params GUILayoutOption[] options) { return text; }
 		public static string TextField(string text, int maxLength, params GUILayoutOption[] options) { return text; }
 	}
 }
