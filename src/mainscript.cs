@@ -294,10 +294,6 @@ public class mainscript : MonoBehaviour
     }
 
     /// <summary>
-    /// Modes with targets are won when every target has left the grid; the others when the grid is
-    /// empty. The level's missions must be met as well.
-    /// </summary>
-    /// <summary>
     /// Counts a target that has left the grid.
     /// </summary>
     public void CountTarget(GameObject b)
@@ -308,6 +304,10 @@ public class mainscript : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Modes with targets are won when every target has left the grid; the others when the grid is
+    /// empty. The level's missions must be met as well.
+    /// </summary>
     public bool IsGoalMet()
     {
         bool goal = HasTargets() ? TargetCounter1 >= TotalTargets : creatorBall.Instance.GridBalls().Count == 0;

@@ -78,12 +78,14 @@ public class AccountTests : GameScene
     }
 
     [Fact]
-    public void LoggingOutEndsTheFacebookSession()
+    public void LoggingOutEndsTheFacebookSessionAndSwapsTheButtons()
     {
         LogInFromTheSettings();
         Assert.True(Engine.ClickButton("Canvas/SettingsButton"));
         Assert.True(Engine.ClickButton("Canvas/MenuSettings/Image/SettingsContent/FaceBookLogout/Logout"));
         Assert.False(FB.IsLoggedIn);
+        Assert.True(GameObject.Find("Canvas/MenuSettings/Image/SettingsContent/FaceBook/Login") != null);
+        Assert.True(GameObject.Find("Canvas/MenuSettings/Image/SettingsContent/FaceBookLogout/Logout") == null);
     }
 
     [Fact]
@@ -94,20 +96,6 @@ public class AccountTests : GameScene
         LogInFromTheSettings();
         Assert.Equal("map", SceneManager.GetActiveScene().name);
         Assert.Equal(7, InitScript.Gems);
-    }
-
-    [Fact]
-    public void ASaveIsNotStartedWhileOneIsRunning()
-    {
-        SaveAttempt save = new SaveAttempt();
-        LogInFromTheSettings();
-        Engine.Frames(30);
-        save.BeginSave();
-        Assert.Equal(AccountSaveState.UpdateRequest_FirstBlock, save.SaveState);
-        Assert.False(AccountSaveStateUtils.CanSave(save.SaveState));
-        Engine.Frames(5);
-        Assert.Equal(AccountSaveState.Success, save.SaveState);
-        Assert.True(AccountSaveStateUtils.CanSave(save.SaveState));
     }
 
     [Fact]

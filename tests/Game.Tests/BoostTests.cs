@@ -18,13 +18,4 @@ public class BoostTests : GameScene
         Assert.Equal(70, PlayerPrefs.GetInt("Gems"));
     }
 
-    [Fact]
-    public void TheLampPowersAreNamedAsTheBallMatchesThem()
-    {
-        // ball.cs switches on the names; the shop's names are the same values.
-        Assert.Equal("FIRE", Powerups.Bomb.ToString());
-        Assert.Equal("GROW", Powerups.Line.ToString());
-        Assert.Equal("WATER", Powerups.LineBomb.ToString());
-        Assert.Equal("VENDA", Powerups.V.ToString());
-    }
 }

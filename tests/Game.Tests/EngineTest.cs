@@ -36,11 +36,4 @@ public abstract class EngineTest : IDisposable
     {
         Directory.Delete(Folder, true);
     }
-
-    protected static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform);
-        return go;
-    }
 }

@@ -1,4 +1,3 @@
-using Lean;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -7,22 +6,16 @@ using Xunit;
 public class LanguageTests : GameScene
 {
     [Fact]
-    public void ChoosingALanguageChangesTheTextsOnScreenAndIsKept()
+    public void TheLanguageChosenInTheSettingsShowsInTheLevelsTexts()
     {
         SceneManager.LoadScene("map");
         Engine.Frames(2);
-        GameObject label = Scenes.Make("UseLabel", GameObject.Find("Canvas"), typeof(Text), typeof(LeanLocalizedText));
-        label.GetComponent<LeanLocalizedText>().PhraseName = "USE";
-        label.GetComponent<LeanLocalizedText>().UpdateLocalization();
-        Assert.Equal("USE", label.GetComponent<Text>().text);
-
-        LeanLocalization.GetInstance().CurrentLanguage = "Turkish";
-        Assert.Equal("KULLAN", label.GetComponent<Text>().text);
-        Assert.Equal("Sepete ulaş".ToUpperInvariant(), LeanLocalization.GetTranslationText("REACH THE BASKET").ToUpperInvariant());
-
-        // The choice is kept: the next scene starts in Turkish.
-        SceneManager.LoadScene("map");
+        Assert.True(Engine.ClickButton("Canvas/SettingsButton"));
+        Assert.True(Engine.ClickButton("Canvas/MenuSettings/Image/SettingsContent/Turkish"));
+        // Kept: in a level, a full lamp's button reads in Turkish.
+        StartLevel(2);
+        GameObject.Find("Canvas/RedLamp/Fill").GetComponent<Image>().fillAmount = 1f;
         Engine.Frames(2);
-        Assert.Equal("KULLAN", LeanLocalization.GetTranslationText("USE"));
+        Assert.Equal("KULLAN", GameObject.Find("Canvas/RedLamp/Use/Text").GetComponent<Text>().text);
     }
 }

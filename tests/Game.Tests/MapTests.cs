@@ -136,6 +136,11 @@ public class MapTests : GameScene
         InitScript.Instance.LifesUnlimitedAdd(6005);
         Engine.Frames(2);
         Assert.Equal(1, InitScript.Instance.LifesUnlimited);
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level1"));
+        Assert.True(Engine.ClickButton("Canvas/MenuPlay/Play"));
+        Engine.Frames(2);
+        Assert.Equal("game", SceneManager.GetActiveScene().name);
+        Assert.Equal(0, InitScript.Lifes);
         // Five minutes of play.
         Engine.Frames(310, 1f);
         Assert.Equal(0, InitScript.Instance.LifesUnlimited);

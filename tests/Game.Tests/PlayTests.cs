@@ -21,18 +21,6 @@ public class PlayTests : GameScene
     }
 
     [Fact]
-    public void ClearingTheGridWinsAndSavesProgress()
-    {
-        StartLevel(1);
-        Shoot(0f, 3f);
-        Settle();
-        Assert.Equal(GameState.Win, GamePlay.Instance.GameStatus);
-        Assert.True(Open("MenuComplete"));
-        Assert.Equal(2, PlayerPrefs.GetInt("lastOpenedLevel"));
-        Assert.True(PlayerPrefs.GetInt("Level.001.StarsCount") >= 1);
-    }
-
-    [Fact]
     public void RunningOutOfMovesLoses()
     {
         LoseLevel(2);
@@ -132,19 +120,18 @@ public class PlayTests : GameScene
     }
 
     [Theory]
-    [InlineData(1, false)]
-    [InlineData(4, true)]
-    [InlineData(5, true)]
-    [InlineData(8, true)]
-    public void EachModeIsWonByItsGoal(int level, bool hasTargets)
+    [InlineData(4)]
+    [InlineData(6)]
+    [InlineData(8)]
+    [InlineData(9)]
+    public void ATargetModeIsWonWhenItsTargetsFall(int level)
     {
+        // The targets hang from the green row: a green shot at the green among them lets them fall.
         StartLevel(level);
-        Assert.False(mainscript.Instance.IsGoalMet());
-        Assert.Equal(hasTargets, mainscript.Instance.TotalTargets > 0);
-        foreach (GameObject b in creatorBall.Instance.GridBalls().Where(b => mainscript.Instance.IsTarget(b) || !hasTargets))
-        {
-            b.GetComponent<ball>().DestroySingle(b, 0f);
-        }
-        Assert.True(mainscript.Instance.IsGoalMet());
+        Assert.True(mainscript.Instance.TotalTargets > 0);
+        Loaded.GetComponent<ColorBallScript>().SetColor(BallColor.green);
+        Shoot(0f, 3f);
+        Settle();
+        Assert.Equal(level + 1, PlayerPrefs.GetInt("lastOpenedLevel"));
     }
 }

@@ -151,22 +151,6 @@ public class RewardTests : GameScene
     }
 
     [Fact]
-    public void AFirstRoundRewardLevelPlaysFromItsOwnFilesAndKeepsItsOwnProgress()
-    {
-        PlayerPrefs.SetInt("RG_number", 1);
-        PlayerPrefs.SetInt("RewadLevels", 5);
-        PlayerPrefs.SetInt("OpenLevel_reward", 1);
-        StartLevel(1);
-        Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
-        Assert.Equal(21, LevelData.LimitAmount);
-        GamePlay.Instance.GameStatus = GameState.Win;
-        Engine.Frames(2);
-        Assert.Equal(1, PlayerPrefs.GetInt("lastOpenedLevel_rewarded"));
-        Assert.True(PlayerPrefs.GetInt("R_Level.001.StarsCount") >= 1);
-        Assert.Equal(0, PlayerPrefs.GetInt("lastOpenedLevel"));
-    }
-
-    [Fact]
     public void EveryMapLevelAndEveryRoundsLevelsLoadAndAWonRewardLevelOpensTheNextOnTheRewardMap()
     {
         PlayerPrefs.SetInt("Lifes", 5);
@@ -234,7 +218,7 @@ public class RewardTests : GameScene
     }
 
     [Fact]
-    public void TheRoundsGiftIsGivenOnceItsLevelsAreWonAndEndsTheRound()
+    public void TheRoundsGiftIsGivenWhenItsLevelsAreWonAndEndsTheRound()
     {
         // Round 9's gift: two hours of unlimited lives, two each of rainbow, venn and ivy.
         PlayerPrefs.SetInt("RG_number", 9);

@@ -77,6 +77,11 @@ public class ScreensTests : GameScene
         Assert.Equal(4, PlayerPrefs.GetInt("VendaTutorial"));
         Assert.False(Open("GameTutorial"));
         Assert.Equal(Powerups.VENDA, Loaded.GetComponent<ball>().PowerUp);
+        // Its power pops the last key, which the groups popped did not free: the level is won.
+        Engine.Frames(120);
+        Shoot(-0.6f, 3f);
+        Settle();
+        Assert.Equal(6, PlayerPrefs.GetInt("lastOpenedLevel"));
     }
 
     [Fact]

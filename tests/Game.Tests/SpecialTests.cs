@@ -89,6 +89,21 @@ public class SpecialTests : GameScene
     }
 
     [Fact]
+    public void ATargetTheGrowPowerOvergrowsStillCountsAsATarget()
+    {
+        StartLevel(4);
+        GameObject.Find("Canvas/GreenLamp/Fill").GetComponent<Image>().fillAmount = 1f;
+        Engine.Frames(2);
+        Assert.True(Engine.ClickButton("Canvas/GreenLamp/Use"));
+        Engine.Frames(120);
+        GameObject animal = At(2, 4);
+        Shoot(-0.6f, 3f);
+        Settle();
+        Assert.True(animal == null);
+        Assert.Equal(1, mainscript.Instance.TargetCounter1);
+    }
+
+    [Fact]
     public void ALampNotFullOpensThePowerUpShopWhichSellsItForGems()
     {
         PlayerPrefs.SetInt("Gems", 50);
