@@ -235,6 +235,8 @@ public static class Scenes
             GameObject panel = Panel(canvas, name, typeof(AnimationManager));
             AnimationManager menu = panel.GetComponent<AnimationManager>();
             Button(panel, "Map", menu.GoToMap);
+            Hidden("Lifes", panel);
+            Hidden("LifesUnlimited", panel);
             if (name == "MenuComplete")
             {
                 Button(panel, "Next", menu.NextLevel);
@@ -242,8 +244,6 @@ public static class Scenes
                 score.score = Label(score.gameObject, "Score");
                 score.playerName = Label(score.gameObject, "Name");
                 score.icon = Make("Icon", score.gameObject, typeof(Image)).GetComponent<Image>();
-                Hidden("Lifes", panel);
-                Hidden("LifesUnlimited", panel);
                 Make("Anim", panel, typeof(menucomptuto)).GetComponent<menucomptuto>().MenuComplete = panel;
             }
             else

@@ -174,6 +174,7 @@ public class SpecialTests : GameScene
         Assert.Equal(2, mainscript.Instance.currentLevel);
         Assert.Equal(1, GridBalls("light"));
         Assert.Equal(0, PlayerPrefs.GetInt("rocketBoost"));
+        Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
     }
 
     [Fact]
