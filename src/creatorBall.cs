@@ -15,7 +15,7 @@ public class creatorBall : MonoBehaviour
     public GameObject Balls;
 
     public int columns = 11;
-    public int rows = 14;
+    public int rows = 12;
     public float ballWidth = 0.6f;
     public float rowHeight = 0.52f;
     /// <summary>The centre of cell (0, 0).</summary>

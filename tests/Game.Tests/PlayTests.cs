@@ -30,6 +30,21 @@ public class PlayTests : GameScene
     }
 
     [Fact]
+    public void AShotThatSettlesAtTheGridsBottomLeavesTheLauncher()
+    {
+        StartLevel(2);
+        // Red and purple, which level 2 does not hold, stacked straight up to the grid's last row.
+        for (int shot = 0; shot < 11; shot++)
+        {
+            Loaded.GetComponent<ColorBallScript>().SetColor(shot % 2 == 0 ? BallColor.red : BallColor.purple);
+            Shoot(0f, 3f);
+            Settle();
+            Assert.DoesNotContain(Loaded, creatorBall.Instance.GridBalls());
+        }
+        Assert.Equal(15 - 11, LevelData.LimitAmount);
+    }
+
+    [Fact]
     public void TwoOfAColourDoNotPop()
     {
         StartLevel(2);

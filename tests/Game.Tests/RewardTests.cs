@@ -166,6 +166,13 @@ public class RewardTests : GameScene
             for (int level = 1; level <= 10; level++)
             {
                 Assert.True(LevelData.LoadLevel(level), "round " + round + " level " + level);
+                // The launcher loads yellow at levels 5 and 10 and green at level 7 (Grid), so a
+                // round's level holds that colour.
+                if (level == 5 || level == 7 || level == 10)
+                {
+                    int loaded = (int)(level == 7 ? BallColor.green : BallColor.yellow);
+                    Assert.Contains(LevelData.map, row => Array.IndexOf(row, loaded) >= 0);
+                }
             }
         }
         // The second round: its first level won, the reward map opens its second.
