@@ -17,6 +17,7 @@ public class LevelUnlockManager : MonoBehaviour
     /// <summary>The date each batch's next batch opens.</summary>
     public string[] unlockDates = new string[0];
     public bool isTimerOn;
+    private bool batchOpened;
     public Text newLevels;
 
     void Awake()
@@ -32,16 +33,42 @@ public class LevelUnlockManager : MonoBehaviour
             level[i] = int.Parse(tokens[0]);
             unlockDates[i] = tokens[1];
         }
+        // The batches whose date has come open before the map and its timer read the stage.
+        batchOpened = openBatches();
     }
 
     void Update()
     {
         isTimerOn = findStage() < level.Length - 1 && !isDateReached();
-        // The next batch opens on its date, with the new-levels popup.
-        if (isDateReached())
+        // A batch opened by the map's load, or whose date comes while the map is open, shows the
+        // new-levels popup.
+        if (batchOpened || isDateReached())
         {
+            batchOpened = false;
             activatePopup();
         }
+        // The map's levels past the batch reached stay locked.
+        foreach (MapLevel mapLevel in LevelsMap._instance.GetMapLevels())
+        {
+            if (mapLevel.Number > GetTotalLevel())
+            {
+                mapLevel.UpdateState(mapLevel.StarsCount, true);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Moves the stage past every batch whose date has come; true when one opened.
+    /// </summary>
+    bool openBatches()
+    {
+        bool opened = false;
+        while (isDateReached())
+        {
+            updateStage();
+            opened = true;
+        }
+        return opened;
     }
 
     public int findStage()
@@ -73,11 +100,15 @@ public class LevelUnlockManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens the batch whose date has come and shows the new-levels popup.
+    /// Opens the batches whose date has come, with their levels on the map, and shows the
+    /// new-levels popup.
     /// </summary>
     public void activatePopup()
     {
-        updateStage();
+        openBatches();
+        LevelsMap.UpdateMapLevels();
+        // The timer reads the stage again, to count to the batch after.
+        newLevels.SendMessage("Start");
         GameObject.Find("Canvas").transform.Find("NewLevels").gameObject.SetActive(true);
     }
 

@@ -248,8 +248,8 @@ namespace InitScriptName
                 PlayerPrefs.SetInt("OpenLevel_reward", lastOpenedLevel);
                 PlayerPrefs.Save();
             }
-            // Next on a won level leads to the next level's play menu on the map.
-            if (openNext && SceneManager.GetActiveScene().name == "map")
+            // Next on a won level leads to the next level's play menu on the map, if its batch is open.
+            if (openNext && SceneManager.GetActiveScene().name == "map" && PlayerPrefs.GetInt("OpenLevel") <= LevelUnlockManager.instance.GetTotalLevel())
             {
                 GameObject.Find("Canvas").transform.Find("MenuPlay").gameObject.SetActive(true);
             }

@@ -201,6 +201,7 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>(bool includeInactive) { return this.go.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return this.go.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return this.go.GetComponentInParent<T>(); }
+		public void SendMessage(string methodName) { foreach (MonoBehaviour m in GetComponents<MonoBehaviour>()) Engine.Call(m, methodName); }
 	}
 
 	public class Behaviour : Component

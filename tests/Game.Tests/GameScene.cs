@@ -30,12 +30,12 @@ public abstract class GameScene : EngineTest
         Settle();
     }
 
-    /// <summary>The daily reward was taken today and the batch of new levels open today seen, so
-    /// the map offers neither.</summary>
+    /// <summary>The daily reward was taken today and the last batch of new levels open, so the map
+    /// offers neither, whatever today's date.</summary>
     protected static void SeenToday()
     {
         PlayerPrefs.SetString("LastRewardTime", System.DateTime.Now.ToString("O"));
-        PlayerPrefs.SetInt("UnlockStage", 1);
+        PlayerPrefs.SetInt("UnlockStage", (Resources.Load("LevelUnlock") as TextAsset).text.Split('\n', System.StringSplitOptions.RemoveEmptyEntries).Length - 1);
     }
 
     /// <summary>Loads the game scene at a level, runs frames until the launcher is loaded, and goes on

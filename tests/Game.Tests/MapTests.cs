@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using InitScriptName;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -148,19 +149,60 @@ public class MapTests : GameScene
     }
 
     [Fact]
-    public void ABatchWhoseDateHasComeOpensWithTheNewLevelsPopupAndTheTimeToTheNext()
+    public void ABatchWhoseDateHasComeOpensWithTheNewLevelsPopupItsLevelsAndTheTimeToTheNext()
     {
-        PlayerPrefs.DeleteKey("UnlockStage");
-        Returning(5);
-        // The first batch's date has passed: the next one opens, 30 levels, with the stars won of them.
-        Assert.True(Open("NewLevels"));
-        Assert.Equal(1, PlayerPrefs.GetInt("UnlockStage"));
-        Assert.Equal("2/87", GameObject.Find("Canvas/NewLevels/TotalStarCount").GetComponent<Text>().text);
-        Assert.True(Engine.ClickButton("Canvas/NewLevels/Close"));
-        // Back on the map, the timer counts down to the next batch.
-        Returning(5);
-        Assert.False(Open("NewLevels"));
-        Assert.StartsWith((int)(new DateTime(2028, 1, 1) - DateTime.Now).TotalHours + ":", GameObject.Find("Canvas/NewLevelsTimer").GetComponent<Text>().text);
+        // The first batch's date has passed, the second's is tomorrow, the third's the day after.
+        DateTime tomorrow = DateTime.Now.AddDays(1);
+        string shipped = Resources.Root;
+        Resources.Root = Path.Combine(Folder, "Resources");
+        foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+        {
+            string copy = Path.Combine(Resources.Root, Path.GetRelativePath(shipped, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(file, copy);
+        }
+        File.WriteAllText(Path.Combine(Resources.Root, "LevelUnlock.txt"), "10 2000-01-01\n20 " + tomorrow.ToString("s") + "\n30 " + tomorrow.AddDays(1).ToString("s") + "\n40 2000-01-01\n");
+        try
+        {
+            PlayerPrefs.DeleteKey("UnlockStage");
+            for (int level = 2; level <= 20; level++)
+            {
+                PlayerPrefs.SetInt("Level." + level.ToString("000") + ".StarsCount", 1);
+            }
+            Returning(5);
+            // The next batch opens, 20 levels, with the stars won of them; the timer counts to the
+            // one after in the same visit; the levels past it stay locked.
+            Assert.True(Open("NewLevels"));
+            Assert.Equal(1, PlayerPrefs.GetInt("UnlockStage"));
+            Assert.Equal("21/57", GameObject.Find("Canvas/NewLevels/TotalStarCount").GetComponent<Text>().text);
+            Engine.Frames(1);
+            Assert.StartsWith((int)(tomorrow - DateTime.Now).TotalHours + ":", GameObject.Find("Canvas/NewLevelsTimer").GetComponent<Text>().text);
+            Assert.True(GameObject.Find("LevelsMap/Levels/Level21").GetComponent<MapLevel>().IsLocked);
+            Assert.True(Engine.ClickButton("Canvas/NewLevels/Close"));
+
+            // Next on level 20 does not open level 21's play menu.
+            StartLevel(20);
+            GamePlay.Instance.GameStatus = GameState.Win;
+            Engine.Seconds(1.5f);
+            Assert.True(Engine.ClickButton("Canvas/MenuComplete/Next"));
+            Engine.Frames(3);
+            Assert.Equal("map", SceneManager.GetActiveScene().name);
+            Assert.False(Open("MenuPlay"));
+            Assert.False(Open("NewLevels"));
+
+            // The next date comes while the map is open: the popup shows, level 21 opens and the
+            // timer counts to the day after.
+            LevelUnlockManager.instance.unlockDates[1] = "2000-01-01";
+            Engine.Frames(2);
+            Assert.True(Open("NewLevels"));
+            Assert.Equal(2, PlayerPrefs.GetInt("UnlockStage"));
+            Assert.False(GameObject.Find("LevelsMap/Levels/Level21").GetComponent<MapLevel>().IsLocked);
+            Assert.StartsWith((int)(tomorrow.AddDays(1) - DateTime.Now).TotalHours + ":", GameObject.Find("Canvas/NewLevelsTimer").GetComponent<Text>().text);
+        }
+        finally
+        {
+            Resources.Root = shipped;
+        }
     }
 
     [Fact]
