@@ -106,8 +106,6 @@ public static class Scenes
         }
         canvas = Make("Canvas", null, typeof(Canvas));
         Panel(canvas, "Loading");
-        Panel(canvas, "GemsShop");
-        Panel(canvas, "LiveShop");
         Panel(canvas, "LuckyWheelPopUp");
         Panel(canvas, "BoostTutorial");
         Make("LifesTimer", Make("Lifes", canvas), typeof(Text), typeof(LIFESAddUnlimited));
@@ -178,15 +176,11 @@ public static class Scenes
         Button(menuPlay, "Close", menu.CloseMenu);
         PreLevelBoosters(menuPlay);
         InOutManager inOut = Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>();
-        Offers(canvas, Shop(canvas));
-        Button(canvas, "GemsButton", () => canvas.transform.Find("GemsShop").gameObject.SetActive(true));
-        LiveShop(canvas, inOut);
         RewardEvent(canvas);
         FacebookMessagesHud hud = Make("FacebookMessages", canvas, typeof(FacebookMessagesHud)).GetComponent<FacebookMessagesHud>();
         Link(hud, "_messageCountText", Label(hud.gameObject, "Count"));
         Link(hud, "_notificationBreadCrumb", Make("BreadCrumb", hud.gameObject));
         Link(hud, "_messagesDialog", LifeRequestDialog<MessagesDialog>(canvas, "MessagesDialog", "Accept", dialog => dialog.OnAcceptClicked));
-        Link(hud, "_askForLivesDialog", canvas.transform.Find("AskForLivesDialog").GetComponent<AskForLivesDialog>());
         Button(hud.gameObject, "Open", hud.OnFacebookMessagesButtonClicked);
         Settings(canvas);
         PlayerAvatar avatar = Make("PlayerAvatar", canvas, typeof(PlayerAvatar)).GetComponent<PlayerAvatar>();
@@ -223,13 +217,20 @@ public static class Scenes
         Make("LevelUnlockManager", null, typeof(LevelUnlockManager)).GetComponent<LevelUnlockManager>().newLevels = Make("NewLevelsTimer", canvas, typeof(Text), typeof(NewLevelsTimer)).GetComponent<Text>();
         // The social links sit at the map's top, 271 above its start.
         LevelMarkers(40).Height = 280f;
+        // Last, as they open over the panels above: the offers, the life shop and its dialog, the gem shop.
+        Purchaser purchaser = Make("Purchaser", null, typeof(Purchaser)).GetComponent<Purchaser>();
+        Offers(canvas, purchaser);
+        LiveShop(canvas, inOut);
+        Link(hud, "_askForLivesDialog", canvas.transform.Find("AskForLivesDialog").GetComponent<AskForLivesDialog>());
+        Shop(canvas, purchaser);
+        Button(canvas, "GemsButton", () => canvas.transform.Find("GemsShop").gameObject.SetActive(true));
     }
 
     static void Game()
     {
         GameObject canvas;
         Common(out canvas);
-        GameObject picker = GameOverPicker(canvas);
+        GameObject picker = null;
         foreach (string name in new string[] { "MenuComplete", "MenuPreGameOver", "MenuGameOver" })
         {
             GameObject panel = Panel(canvas, name, typeof(AnimationManager));
@@ -255,6 +256,8 @@ public static class Scenes
                 Button(panel, "RewardedVideo", () => menu.ShowRewardedVideo(5));
             }
         }
+        // The booster picker opens over the lost level's menus.
+        picker = GameOverPicker(canvas);
         foreach (string name in new string[] { "OutOfMoves", "LevelCleared" })
         {
             Panel(canvas, name);
@@ -269,8 +272,8 @@ public static class Scenes
         Lamps(canvas);
         InOutManager inOut = Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>();
         Boosts(canvas, inOut);
-        Shop(canvas);
         LiveShop(canvas, inOut);
+        Shop(canvas, Make("Purchaser", null, typeof(Purchaser)).GetComponent<Purchaser>());
         Placeholders(inOut);
 
         GameObject cameraObject = MainCamera();
@@ -591,10 +594,9 @@ public static class Scenes
     /// one banner pack a tier, the restore button, a gem for a rewarded video and the close. Each
     /// buy button asks the store for its product.
     /// </summary>
-    static Purchaser Shop(GameObject canvas)
+    static void Shop(GameObject canvas, Purchaser purchaser)
     {
-        GameObject gemsShop = canvas.transform.Find("GemsShop").gameObject;
-        Purchaser purchaser = Make("Purchaser", null, typeof(Purchaser)).GetComponent<Purchaser>();
+        GameObject gemsShop = Panel(canvas, "GemsShop");
         ShopConditions conditions = gemsShop.AddComponent<ShopConditions>();
         string[] packs = { "Small", "Medium", "Large", "XL", "XXL", "Extra", "Super" };
         string[][] tiers =
@@ -641,7 +643,6 @@ public static class Scenes
         conditions.RestoreButton = Button(gemsShop, "RestoreButton", purchaser.RestorePurchases).gameObject;
         Button(Make("Image", gemsShop), "RewardedAds", conditions.ShowRewarded);
         Button(gemsShop, "Close", gemsShop.AddComponent<AnimationManager>().CloseMenu);
-        return purchaser;
     }
 
     /// <summary>
@@ -676,7 +677,7 @@ public static class Scenes
     /// </summary>
     static void LiveShop(GameObject canvas, InOutManager inOut)
     {
-        GameObject liveShop = canvas.transform.Find("LiveShop").gameObject;
+        GameObject liveShop = Panel(canvas, "LiveShop");
         AnimationManager lives = liveShop.AddComponent<AnimationManager>();
         Button(liveShop, "BuyTwo", () => lives.BuyLives(2));
         Button(liveShop, "BuyFive", () => lives.BuyLives(5));
@@ -919,10 +920,10 @@ public static class Scenes
         }
         Button(gift, "Claim", gift.GetComponent<RewardManager>().ClaimGift);
         InOutManager inOut = Make("InOutManager", null, typeof(InOutManager)).GetComponent<InOutManager>();
-        Shop(canvas);
-        LiveShop(canvas, inOut);
-        Placeholders(inOut);
         LevelSettings(canvas);
+        LiveShop(canvas, inOut);
+        Shop(canvas, Make("Purchaser", null, typeof(Purchaser)).GetComponent<Purchaser>());
+        Placeholders(inOut);
         Make("TestPanel", null, typeof(Assets.Plugins.SmartLevelsMap.Scripts.TestLevelGUIReward));
         Make("RewardIcon", null, typeof(RewardIconMove));
         LevelMarkers(10);

@@ -87,7 +87,7 @@ public class AnimationManager : MonoBehaviour
     }
 
     /// <summary>
-    /// MenuPreGameOver's and MenuGameOver's Retry: the same level again, for a life.
+    /// The game-over booster picker's Play: the same level again, for a life.
     /// </summary>
     public void RetryLevel()
     {

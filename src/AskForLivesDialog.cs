@@ -1,6 +1,5 @@
 #region
 
-using System.Collections.Generic;
 using Facebook.Unity;
 using UnityEngine;
 
@@ -32,8 +31,11 @@ public class AskForLivesDialog : LifeRequestDialog {
             foreach (var friendId in friendIds) {
                 requestData[friendId] = result.RequestID;
                 var request = AccountManager.Instance.MyLifeRequests.Find(x => x.FacebookInfo.FacebookId == friendId);
-                request.RequestType = EMessageMode.AskFor;
-                request.RequestId = result.RequestID;
+                // A life this friend has sent stays to be taken
+                if (request.RequestType != EMessageMode.Receive) {
+                    request.RequestType = EMessageMode.AskFor;
+                    request.RequestId = result.RequestID;
+                }
             }
             AccountManager.Instance.SetLocalRequests(requestData);
         });

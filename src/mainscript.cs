@@ -274,8 +274,8 @@ public class mainscript : MonoBehaviour
     }
 
     /// <summary>
-    /// A lamp tutorial's first step (levels 5, 7, 11 and 14) is passed by the shot at the balls it
-    /// lifted: they go back, its mask closes, and its lamp's step is due when the lamp fills.
+    /// A lamp tutorial's first step (levels 5, 7, 11 and 14) is passed by the level's next shot: the
+    /// balls it lifted go back, its mask closes, and its lamp's step is due when the lamp fills.
     /// </summary>
     void PassLampTutorialStep()
     {

@@ -58,7 +58,6 @@ namespace Facebook.Unity
 		}
 		private static void Store(List<SentRequest> requests) { File.WriteAllText(Path, JsonSerializer.Serialize(requests)); }
 
-
 		public static bool IsInitialized { get; private set; }
 		public static bool IsLoggedIn { get { return AccessToken.CurrentAccessToken != null; } }
 		public static string LocalUserId { get { return Environment.GetEnvironmentVariable("FACEBOOK_USER_ID") ?? "1000"; } }
@@ -115,7 +114,7 @@ namespace Facebook.Unity
 			else
 			{
 				List<SentRequest> requests = Load();
-				result.RequestID = (requests.Count == 0 ? 1 : requests.Max(r => long.Parse(r.Id.Split('_')[0])) + 1).ToString();
+				result.RequestID = Guid.NewGuid().ToString("N");
 				requests.AddRange(to.Select(id => new SentRequest { Id = result.RequestID + "_" + id, Message = message, From = LocalUserId, To = id }));
 				Store(requests);
 			}

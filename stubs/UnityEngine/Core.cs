@@ -214,7 +214,6 @@ namespace UnityEngine.SceneManagement
 		public int buildIndex { get { return Array.IndexOf(new[] { "menu", "map", "game", "mapReward", "map2" }, this.name); } }
 	}
 
-
 	public static class SceneManager
 	{
 		internal static Scene activeScene = new Scene("");

@@ -161,7 +161,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-
 		/// <summary>Finds an active object by name, or by a path "a/b/c" matched from its end.</summary>
 		public static GameObject Find(string name)
 		{

@@ -40,7 +40,6 @@ namespace UnityEngine
 		internal Vector2 WorldHalf { get { Vector3 s = this.transform.lossyScale; return new Vector2(Mathf.Abs(this.size.x * s.x) / 2f, Mathf.Abs(this.size.y * s.y) / 2f); } }
 	}
 
-
 	public class Collision2D
 	{
 		internal Collision2D(Collider2D other) { this.collider = other; }

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's UI (UnityEngine.UI, UnityEngine.Events, UnityEngine.EventSystems)
 // and the immediate-mode GUILayout: the components keep what the scripts set; a Button's onClick
-// runs when the host or a test clicks it, and GUILayout.Button answers true for the label clicked.
+// runs when the host or a test clicks it, a click flips a Toggle, and GUILayout.Button answers true
+// for the label clicked.
 using System;
 using System.Collections.Generic;
 
@@ -112,7 +113,6 @@ namespace UnityEngine.UI
 		public int sortingOrder { get; set; }
 		public string sortingLayerName { get; set; } = "Default";
 	}
-
 }
 
 namespace UnityEngine

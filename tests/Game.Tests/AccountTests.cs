@@ -124,9 +124,14 @@ public class AccountTests : GameScene
         Engine.Frames(2);
         Assert.Equal("", GameObject.Find("Canvas/FacebookMessages/Count").GetComponent<Text>().text);
 
-        // A takes it: one more life, and the badge clears.
+        // A asks B again, which keeps the life sent, and takes it: one more life, and the badge clears.
         OnDevice("a", "1000");
         LogInFromTheSettings();
+        Engine.Click(GameObject.Find("LevelsMap/Levels/Level1"));
+        Assert.True(Engine.ClickButton("Canvas/MenuPlay/Play"));
+        Assert.True(Engine.ClickButton("Canvas/LiveShop/AskFriends"));
+        Assert.True(Engine.ClickButton("Canvas/AskForLivesDialog/Ask"));
+        Engine.Frames(2);
         Assert.Equal("1", GameObject.Find("Canvas/FacebookMessages/Count").GetComponent<Text>().text);
         Assert.True(Engine.ClickButton("Canvas/FacebookMessages/Open"));
         Assert.True(Engine.ClickButton("Canvas/MessagesDialog/Accept"));

@@ -231,10 +231,16 @@ public class MapTests : GameScene
     [Fact]
     public void TheBackKeyClosesTheTopPopup()
     {
-        Returning(5);
+        // Out of lives and gems: the play menu, the life shop over it, the gem shop over that.
+        Returning(0);
         Engine.Click(GameObject.Find("LevelsMap/Levels/Level1"));
-        Assert.True(Open("MenuPlay"));
-        Engine.PressKey(KeyCode.Escape);
-        Assert.False(Open("MenuPlay"));
+        Assert.True(Engine.ClickButton("Canvas/MenuPlay/Play"));
+        Assert.True(Engine.ClickButton("Canvas/LiveShop/BuyTwo"));
+        foreach (string popup in new string[] { "GemsShop", "LiveShop", "MenuPlay" })
+        {
+            Assert.True(Open(popup));
+            Engine.PressKey(KeyCode.Escape);
+            Assert.False(Open(popup));
+        }
     }
 }
