@@ -427,11 +427,9 @@ public class BoostIcon : MonoBehaviour
             }
         }
 
-        // Repeats the fire-ball check. A RainbowBallBoost-named icon is not redrawn by this
-        // method.
-        if (this.gameObject.name == "FireBallBoost")
+        if (this.gameObject.name == "RainbowBallBoost")
         {
-            if (PlayerPrefs.GetInt("" + BoostType.FireBallBoost) > 0)
+            if (PlayerPrefs.GetInt("" + BoostType.RainbowBallBoost) > 0)
             {
                 transform.Find("Count").gameObject.SetActive(true);
                 transform.Find("Image").gameObject.SetActive(false);

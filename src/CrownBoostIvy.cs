@@ -19,6 +19,7 @@ public class CrownBoostIvy : MonoBehaviour
     public Transform lastball;
     public List<GameObject> giantBall;
     public List<GameObject> Balls;
+    HashSet<int> drawn = new HashSet<int>();
     bool AddIvy;
 
     public bool crownIvyActive;
@@ -38,9 +39,9 @@ public class CrownBoostIvy : MonoBehaviour
     }
 
     /// <summary>
-    /// Walks children by recursion, one index per call, until both the first low ball and the last
-    /// child are known. It relies on GetChild throwing a UnityException past the last index. That
-    /// throw marks the end.
+    /// Walks children by recursion, one index per call, until the last child is known; with a low
+    /// ball found it hands off to setIvy. It relies on GetChild throwing a UnityException past the
+    /// last index. That throw marks the end.
     /// </summary>
     public void findBallsForIvy()
     {
@@ -69,11 +70,11 @@ public class CrownBoostIvy : MonoBehaviour
         counter++;
 
         // Recursion depth grows with the child count, one frame per child scanned.
-        if(firstball == null || lastball == null)
+        if(lastball == null)
         {
             findBallsForIvy();
         }
-        else
+        else if (firstball != null)
         {
             setIvy();
         }
@@ -92,22 +93,27 @@ public class CrownBoostIvy : MonoBehaviour
     {
         // The int overload excludes the upper bound. When counter is one past the last child,
         // every index from the first low ball to the last child can be picked. Example:
-        // firstballnumber 3 and counter 8 give 3 to 7.
+        // firstballnumber 3 and counter 8 give 3 to 7. Once every index was drawn and refused, the
+        // board holds no ball for the ivy.
+        if (drawn.Count == counter - firstballnumber)
+        {
+            return;
+        }
         int selectRandomBall = Random.Range(firstballnumber, counter);
+        drawn.Add(selectRandomBall);
         GameObject ballPos = gameObject.transform.GetChild(selectRandomBall).gameObject;
 
         #region Setting Ivy
         for (int i = 0; i < gameObject.transform.childCount; i++)
         {
-            // Collects at most TotalTargets giant balls, and the list persists across uses.
+            // Collects at most TotalTargets giant balls; randomInterval empties the list for each use.
             if (gameObject.transform.GetChild(i).gameObject.tag.Contains("GiantBall") && giantBall.Count != mainscript.Instance.TotalTargets)
             {
                 giantBall.Add(gameObject.transform.GetChild(i).gameObject);
             }
         }
 
-        // Any ball within 0.5 units of a giant ball is rejected and another is drawn. With no
-        // other candidate this recursion does not end.
+        // Any ball within 0.5 units of a giant ball is rejected and another is drawn.
         foreach (GameObject GiantPos in giantBall)
         {
             for (int j = 0; j < giantBall.Count; j++)
@@ -263,6 +269,8 @@ public class CrownBoostIvy : MonoBehaviour
         lastball = null;
         counter = 0;
         firstballnumber = 0;
+        drawn.Clear();
+        giantBall.Clear();
         crownIvyActive = true;
         findBallsForIvy();
     }

@@ -22,6 +22,7 @@ public class CrownBoostLava : MonoBehaviour {
 
 	public List <GameObject> giantBall;
 	public List<GameObject> Balls;
+	HashSet<int> drawn = new HashSet<int>();
 	// Use this for initialization
 	void Start () {
 		instance=this;
@@ -74,13 +75,17 @@ public class CrownBoostLava : MonoBehaviour {
 
 	/// <summary>
 	/// Picks a random child and retries by recursion until it is a plain coloured ball that no
-	/// giant ball touches. Each rejection adds a stack frame, so a board with no valid ball never
-	/// returns.
+	/// giant ball touches. Each rejection adds a stack frame; once every index was drawn, the
+	/// board holds no valid ball and it returns.
 	/// </summary>
 	void setLava(){
 		// Random.Range on ints excludes the upper bound: with firstballnumber 0 and counter 12 the
 		// index is 0 to 11.
+		if (drawn.Count == counter - firstballnumber) {
+			return;
+		}
 		int ballNumber=Random.Range (firstballnumber, counter);//varsa hedef topun indexi alınıyor..	
+		drawn.Add (ballNumber);
 		GameObject TargetBall=gameObject.transform.GetChild (ballNumber).gameObject;//hedef hesaplandıktan sonra hedefin object bilgisi target bale ekleniyor..
 		for(int i = 0; i < gameObject.transform.childCount; i++) { 
 			if (gameObject.transform.GetChild(i).gameObject.tag.Contains("GiantBall"))
@@ -226,6 +231,8 @@ public class CrownBoostLava : MonoBehaviour {
 		lastball = null;
 		counter = 0;
 		firstballnumber = 0;
+		drawn.Clear ();
+		giantBall.Clear ();
 		crownLavaActive=true;
 		findBallsForLava ();
 

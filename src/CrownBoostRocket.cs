@@ -22,6 +22,7 @@ public class CrownBoostRocket : MonoBehaviour {
 
 	public List <GameObject> giantBall;
 	public List<GameObject> Balls;
+	HashSet<int> drawn = new HashSet<int>();
 	// Use this for initialization
 	void Start () {
 		instance=this;
@@ -73,11 +74,15 @@ public class CrownBoostRocket : MonoBehaviour {
 
 	/// <summary>
 	/// Retries by recursion until a plain coloured ball not touching a giant ball is drawn; with no
-	/// such ball it never returns.
+	/// such ball it returns once every index was drawn.
 	/// </summary>
 	void setRocket(){
 		// The int Random.Range excludes counter: firstballnumber 0, counter 12 gives 0 to 11.
+		if (drawn.Count == counter - firstballnumber) {
+			return;
+		}
 		int ballNumber=Random.Range (firstballnumber, counter);//varsa hedef topun indexi alınıyor..
+		drawn.Add (ballNumber);
 		GameObject TargetBall=gameObject.transform.GetChild (ballNumber).gameObject;//hedef hesaplandıktan sonra hedefin object bilgisi target bale ekleniyor..
 		for(int i = 0; i < gameObject.transform.childCount; i++) { 
 			if (gameObject.transform.GetChild(i).gameObject.tag.Contains("GiantBall"))
@@ -216,6 +221,8 @@ public class CrownBoostRocket : MonoBehaviour {
 		lastball = null;
 		counter = 0;
 		firstballnumber = 0;
+		drawn.Clear ();
+		giantBall.Clear ();
 		crownRocketActive=true;
 		findBallsForRocket ();
 

@@ -829,7 +829,7 @@ public class GameTutorial : MonoBehaviour
     }
 
     /// <summary>
-    /// Restores matching balls in the list PullForward built, counting at most 20, and all saved
+    /// Restores matching balls in the list PullForward built, counting at most 21, and all saved
     /// lines to the layers PullForward recorded. It has no effect if PullForward has not filled the
     /// lists.
     /// </summary>
@@ -838,7 +838,7 @@ public class GameTutorial : MonoBehaviour
         int count = 0;
         foreach (GameObject target in balls)
         {
-            if (count < 20)
+            if (count < 21)
             {
                 if (target.tag == ballName2)
                 {

@@ -128,9 +128,8 @@ public class Grid : MonoBehaviour
     }
     void Update()
     {
-        // This schedules addBallAgain on every frame both conditions hold. The first call to fire,
-        // 3 seconds later, clears wait.
-        if (!waitForAnim && mainscript.Instance.wait)
+        // While both conditions hold, one addBallAgain is scheduled; 3 seconds later it clears wait.
+        if (!waitForAnim && mainscript.Instance.wait && !IsInvoking("addBallAgain"))
         {
             Invoke("addBallAgain", 3f);
         }

@@ -78,7 +78,7 @@ public class LockLevelRounded : MonoBehaviour
                 // Lerp by deltaTime eases toward newRot, covering a fraction of the remaining gap
                 // each frame.
                 base.transform.rotation = Quaternion.Lerp(base.transform.rotation, this.newRot, Time.deltaTime);
-                this.ball.transform.rotation = Quaternion.Euler(0f, 0f, base.transform.rotation.z * -1f);
+                this.ball.transform.rotation = Quaternion.Euler(0f, 0f, base.transform.eulerAngles.z * -1f);
             }
             else if ((LevelData.mode == ModeGame.Cage && GamePlay.Instance.GameStatus == GameState.Start) || (LevelData.mode == ModeGame.Cage && GamePlay.Instance.GameStatus == GameState.WaitForTarget2))
             {

@@ -50,7 +50,7 @@ public class Pot : MonoBehaviour
             PlaySplash(col.gameObject.transform.position);
         }
 
-        if (col.gameObject.name.Contains("ball") && col.tag != "WinBall")
+        else if (col.gameObject.name.Contains("ball") && col.tag != "WinBall")
         {
             // A freshly spawned ball is left alone and passes through untouched.
             if (col.gameObject.GetComponent<ball>().newBall == true)

@@ -18,6 +18,7 @@ public class RewardedBoost : MonoBehaviour
 
 
 	public List<GameObject> Balls;
+	HashSet<int> drawn = new HashSet<int>();
 	public int smallBombProbability = 60;
 	public int mediumBombProbability = 90;
 	public int bigBombProbability = 100;
@@ -56,13 +57,17 @@ instance = this;
 
 		}
 		counter += 1;
-		if (firstball == null || lastball == null)
+		if (lastball == null)
 		{
 			findBalls();
 		}
-		else
+		else if (firstball != null)
 		{
 			setBomb();
+		}
+		else
+		{
+			dynamiteActive = false;
 		}
 
 	}
@@ -78,7 +83,14 @@ instance = this;
 
 	void setBomb()
 	{
+		// Once every index was drawn and refused, no ball takes the dynamite.
+		if (drawn.Count == counter - firstballnumber)
+		{
+			dynamiteActive = false;
+			return;
+		}
 		int randomchild = UnityEngine.Random.Range(firstballnumber, counter);
+		drawn.Add(randomchild);
 		GameObject selectedBall = gameObject.transform.GetChild(randomchild).gameObject;
 		for (int i = 0; i < gameObject.transform.childCount; i++)
 		{
@@ -328,6 +340,8 @@ instance = this;
 		lastball = null;
 		counter = 0;
 		firstballnumber = 0;
+		drawn.Clear();
+		giantBall.Clear();
 		dynamiteActive = true;
 		findBalls();
 	}

@@ -608,7 +608,7 @@ public partial class ball : MonoBehaviour
 									base.GetComponent<ball>().DestroyAroundFire(1.5f);
 									break;
 								case "GROW":
-									base.GetComponent<ball>().ivyFindBall(other.gameObject, other.gameObject, false);
+									base.GetComponent<ball>().ivyFindBall(base.gameObject, base.gameObject, false);
 									break;
 								case "WATER":
 									base.gameObject.GetComponent<ball>().DestroyLineWater();
@@ -629,7 +629,7 @@ public partial class ball : MonoBehaviour
 									base.GetComponent<ball>().DestroyAroundFire(1.5f);
 									break;
 								case "GROW":
-									base.GetComponent<ball>().ivyFindBall(other.gameObject, other.gameObject, false);
+									base.GetComponent<ball>().ivyFindBall(base.gameObject, base.gameObject, false);
 									break;
 								case "WATER":
 									base.gameObject.GetComponent<ball>().DestroyLineWater();
@@ -650,7 +650,7 @@ public partial class ball : MonoBehaviour
 									base.GetComponent<ball>().DestroyAroundFire(1.5f);
 									break;
 								case "GROW":
-									base.GetComponent<ball>().ivyFindBall(other.gameObject, other.gameObject, false);
+									base.GetComponent<ball>().ivyFindBall(base.gameObject, base.gameObject, false);
 									break;
 								case "WATER":
 									base.gameObject.GetComponent<ball>().DestroyLineWater();
@@ -671,7 +671,7 @@ public partial class ball : MonoBehaviour
 									base.GetComponent<ball>().DestroyAroundFire(1.5f);
 									break;
 								case "GROW":
-									base.GetComponent<ball>().ivyFindBall(other.gameObject, other.gameObject, false);
+									base.GetComponent<ball>().ivyFindBall(base.gameObject, base.gameObject, false);
 									break;
 								case "WATER":
 									base.gameObject.GetComponent<ball>().DestroyLineWater();

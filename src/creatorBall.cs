@@ -79,7 +79,8 @@ public class creatorBall : MonoBehaviour
     public GameObject createBall(Vector3 position, BallColor color)
     {
         GameObject b = Instantiate(ball, position, Quaternion.identity) as GameObject;
-        b.name = "ball";
+        // Each ball's name is its own: the boosters tell a ball apart from a giant ball's neighbours by name.
+        b.name = "ball" + b.GetInstanceID();
         b.layer = LayerMask.NameToLayer("Ball");
         b.GetComponent<ColorBallScript>().SetColor(color);
         return b;

@@ -81,7 +81,7 @@ namespace UnityEngine
 			foreach (Type t in components) this.AddComponent(t);
 		}
 
-		public Transform transform { get { return (Transform)this.components[0]; } }
+		public Transform transform { get { if (this.destroyed) throw new UnityException("The object of type 'GameObject' has been destroyed"); return (Transform)this.components[0]; } }
 		public GameObject gameObject { get { return this; } }
 		public string tag { get { return this.objectTag; } set { this.objectTag = value; } }
 		public int layer { get; set; }
@@ -225,6 +225,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
 		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
+		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine(string methodName) { return this.StartCoroutine(methodName, null); }

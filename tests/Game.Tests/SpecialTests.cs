@@ -104,6 +104,32 @@ public class SpecialTests : GameScene
     }
 
     [Fact]
+    public void AGrowShotThatReachesTheTopOvergrowsItsColourThere()
+    {
+        StartLevel(2);
+        foreach (GameObject b in creatorBall.Instance.GridBalls().ToArray())
+        {
+            Grid cell = b.GetComponent<ball>().mesh.GetComponent<Grid>();
+            if (cell.row > 0 || (cell.col >= 5 && cell.col <= 7))
+            {
+                b.GetComponent<ball>().DestroySingle(b, 0f);
+            }
+        }
+        At(0, 4).GetComponent<ColorBallScript>().SetColor(BallColor.green);
+        At(0, 3).GetComponent<ColorBallScript>().SetColor(BallColor.blue);
+        GameObject.Find("Canvas/GreenLamp/Fill").GetComponent<Image>().fillAmount = 1f;
+        Engine.Frames(2);
+        Assert.True(Engine.ClickButton("Canvas/GreenLamp/Use"));
+        Engine.Frames(120);
+        Loaded.GetComponent<ColorBallScript>().SetColor(BallColor.green);
+        // Straight up through the gap: the shot meets the top border beside the green ball.
+        Shoot(0f, 3f);
+        Settle();
+        Assert.True(At(0, 4) == null);
+        Assert.True(At(0, 3) != null);
+    }
+
+    [Fact]
     public void ALampNotFullOpensThePowerUpShopWhichSellsItForGems()
     {
         PlayerPrefs.SetInt("Gems", 50);
@@ -186,5 +212,55 @@ public class SpecialTests : GameScene
         Assert.Equal(1, GridBalls("ivy"));
         Assert.Equal(1, GridBalls("lava"));
         Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void WithNoBallForThemTheDynamiteAndTheBoostersAreLeftOutAndPlayGoesOn(bool lifted)
+    {
+        PlayerPrefs.SetInt("crownNumber", 2);
+        PlayerPrefs.SetInt("RocketActive", 1);
+        SceneManager.LoadScene("menu");
+        Engine.Frames(5);
+        StartLevel(2, false);
+        if (lifted)
+        {
+            // No ball lies low enough for the dynamite and the ivy.
+            creatorBall.Instance.Balls.transform.position += new Vector3(0f, 10f, 0f);
+        }
+        else
+        {
+            foreach (GameObject b in creatorBall.Instance.GridBalls())
+            {
+                b.tag = "unbreakable";
+            }
+        }
+        Assert.True(Engine.ClickButton("Canvas/PreTutorial/Dynamite/Watch"));
+        Engine.Seconds(4f);
+        Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
+        Assert.Equal(0, creatorBall.Instance.GridBalls().Count(b => b.tag.StartsWith("Bomb")));
+        Assert.Equal(0, GridBalls("ivy"));
+        Assert.Equal(lifted ? 1 : 0, GridBalls("lava"));
+        Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
+    }
+
+    [Fact]
+    public void ABoosterUsedAgainAfterAGiantBallPoppedSkipsIt()
+    {
+        StartLevel(8);
+        GameObject balls = creatorBall.Instance.Balls;
+        balls.GetComponent<CrownBoostIvy>().randomInterval();
+        balls.GetComponent<CrownBoostLava>().randomInterval();
+        balls.GetComponent<CrownBoostRocket>().randomInterval();
+        GameObject giant = creatorBall.Instance.GridBalls().First(b => b.tag.StartsWith("GiantBall"));
+        giant.GetComponent<ball>().DestroySingle(giant, 0f);
+        Engine.Frames(1);
+        balls.GetComponent<CrownBoostIvy>().randomInterval();
+        balls.GetComponent<CrownBoostLava>().randomInterval();
+        balls.GetComponent<CrownBoostRocket>().randomInterval();
+        Assert.Equal(2, GridBalls("ivy"));
+        Assert.Equal(2, GridBalls("lava"));
+        Assert.Equal(2, GridBalls("light"));
     }
 }
