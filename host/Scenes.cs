@@ -448,7 +448,8 @@ public static class Scenes
         Label(Make("Image", Panel(canvas, "LevelBoxPopup")), "Text");
 
         LevelChestManager levelChest = Make("LevelChest", canvas, typeof(LevelChestManager)).GetComponent<LevelChestManager>();
-        levelChest.levelNumbers = new int[] { 5, 10, 20, 30, 40 };
+        // The last entry lies past the map's last level: after the level-40 chest, the next waits.
+        levelChest.levelNumbers = new int[] { 5, 10, 20, 30, 40, 50 };
         levelChest.tutorial = Hidden("Tutorial", levelChest.gameObject);
         levelChest.tutorial2 = Hidden("Tutorial2", levelChest.gameObject);
         levelChest.openButton = Button(levelChest.gameObject, "Open", levelChest.openChest).gameObject;

@@ -7,12 +7,13 @@ public class BigGiftBar : MonoBehaviour {
     void Update () {
         count = PlayerPrefs.GetInt("countDaily");
 
-        // That many bar segments light up; a count above five resets the stored value to 0.
+        // That many bar segments light up, the rest go dark; a count above five resets the stored
+        // value to 0.
         if (count <= 5)
         {
-            for (int i = 0; i < count; i++)
+            for (int i = 0; i < barCount.Length; i++)
             {
-                barCount[i].SetActive(true);
+                barCount[i].SetActive(i < count);
             }
         }
         else

@@ -125,7 +125,7 @@ public class BoostShop : MonoBehaviour {
 				break;
 
 			case "Korean":
-				head.text = "+5 ボール";
+				head.text = "+5 버블";
 				break;
 
 			case "English":

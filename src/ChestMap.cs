@@ -71,9 +71,9 @@ public class ChestMap : MonoBehaviour {
         if ((PlayerPrefs.GetInt("lastOpenedLevel") + 1) >= LevelChestManager.instance.levelNumbers[PlayerPrefs.GetInt("ChestLevel")])
         {
             // Entries 2 and 3 go in as color ball then fire ball, matching
-            // ChestGift.OpenChestGift's order. Chest 2 is the star bank.
+            // ChestGift.OpenChestGift's order. Chest 1 is the level box.
             rwrd = RewardPool.generateReward();
-            claimScreen.GetComponent<ChestGift>().OpenChestGift(rwrd[0], rwrd[1], rwrd[2], rwrd[3], 2);
+            claimScreen.GetComponent<ChestGift>().OpenChestGift(rwrd[0], rwrd[1], rwrd[2], rwrd[3], 1);
             claimScreen.SetActive(true);
         }
         else
@@ -85,12 +85,12 @@ public class ChestMap : MonoBehaviour {
     }
 
     /// <summary>
-    /// Skips the level check and shows chest 1, the level box.
+    /// Skips the level check and shows chest 2, the star bank.
     /// </summary>
     public void OpenStarBox()
     {
             rwrd = RewardPool.generateReward();
-            claimScreen.GetComponent<ChestGift>().OpenChestGift(rwrd[0], rwrd[1], rwrd[2], rwrd[3], 1);
+            claimScreen.GetComponent<ChestGift>().OpenChestGift(rwrd[0], rwrd[1], rwrd[2], rwrd[3], 2);
             claimScreen.SetActive(true);
     }
 

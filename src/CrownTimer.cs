@@ -38,10 +38,12 @@ public class CrownTimer : MonoBehaviour
         }
 
         System.DateTime DateOfExit = System.DateTime.Parse(InitScript.DateOfExitCrown);
-        // After more than three days away the timer is zeroed and live counting does not start.
+        // After more than three days away the crown run has ended: live counting does not start,
+        // and the count and session are reset as at expiry.
         if (System.DateTime.Now.Subtract(DateOfExit).TotalSeconds > TotalTimeForRestLife)
         {
             InitScript.RestLifeTimerCrown = 0;
+            ResetTimer();
 
             return false;
         }

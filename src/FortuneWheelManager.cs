@@ -68,6 +68,7 @@ public class FortuneWheelManager : MonoBehaviour
 				// SetNextFreeTime parses them back with Convert.ToInt64.
 				PlayerPrefs.SetString(LAST_FREE_TURN_TIME_NAME, DateTime.Now.AddDays(-7).Ticks.ToString());
 			}
+			SetNextFreeTime();
 		}
 	}
 
@@ -226,6 +227,8 @@ public class FortuneWheelManager : MonoBehaviour
 
 	void Update()
 	{  
+		// The free spin is offered again once its time has come.
+		_isFreeTurnAvailable = _isFreeTurnEnabled && DateTime.Now >= _nextFreeTurnTime;
 		ShowTurnButtons();
 		
 		if (!_isStarted)

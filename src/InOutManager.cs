@@ -443,8 +443,8 @@ public class InOutManager : MonoBehaviour
 
 	public IEnumerator BannerPurchaseComplete(int star, int life, int fireball, int colorball){
 		int number = 0;
-		// A "buyer" value of 0 or less leaves number at 0. Banners[0] is used regardless of
-		// number.
+		// A "buyer" value of 0 or less leaves number at 0. The banner of that buyer tier is the
+		// origin of the flight.
 		try
 		{if (PlayerPrefs.HasKey("buyer") && PlayerPrefs.GetInt("buyer") > 0)
 			number = PlayerPrefs.GetInt("buyer");}
@@ -454,10 +454,9 @@ public class InOutManager : MonoBehaviour
 		}
 		bannerMask.SetActive(true);
 		GameObject banner = bannerMask;
-		// Index 0 of Banners is the origin of the flight. A failure is rethrown, so the coroutine
-		// stops with bannerMask still active.
+		// A failure is rethrown, so the coroutine stops with bannerMask still active.
 		try
-		{ banner = ShopConditions.Instance.Banners[0]; }
+		{ banner = ShopConditions.Instance.Banners[number]; }
 		catch
 		{
 			banner = bannerMask;
@@ -1237,8 +1236,8 @@ public class InOutManager : MonoBehaviour
 
 	/// <summary>
 	/// The icons fan out along chestBar, evenly spaced and centred. For 2 items the slots are barX
-	/// - 1 and barX. For 3 items they are barX - 1.5, barX and barX + 1.5. With 4 items, startX and
-	/// incCount stay 0 and every icon goes to x = 0 on the bar line.
+	/// - 0.5 and barX + 0.5. For 3 items they are barX - 1.5, barX and barX + 1.5. For 4 items they
+	/// are barX - 1.5, barX - 0.5, barX + 0.5 and barX + 1.5.
 	/// </summary>
 	public IEnumerator ChestOpen(int star, int life, int fireball, int colorball){
 
@@ -1275,7 +1274,7 @@ public class InOutManager : MonoBehaviour
         }
 		else if (counter == 2)
 		{
-			startX = chestBar.transform.position.x - 1f;
+			startX = chestBar.transform.position.x - 0.5f;
 			incCount =  1f;
         }
 		else if (counter == 3)
@@ -1283,6 +1282,11 @@ public class InOutManager : MonoBehaviour
 			startX = chestBar.transform.position.x - 1.5f;
 			incCount = 1.5f;
 
+		}
+		else if (counter == 4)
+		{
+			startX = chestBar.transform.position.x - 1.5f;
+			incCount = 1f;
 		}
 		float strttime = Time.time;
 		float timecount = 0;
@@ -1481,6 +1485,10 @@ public class InOutManager : MonoBehaviour
 			{
 				targetPos = new Vector3(startX + (incCount * 2), chestBar.transform.position.y);
 				counter2++;
+			}
+			else if (counter2 == 3)
+			{
+				targetPos = new Vector3(startX + (incCount * 3), chestBar.transform.position.y);
 			}
 			SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.gift);
 

@@ -14,6 +14,7 @@ public class LateOpenCross : MonoBehaviour
     }
     private void OnDisable()
     {
+        CancelInvoke("OpenCross");
         CrossPromo.gameObject.SetActive(false);
     }
 }

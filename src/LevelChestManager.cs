@@ -188,7 +188,7 @@ public class LevelChestManager : MonoBehaviour
                 localizedPopupText.text = "要领取礼物，请先解锁第 " + levelCount + "关"; // 中文
                 break;
             case "German":
-                localizedPopupText.text = "Um dir dein Geschenk zu holen, schalte Level " + levelCount + "frei.";
+                localizedPopupText.text = "Um dir dein Geschenk zu holen, schalte Level " + levelCount + " frei.";
                 break;
             case "Arabic":
                 // The Arabic text puts the number first.
@@ -244,11 +244,11 @@ public class LevelChestManager : MonoBehaviour
                 break;
             case "Japanese":
 
-                whiteText.GetComponent<Text>().text = "レベルXに到達 " + levelCount + ".";
+                whiteText.GetComponent<Text>().text = "レベル" + levelCount + "に到達.";
 
-                localizedTutoText.text = "レベルXに到達\n " + levelCount + ".";
+                localizedTutoText.text = "レベル" + levelCount + "\nに到達.";
 
-                localizedButtonText.text = "レベルXに到達\n " + levelCount + ".";
+                localizedButtonText.text = "レベル" + levelCount + "\nに到達.";
 
                 break;
             case "Portuguese":

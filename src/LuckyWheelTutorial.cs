@@ -8,10 +8,11 @@ public class LuckyWheelTutorial : MonoBehaviour
 
     bool canCLose = false;
     /// <summary>
-    /// canCLose is never reset, so the delay holds only for the first opening of this instance.
+    /// Each opening waits its three seconds again.
     /// </summary>
     void OnEnable()
     {
+             canCLose = false;
              Invoke("CanCloser", 3);
     }
 

@@ -303,7 +303,7 @@ public class MenuPlayBoosters : MonoBehaviour {
 						checks [1].gameObject.SetActive (true);
 						PlayerPrefs.SetInt ("IvyActive", 1);
 
-						boostCount [1].gameObject.SetActive (false);
+						boostCount [1].gameObject.SetActive (true);
 					}
 				} else {
 					if (ivySell) {

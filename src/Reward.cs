@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Reward : MonoBehaviour
+public class Reward
 {
 
 public string type;

@@ -19,12 +19,15 @@ public class RewardMapFrameGifts : MonoBehaviour
 	public GameObject[] rewardgift1;
 
 	/// <summary>
-	/// Runs every time the frame is enabled. It only switches icons on, moves them and relabels
-	/// them. An icon switched on for an earlier step is not switched off here, so which icons show
-	/// also depends on their state before this runs.
+	/// Runs every time the frame is enabled. It switches every icon off, then switches on, moves
+	/// and relabels those of the saved step.
 	/// </summary>
 	void OnEnable()
 	{ 	
+		foreach (GameObject gift in rewardgift1)
+		{
+			gift.SetActive(false);
+		}
 
         // PlayerPrefs.GetInt returns 0 when "RG_number" has never been saved, and 0 has no case,
         // so the frame then shows no icons. Only the odd values 1 to 53 are handled. Any even

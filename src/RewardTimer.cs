@@ -136,7 +136,7 @@ public class RewardTimer : MonoBehaviour
             if (text.text == "00:00:00")
             {  
                     try{
-                if(SceneManager.GetActiveScene().name != "mapReward" || SceneManager.GetActiveScene().name != "game" ){
+                if(SceneManager.GetActiveScene().name != "mapReward" && SceneManager.GetActiveScene().name != "game" ){
                     if(GameObject.Find("Canvas").transform.Find("RewardGame").gameObject.activeSelf){
                         PlayerPrefs.SetInt("rewardNot",0);
                         GameObject.Find("Canvas").transform.Find("RewardGame").gameObject.SetActive(false);
@@ -214,8 +214,11 @@ public class RewardTimer : MonoBehaviour
                 case 27:
                     PlayerPrefs.SetInt("RG_number", 28);
                     break;
+                case 29:
+                    PlayerPrefs.SetInt("RG_number", 30);
+                    break;
                 case 31:
-                    PlayerPrefs.SetInt("RG_number", 31);
+                    PlayerPrefs.SetInt("RG_number", 32);
                     break;
             }
 

@@ -39,8 +39,10 @@ public class menugameoverselectbooster : MonoBehaviour {
 				break;
 		}
 
-		// One price is used for every boost, both to buy and to refund.
+		// One price is used for every boost, both to buy and to refund; only a boost bought in
+		// this opening is refunded.
 		price = 30;
+		rocketSell = ivySell = lavaSell = false;
 
 		int lastlevel = PlayerPrefs.GetInt("lastOpenedLevel");
 

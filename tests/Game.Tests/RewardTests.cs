@@ -61,6 +61,17 @@ public class RewardTests : GameScene
         OpenTheChest();
         Assert.True(InitScript.Gems > 0);
         Assert.False(Open("Claimscreen"));
+
+        // The last chest taken, the map opens again with the chest closed.
+        PlayerPrefs.SetInt("ChestLevel", 4);
+        PlayerPrefs.SetInt("lastOpenedLevel", 40);
+        Map();
+        Assert.True(Engine.ClickButton("Canvas/LevelChest/Open"));
+        OpenTheChest();
+        Engine.Seconds(1.5f);
+        Map();
+        Assert.True(Open("LevelChest/Closed"));
+        Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
     }
 
     [Fact]
@@ -70,10 +81,14 @@ public class RewardTests : GameScene
         PlayerPrefs.SetInt("StarBoxCount", 20);
         Map();
         Engine.Click(GameObject.Find("ChestMap"));
+        // The map chest is the level box, the star box's chest the star bank.
+        Assert.True(Open("Claimscreen/LevelBoxChest"));
+        Assert.False(Open("Claimscreen/StarBankChest"));
         OpenTheChest();
         int gems = InitScript.Gems;
         Assert.True(Engine.ClickButton("Canvas/StarBox/Open"));
         Assert.True(Open("Claimscreen"));
+        Assert.True(Open("Claimscreen/StarBankChest"));
         Assert.True(Engine.ClickButton("Canvas/Claimscreen/Button_claim"));
         Assert.True(InitScript.Gems > gems);
         Assert.False(Open("Claimscreen"));
