@@ -354,9 +354,9 @@ public class AccountManager
 
                 ContinueExistingGame();
 
-                int gems = int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_GEMS_KEY].Value);
-                int removeAds = int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_remove_ads].Value);
-                int lastlevel = int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_LAST_OPENED_LEVEL_KEY].Value);
+                int gems = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_GEMS_KEY) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_GEMS_KEY].Value) : 0;
+                int removeAds = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_remove_ads) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_remove_ads].Value) : 0;
+                int lastlevel = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_LAST_OPENED_LEVEL_KEY) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_LAST_OPENED_LEVEL_KEY].Value) : 0;
 
                 if (gems > PlayerGems)
                 {
@@ -397,9 +397,9 @@ public class AccountManager
                 // Start on level we were on last time with server as true source
                 ContinueExistingGame();
 
-                int gems = int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_GEMS_KEY].Value);
-                int removeAds = int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_remove_ads].Value);
-                int lastlevel = int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_LAST_OPENED_LEVEL_KEY].Value);
+                int gems = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_GEMS_KEY) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_GEMS_KEY].Value) : 0;
+                int removeAds = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_remove_ads) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_remove_ads].Value) : 0;
+                int lastlevel = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_LAST_OPENED_LEVEL_KEY) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_LAST_OPENED_LEVEL_KEY].Value) : 0;
 
                 if (gems > PlayerGems)
                 {
@@ -491,9 +491,14 @@ public class AccountManager
     {
         if (_gotoGameCallback != null) { _gotoGameCallback(); }
     }
+    /// <summary>
+    /// Goes to the map once for each login, even when a migration save finishes after.
+    /// </summary>
     private void ContinueExistingGame()
     {
-        if (_gotoMapCallback != null) { _gotoMapCallback(); }
+        Action gotoMap = _gotoMapCallback;
+        _gotoMapCallback = null;
+        if (gotoMap != null) { gotoMap(); }
     }
     #endregion
 }

@@ -58,7 +58,11 @@ public class AdmostStart : MonoBehaviour
         // config object.
         AMRSDK.startWithConfig(config);
 
-        AMRSDK.startTestSuite(new String[] { config.InterstitialIdAndroid, config.RewardedVideoIdAndroid });
+        // The ad SDK's test suite opens only in a development build.
+        if (Debug.isDebugBuild)
+        {
+            AMRSDK.startTestSuite(new String[] { config.InterstitialIdAndroid, config.RewardedVideoIdAndroid });
+        }
         AMRSDK.loadInterstitial();
         AMRSDK.loadRewardedVideo();
 
@@ -135,7 +139,7 @@ public class AdmostStart : MonoBehaviour
         AppsFlyer.trackRichEvent("ads show", eventValues);
         // The level index comes from the saved "lastOpenedLevel" key, not from the lastOpenedLevel
         // field.
-        LogADSEvent("AdsShow", 1, PlayerPrefs.GetInt("lastOpenedLevel"), PlayerPrefs.GetInt("lastOpenedLevel"));
+        LogADSEvent("AdsShow", 1, PlayerPrefs.GetInt("lastOpenedLevel"), 1);
         Analytics.CustomEvent("ads", new Dictionary<string, object>
         {
             { "ads", 1 },

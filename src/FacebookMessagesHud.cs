@@ -45,11 +45,10 @@ public class FacebookMessagesHud : MonoBehaviour {
             // the player only when Receive; e.g. 2 asks plus 1 gift shows "3".
             var requestingLifeCount = AccountManager.Instance.LifeRequests.FindAll(x => x.RequestType == EMessageMode.Request).Count;
             var givingLifeCount = AccountManager.Instance.MyLifeRequests.FindAll(x => x.RequestType == EMessageMode.Receive).Count;
-            // Logged out gives empty text, which is not "0", so the check below leaves the badge
-            // shown with no number.
+            // Logged out gives empty text, and no badge.
             _messageCountText.text = Facebook.Unity.FB.IsLoggedIn ? (requestingLifeCount + givingLifeCount).ToString() : string.Empty;
             // Zero requests show neither the number nor the badge.
-            var showBreadCrumb = _messageCountText.text != "0";
+            var showBreadCrumb = _messageCountText.text != "0" && _messageCountText.text != string.Empty;
             if (!showBreadCrumb) {
                 _messageCountText.text = string.Empty;
             }
@@ -62,14 +61,16 @@ public class FacebookMessagesHud : MonoBehaviour {
 
     // Removes subscriptions
     private void OnDisable() {
-        // Unsubscribes so a disabled HUD is not redrawn by count updates; re-enabling only
-        // refreshes once and does not resubscribe.
+        // Unsubscribes so a disabled HUD is not redrawn by count updates; re-enabling refreshes and
+        // subscribes again.
         AccountManager.Instance.RequestCountUpdated -= CheckRequestsForMessages;
     }
 
     // Sets initial visual state
     private void OnEnable() {
         CheckRequestsForMessages();
+        AccountManager.Instance.RequestCountUpdated -= CheckRequestsForMessages;
+        AccountManager.Instance.RequestCountUpdated += CheckRequestsForMessages;
     }
 
     #endregion

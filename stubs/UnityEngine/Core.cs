@@ -40,6 +40,8 @@ namespace UnityEngine
 		/// <summary>Where the log goes; the console's error stream unless the host or a test sets it.</summary>
 		public static Action<string> Sink = s => Console.Error.WriteLine(s);
 		internal static void Write(string s) { Sink?.Invoke(s); }
+		/// <summary>The game runs as a release build.</summary>
+		public static bool isDebugBuild { get { return false; } }
 		public static void Log(object message) { Write(Convert.ToString(message, CultureInfo.InvariantCulture)); }
 		public static void LogWarning(object message) { Write("Warning: " + message); }
 		public static void LogError(object message)

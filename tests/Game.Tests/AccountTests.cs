@@ -63,6 +63,15 @@ public class AccountTests : GameScene
         Assert.Equal(3, PlayerPrefs.GetInt("lastOpenedLevel"));
         Assert.Equal(3, PlayerPrefs.GetInt("Level.002.StarsCount"));
         Assert.Equal(3, GameObject.Find("LevelsMap/Levels/Level2").GetComponent<MapLevel>().StarsCount);
+
+        // An account the server holds no progress for: the device keeps its own.
+        System.IO.File.WriteAllText(System.IO.Path.Combine(Folder, "playfab.json"), "[{\"PlayFabId\":\"A000\",\"FacebookId\":\"1000\"}]");
+        OnDevice("third");
+        PlayerPrefs.SetInt("Gems", 9);
+        LogInFromTheSettings();
+        Assert.Equal("map", SceneManager.GetActiveScene().name);
+        Assert.Equal(9, InitScript.Gems);
+        Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
     }
 
     [Fact]
