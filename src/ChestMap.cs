@@ -45,7 +45,8 @@ public class ChestMap : MonoBehaviour {
         if (Friend == null)
         {
             SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.button);
-            OpenChestGift(0,0,0,0,0);
+            // Through the chest manager, which moves on to the next chest once this one is taken.
+            LevelChestManager.instance.openChest();
         }
     }
 

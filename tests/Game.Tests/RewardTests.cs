@@ -61,6 +61,11 @@ public class RewardTests : GameScene
         OpenTheChest();
         Assert.True(InitScript.Gems > 0);
         Assert.False(Open("Claimscreen"));
+        // Taken: the next chest waits for its level.
+        Engine.Seconds(1.5f);
+        Engine.Click(GameObject.Find("ChestMap"));
+        Assert.False(Open("Claimscreen"));
+        Assert.True(Open("LevelBoxPopup"));
 
         // The last chest taken, the map opens again with the chest closed.
         PlayerPrefs.SetInt("ChestLevel", 4);
