@@ -354,9 +354,9 @@ public class AccountManager
 
                 ContinueExistingGame();
 
-                int gems = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_GEMS_KEY) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_GEMS_KEY].Value) : 0;
-                int removeAds = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_remove_ads) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_remove_ads].Value) : 0;
-                int lastlevel = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_LAST_OPENED_LEVEL_KEY) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_LAST_OPENED_LEVEL_KEY].Value) : 0;
+                int gems = ServerValue(PLAYER_GEMS_KEY);
+                int removeAds = ServerValue(PLAYER_remove_ads);
+                int lastlevel = ServerValue(PLAYER_LAST_OPENED_LEVEL_KEY);
 
                 if (gems > PlayerGems)
                 {
@@ -397,9 +397,9 @@ public class AccountManager
                 // Start on level we were on last time with server as true source
                 ContinueExistingGame();
 
-                int gems = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_GEMS_KEY) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_GEMS_KEY].Value) : 0;
-                int removeAds = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_remove_ads) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_remove_ads].Value) : 0;
-                int lastlevel = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_LAST_OPENED_LEVEL_KEY) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_LAST_OPENED_LEVEL_KEY].Value) : 0;
+                int gems = ServerValue(PLAYER_GEMS_KEY);
+                int removeAds = ServerValue(PLAYER_remove_ads);
+                int lastlevel = ServerValue(PLAYER_LAST_OPENED_LEVEL_KEY);
 
                 if (gems > PlayerGems)
                 {
@@ -490,6 +490,14 @@ public class AccountManager
     private void StartNewGame()
     {
         if (_gotoGameCallback != null) { _gotoGameCallback(); }
+    }
+    /// <summary>
+    /// The number the server holds under this key for the player logging in, or 0 when it holds none.
+    /// </summary>
+    private int ServerValue(string key)
+    {
+        UserDataRecord record;
+        return _loginAttempt.UserDataResult.Data.TryGetValue(key, out record) ? int.Parse(record.Value) : 0;
     }
     /// <summary>
     /// Goes to the map once for each login, even when a migration save finishes after.

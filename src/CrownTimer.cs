@@ -42,8 +42,8 @@ public class CrownTimer : MonoBehaviour
         // and the count and session are reset as at expiry.
         if (System.DateTime.Now.Subtract(DateOfExit).TotalSeconds > TotalTimeForRestLife)
         {
-            InitScript.RestLifeTimerCrown = 0;
             ResetTimer();
+            InitScript.RestLifeTimerCrown = 0;
 
             return false;
         }

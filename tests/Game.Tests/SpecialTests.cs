@@ -22,6 +22,14 @@ public class SpecialTests : GameScene
         return creatorBall.Instance.GridBalls().Count(b => Vector2.Distance(b.transform.position, center) <= radius);
     }
 
+    /// <summary>Fills the lamp and uses it on the loaded ball.</summary>
+    static void UseLamp(string lamp)
+    {
+        GameObject.Find("Canvas/" + lamp + "/Fill").GetComponent<Image>().fillAmount = 1f;
+        Engine.Frames(2);
+        Assert.True(Engine.ClickButton("Canvas/" + lamp + "/Use"));
+    }
+
     [Fact]
     public void ADynamiteHitClearsAroundIt()
     {
@@ -74,9 +82,7 @@ public class SpecialTests : GameScene
     public void AFullLampPowersTheLoadedBallAndItsPowerActsOnTheHit()
     {
         StartLevel(2);
-        GameObject.Find("Canvas/RedLamp/Fill").GetComponent<Image>().fillAmount = 1f;
-        Engine.Frames(2);
-        Assert.True(Engine.ClickButton("Canvas/RedLamp/Use"));
+        UseLamp("RedLamp");
         GameObject shot = Loaded;
         Assert.Equal(Powerups.FIRE, shot.GetComponent<ball>().PowerUp);
         Assert.Equal(0f, GameObject.Find("Canvas/RedLamp/Fill").GetComponent<Image>().fillAmount);
@@ -92,9 +98,7 @@ public class SpecialTests : GameScene
     public void ATargetTheGrowPowerOvergrowsStillCountsAsATarget()
     {
         StartLevel(4);
-        GameObject.Find("Canvas/GreenLamp/Fill").GetComponent<Image>().fillAmount = 1f;
-        Engine.Frames(2);
-        Assert.True(Engine.ClickButton("Canvas/GreenLamp/Use"));
+        UseLamp("GreenLamp");
         Engine.Frames(120);
         GameObject animal = At(2, 4);
         Shoot(-0.6f, 3f);
@@ -117,9 +121,7 @@ public class SpecialTests : GameScene
         }
         At(0, 4).GetComponent<ColorBallScript>().SetColor(BallColor.green);
         At(0, 3).GetComponent<ColorBallScript>().SetColor(BallColor.blue);
-        GameObject.Find("Canvas/GreenLamp/Fill").GetComponent<Image>().fillAmount = 1f;
-        Engine.Frames(2);
-        Assert.True(Engine.ClickButton("Canvas/GreenLamp/Use"));
+        UseLamp("GreenLamp");
         Engine.Frames(120);
         Loaded.GetComponent<ColorBallScript>().SetColor(BallColor.green);
         // Straight up through the gap: the shot meets the top border beside the green ball.
