@@ -36,6 +36,6 @@ public class Catapult : MonoBehaviour
         // Only x and y are used, so the camera depth produced by ScreenToWorldPoint has no effect
         // on the direction.
         Vector2 dir = new Vector2(mousePos.x - transform.position.x, mousePos.y - transform.position.y);
-        transform.up = Vector2.Lerp(transform.up, (Vector2) dir, 0.1f);
+        transform.up = Vector2.Lerp(transform.up, dir, 0.1f);
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class LockLevelRounded : MonoBehaviour
@@ -71,45 +70,38 @@ public class LockLevelRounded : MonoBehaviour
 
     private void Update()
     {
-        try
+        if (base.transform.rotation != this.newRot && LevelData.mode == ModeGame.Rounded && GamePlay.Instance.GameStatus != GameState.Win)
         {
-            if (base.transform.rotation != this.newRot && LevelData.mode == ModeGame.Rounded && GamePlay.Instance.GameStatus != GameState.Win)
+            // Lerp by deltaTime eases toward newRot, covering a fraction of the remaining gap
+            // each frame.
+            base.transform.rotation = Quaternion.Lerp(base.transform.rotation, this.newRot, Time.deltaTime);
+            this.ball.transform.rotation = Quaternion.Euler(0f, 0f, base.transform.eulerAngles.z * -1f);
+        }
+        else if ((LevelData.mode == ModeGame.Cage && GamePlay.Instance.GameStatus == GameState.Start) || (LevelData.mode == ModeGame.Cage && GamePlay.Instance.GameStatus == GameState.WaitForTarget2))
+        {
+            base.transform.Rotate(new Vector3(0f, 0f, 0.3f));
+            if (this.ball != null)
             {
-                // Lerp by deltaTime eases toward newRot, covering a fraction of the remaining gap
-                // each frame.
-                base.transform.rotation = Quaternion.Lerp(base.transform.rotation, this.newRot, Time.deltaTime);
-                this.ball.transform.rotation = Quaternion.Euler(0f, 0f, base.transform.eulerAngles.z * -1f);
-            }
-            else if ((LevelData.mode == ModeGame.Cage && GamePlay.Instance.GameStatus == GameState.Start) || (LevelData.mode == ModeGame.Cage && GamePlay.Instance.GameStatus == GameState.WaitForTarget2))
-            {
-                base.transform.Rotate(new Vector3(0f, 0f, 0.3f));
-                if (this.ball != null)
-                {
-                    // Turns opposite to the piece by the same 0.3° per frame.
-                    this.ball.transform.Rotate(new Vector3(0f, 0f, -0.3f));
-                }
-            }
-            else if ((LevelData.mode == ModeGame.Chameleon && GamePlay.Instance.GameStatus == GameState.Start) || (LevelData.mode == ModeGame.Chameleon && GamePlay.Instance.GameStatus == GameState.WaitForTarget2))
-            {
-                base.transform.Rotate(new Vector3(0f, 0f, 0.03f * ((float)this.Swing)));
-                // Once lets each end of the 165°–195° arc around the 180° start flip Swing a
-                // single time.
-                if (base.transform.eulerAngles.z >= 195f && this.Once)
-                {
-                    this.Swing = -1;
-                    this.Once = false;
-                }
-                if (base.transform.eulerAngles.z <= 165f && !this.Once)
-                {
-                    this.Swing = 1;
-                    this.Once = true;
-                }
-                base.transform.Rotate(new Vector3(0f, 0f, 0.1f * ((float)this.Swing)));
+                // Turns opposite to the piece by the same 0.3° per frame.
+                this.ball.transform.Rotate(new Vector3(0f, 0f, -0.3f));
             }
         }
-        catch (Exception)
+        else if ((LevelData.mode == ModeGame.Chameleon && GamePlay.Instance.GameStatus == GameState.Start) || (LevelData.mode == ModeGame.Chameleon && GamePlay.Instance.GameStatus == GameState.WaitForTarget2))
         {
-            throw;
+            base.transform.Rotate(new Vector3(0f, 0f, 0.03f * this.Swing));
+            // Once lets each end of the 165°–195° arc around the 180° start flip Swing a
+            // single time.
+            if (base.transform.eulerAngles.z >= 195f && this.Once)
+            {
+                this.Swing = -1;
+                this.Once = false;
+            }
+            if (base.transform.eulerAngles.z <= 165f && !this.Once)
+            {
+                this.Swing = 1;
+                this.Once = true;
+            }
+            base.transform.Rotate(new Vector3(0f, 0f, 0.1f * this.Swing));
         }
     }
 }

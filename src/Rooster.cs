@@ -80,8 +80,7 @@ public class Rooster : MonoBehaviour
                         GameObject.Find("Canvas").transform.Find("Quit").gameObject.activeSelf == false
                         && GamePlay.Instance.GameStatus != GameState.Pause && GamePlay.Instance.GameStatus != GameState.GameTutorial)
                 {
-                    Vector3 mp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                    worldPos = mp;
+                    worldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
                     // Presses with y between -6.6 and -5.8, or between -4.5 and -3.1, do not aim.
                     // Neither do presses at 5.68 or above. For example, y = -4.0 gives no aim

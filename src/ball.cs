@@ -10,35 +10,29 @@ public partial class ball : MonoBehaviour
 	/// </summary>
 	private void OnTriggerEnter2D(Collider2D other)
 	{
-		bool isHittable = this.isHittable;
-		if (isHittable)
+		if (this.isHittable)
 		{
 			// setTarget is true only while the ball is in flight. StopBall clears it, so after the
 			// ball stops no branch below can run again for it.
-			bool flag = other.gameObject.name.Contains("ball") && this.setTarget && this.name.IndexOf("bug") < 0;
-			if (flag)
+			if (other.gameObject.name.Contains("ball") && this.setTarget && this.name.IndexOf("bug") < 0)
 			{
 				// Acts only on a ball whose ball script is disabled and that is itself hittable.
-				bool flag2 = !other.gameObject.GetComponent<ball>().enabled && other.gameObject.GetComponent<ball>().isHittable;
-				if (flag2)
+				if (!other.gameObject.GetComponent<ball>().enabled && other.gameObject.GetComponent<ball>().isHittable)
 				{
 					// All four power-up slots count as GROW. The target's current tag is kept in
 					// tagLastIvy before it becomes "ivy", so every tag check below sees "ivy"
 					// rather than the original tag.
-					bool flag3 = this.powerUp == Powerups.GROW || this.powerUp2 == PowerupsTwo.GROW || this.powerUp3 == PowerupsThree.GROW || this.powerUp4 == PowerupsFour.GROW;
-					if (flag3)
+					if (this.powerUp == Powerups.GROW || this.powerUp2 == PowerupsTwo.GROW || this.powerUp3 == PowerupsThree.GROW || this.powerUp4 == PowerupsFour.GROW)
 					{
 						other.gameObject.GetComponent<ball>().tagLastIvy = other.gameObject.tag;
 						other.gameObject.tag = "ivy";
 					}
 					// The Target prefab spawns even for a fire ball. Only a non-fire ball removes
 					// both balls and sets targetBalls.
-					bool flag4 = other.gameObject.tag == "ball_nimal" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag4)
+					if (other.gameObject.tag == "ball_nimal" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
 						UnityEngine.Object.Instantiate(Resources.Load("Prefabs/TargetBalls"), base.gameObject.transform.position, Quaternion.identity);
-						bool flag5 = !this.fireBall;
-						if (flag5)
+						if (!this.fireBall)
 						{
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.bubble);
 							this.DestroySingle(base.gameObject, 0.1f);
@@ -46,12 +40,10 @@ public partial class ball : MonoBehaviour
 							mainscript.Instance.targetBalls = true;
 						}
 					}
-					bool flag6 = other.gameObject.tag == "extra2Ball" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag6)
+					if (other.gameObject.tag == "extra2Ball" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
 						UnityEngine.Object.Instantiate(Resources.Load("Prefabs/TargetExtra2Ball"), base.gameObject.transform.position, Quaternion.identity);
-						bool flag7 = !this.fireBall;
-						if (flag7)
+						if (!this.fireBall)
 						{
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.bubble);
 							this.DestroySingle(base.gameObject, 0.1f);
@@ -59,12 +51,10 @@ public partial class ball : MonoBehaviour
 							mainscript.Instance.targetBalls = true;
 						}
 					}
-					bool flag8 = other.gameObject.tag == "extra1Ball" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag8)
+					if (other.gameObject.tag == "extra1Ball" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
 						UnityEngine.Object.Instantiate(Resources.Load("Prefabs/TargetExtra1Ball"), base.gameObject.transform.position, Quaternion.identity);
-						bool flag9 = !this.fireBall;
-						if (flag9)
+						if (!this.fireBall)
 						{
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.bubble);
 							this.DestroySingle(base.gameObject, 0.1f);
@@ -72,12 +62,10 @@ public partial class ball : MonoBehaviour
 							mainscript.Instance.targetBalls = true;
 						}
 					}
-					bool flag10 = other.gameObject.tag == "detract3Ball" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag10)
+					if (other.gameObject.tag == "detract3Ball" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
 						UnityEngine.Object.Instantiate(Resources.Load("Prefabs/TargetDetract3Ball"), base.gameObject.transform.position, Quaternion.identity);
-						bool flag11 = !this.fireBall;
-						if (flag11)
+						if (!this.fireBall)
 						{
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.detractBall);
 							this.DestroySingle(base.gameObject, 0.1f);
@@ -85,12 +73,10 @@ public partial class ball : MonoBehaviour
 							mainscript.Instance.targetBalls = true;
 						}
 					}
-					bool flag12 = other.gameObject.tag == "detract2Ball" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag12)
+					if (other.gameObject.tag == "detract2Ball" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
 						UnityEngine.Object.Instantiate(Resources.Load("Prefabs/TargetDetract2Ball"), base.gameObject.transform.position, Quaternion.identity);
-						bool flag13 = !this.fireBall;
-						if (flag13)
+						if (!this.fireBall)
 						{
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.detractBall);
 							this.DestroySingle(base.gameObject, 0.1f);
@@ -98,12 +84,10 @@ public partial class ball : MonoBehaviour
 							mainscript.Instance.targetBalls = true;
 						}
 					}
-					bool flag14 = other.gameObject.tag == "detract1Ball" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag14)
+					if (other.gameObject.tag == "detract1Ball" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
 						UnityEngine.Object.Instantiate(Resources.Load("Prefabs/TargetDetract1Ball"), base.gameObject.transform.position, Quaternion.identity);
-						bool flag15 = !this.fireBall;
-						if (flag15)
+						if (!this.fireBall)
 						{
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.detractBall);
 							this.DestroySingle(base.gameObject, 0.1f);
@@ -112,8 +96,7 @@ public partial class ball : MonoBehaviour
 						}
 					}
 					// Only the shot ball is removed; the black hole stays.
-					bool flag16 = other.gameObject.tag == "black_hole" && GamePlay.Instance.GameStatus == GameState.Playing && !this.fireBall;
-					if (flag16)
+					if (other.gameObject.tag == "black_hole" && GamePlay.Instance.GameStatus == GameState.Playing && !this.fireBall)
 					{
 						UnityEngine.Object.Instantiate(Resources.Load("Particles/mine_bubble_destroy"), other.transform.position, Quaternion.identity);
 						SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.blackHole);
@@ -121,70 +104,60 @@ public partial class ball : MonoBehaviour
 					}
 					// Contains matches any tag with "Bomb" in it. Unlike most checks here, it also
 					// fires for a fire ball. The blast is centred on the hit ball.
-					bool flag17 = other.gameObject.tag.Contains("Bomb") && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag17)
+					if (other.gameObject.tag.Contains("Bomb") && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
 						this.bombBall = true;
 						other.gameObject.GetComponent<ball>().DestroyAround(0.9f);
 						this.DestroySingle(base.gameObject, 0.1f);
 						mainscript.Instance.isBombExploded = true;
 					}
-					// This and the block at 173 both match "dynamite" in the same call. This one
+					// This and the dynamite effect block below both match "dynamite" in the same call. This one
 					// removes the shot and explodes the target; the later one hides its first
 					// child and plays the effect.
-					bool flag18 = other.gameObject.tag == "dynamite" && GamePlay.Instance.GameStatus == GameState.Playing && !this.fireBall;
-					if (flag18)
+					if (other.gameObject.tag == "dynamite" && GamePlay.Instance.GameStatus == GameState.Playing && !this.fireBall)
 					{
 						this.DestroySingle(base.gameObject, 0.1f);
 						other.GetComponent<ball>().DestroyAround(1f);
 						// tagColor is static and shared by every ball. Setting it to "dynamite" or
-						// "lava" keeps the colour step at 292 from overwriting it.
+						// "lava" keeps the colour step below from overwriting it.
 						ball.tagColor = "dynamite";
 					}
-					bool flag19 = other.gameObject.tag == "ivy" && GamePlay.Instance.GameStatus == GameState.Playing && !other.gameObject.GetComponent<ball>().ivyBall && !this.fireBall && this.PowerUp != Powerups.GROW && this.PowerUp2 != PowerupsTwo.GROW && this.PowerUp3 != PowerupsThree.GROW && this.PowerUp4 != PowerupsFour.GROW;
-					if (flag19)
+					if (other.gameObject.tag == "ivy" && GamePlay.Instance.GameStatus == GameState.Playing && !other.gameObject.GetComponent<ball>().ivyBall && !this.fireBall && this.PowerUp != Powerups.GROW && this.PowerUp2 != PowerupsTwo.GROW && this.PowerUp3 != PowerupsThree.GROW && this.PowerUp4 != PowerupsFour.GROW)
 					{
 						SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.ivy);
 						other.GetComponent<ball>().ivyFindBall(other.gameObject, other.gameObject, false);
 						this.DestroySingle(base.gameObject, 0.1f);
 					}
-					bool flag20 = other.gameObject.tag == "lava" && GamePlay.Instance.GameStatus == GameState.Playing && !this.fireBall;
-					if (flag20)
+					if (other.gameObject.tag == "lava" && GamePlay.Instance.GameStatus == GameState.Playing && !this.fireBall)
 					{
 						this.DestroySingle(base.gameObject, 0.1f);
 						other.GetComponent<ball>().DestroyAroundLava(2f);
 						ball.tagColor = "lava";
 					}
 					// Runs only while Grid.eatBallActive is set; both balls are removed.
-					bool flag21 = other.gameObject.tag.Contains("eatBall") && GamePlay.Instance.GameStatus == GameState.Playing && Grid.eatBallActive;
-					if (flag21)
+					if (other.gameObject.tag.Contains("eatBall") && GamePlay.Instance.GameStatus == GameState.Playing && Grid.eatBallActive)
 					{
 						this.DestroySingle(base.gameObject, 0.1f);
 						this.DestroySingle(other.gameObject, 0.1f);
 					}
-					bool flag22 = other.gameObject.tag == "unbreakable" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag22)
+					if (other.gameObject.tag == "unbreakable" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
 						// This condition is false only when the ball is both fireBall and
 						// colorBall. The same pattern guards each effect block below.
-						bool flag23 = !this.fireBall || !this.colorBall;
-						if (flag23)
+						if (!this.fireBall || !this.colorBall)
 						{
-							GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Particles/resin_bubble_destroy1"), other.transform.position, Quaternion.identity) as GameObject;
-							gameObject.transform.parent = other.gameObject.transform;
+							GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Particles/resin_bubble_destroy1"), other.transform.position, Quaternion.identity) as GameObject;
+							effect.transform.parent = other.gameObject.transform;
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.resin);
 						}
 					}
-					bool flag24 = other.gameObject.tag == "wallBall" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag24)
+					if (other.gameObject.tag == "wallBall" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
-						bool flag25 = !this.fireBall || !this.colorBall;
-						if (flag25)
+						if (!this.fireBall || !this.colorBall)
 						{
 							// wallBalleffect limits the wall effect and sound to once per ball,
 							// however many wall contacts follow.
-							bool flag26 = !this.wallBalleffect;
-							if (flag26)
+							if (!this.wallBalleffect)
 							{
 								this.wallBalleffect = true;
 								UnityEngine.Object.Instantiate(Resources.Load("Particles/screw_bubble_destroy1"), other.transform.position, Quaternion.identity);
@@ -192,11 +165,9 @@ public partial class ball : MonoBehaviour
 							}
 						}
 					}
-					bool flag27 = other.gameObject.tag == "dynamite" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag27)
+					if (other.gameObject.tag == "dynamite" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
-						bool flag28 = !this.fireBall || !this.colorBall;
-						if (flag28)
+						if (!this.fireBall || !this.colorBall)
 						{
 							// Assumes the dynamite ball has at least one child; GetChild(0) throws
 							// otherwise.
@@ -204,176 +175,134 @@ public partial class ball : MonoBehaviour
 							UnityEngine.Object.Instantiate(Resources.Load("Particles/dynamite_bubble01_destroy"), other.transform.position, Quaternion.identity);
 						}
 					}
-					bool flag29 = other.gameObject.tag == "ice" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag29)
+					if (other.gameObject.tag == "ice" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
-						bool flag30 = !this.fireBall || !this.colorBall;
-						if (flag30)
+						if (!this.fireBall || !this.colorBall)
 						{
 							// Assumes the ice ball has at least one child.
 							other.gameObject.transform.GetChild(0).gameObject.SetActive(false);
 							UnityEngine.Object.Instantiate(Resources.Load("Particles/ice_bubble_destroy"), other.transform.position, Quaternion.identity);
 						}
 					}
-					bool flag31 = other.gameObject.tag == "lava" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag31)
+					if (other.gameObject.tag == "lava" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
-						bool flag32 = !this.fireBall || !this.colorBall;
-						if (flag32)
+						if (!this.fireBall || !this.colorBall)
 						{
 							UnityEngine.Object.Instantiate(Resources.Load("Particles/potion_bubble_destroy1"), other.transform.position, Quaternion.identity);
 						}
 					}
-					bool flag33 = other.gameObject.tag == "ivy_bubble" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag33)
+					if (other.gameObject.tag == "ivy_bubble" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
-						bool flag34 = !this.fireBall || !this.colorBall;
-						if (flag34)
+						if (!this.fireBall || !this.colorBall)
 						{
 							UnityEngine.Object.Instantiate(Resources.Load("Particles/ivy_bubble_destroy2"), other.transform.position, Quaternion.identity);
 						}
 					}
-					bool flag35 = other.gameObject.tag.Contains("eatBall") && GamePlay.Instance.GameStatus == GameState.Playing && Grid.eatBallActive;
-					if (flag35)
+					if (other.gameObject.tag.Contains("eatBall") && GamePlay.Instance.GameStatus == GameState.Playing && Grid.eatBallActive)
 					{
-						bool flag36 = !this.fireBall || !this.colorBall;
-						if (flag36)
+						if (!this.fireBall || !this.colorBall)
 						{
 							UnityEngine.Object.Instantiate(Resources.Load("Particles/absorber_bubble_destroy"), other.transform.position, Quaternion.identity);
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.bubble);
 						}
 					}
-					bool flag37 = other.gameObject.tag == "FixedBallred" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag37)
+					if (other.gameObject.tag == "FixedBallred" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
-						bool flag38 = !this.fireBall || !this.colorBall;
-						if (flag38)
+						if (!this.fireBall || !this.colorBall)
 						{
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.spider);
 							// Each web colour uses the same particle prefab. Its first child's
 							// sprite is swapped to the matching colour, and the effect is parented
 							// to the hit ball so it moves with it.
-							GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("Particles/cobweb_bubble"), other.transform.position, Quaternion.identity) as GameObject;
-							gameObject2.transform.parent = other.gameObject.transform;
-							gameObject2.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("FixedBallred");
+							GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Particles/cobweb_bubble"), other.transform.position, Quaternion.identity) as GameObject;
+							effect.transform.parent = other.gameObject.transform;
+							effect.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("FixedBallred");
 						}
 					}
-					bool flag39 = other.gameObject.tag == "FixedBallblue" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag39)
+					if (other.gameObject.tag == "FixedBallblue" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
-						bool flag40 = !this.fireBall || !this.colorBall;
-						if (flag40)
+						if (!this.fireBall || !this.colorBall)
 						{
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.spider);
-							GameObject gameObject3 = UnityEngine.Object.Instantiate(Resources.Load("Particles/cobweb_bubble"), other.transform.position, Quaternion.identity) as GameObject;
-							gameObject3.transform.parent = other.gameObject.transform;
-							gameObject3.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("FixedBallblue");
+							GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Particles/cobweb_bubble"), other.transform.position, Quaternion.identity) as GameObject;
+							effect.transform.parent = other.gameObject.transform;
+							effect.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("FixedBallblue");
 						}
 					}
-					bool flag41 = other.gameObject.tag == "FixedBallyellow" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag41)
+					if (other.gameObject.tag == "FixedBallyellow" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
-						bool flag42 = !this.fireBall || !this.colorBall;
-						if (flag42)
+						if (!this.fireBall || !this.colorBall)
 						{
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.spider);
-							GameObject gameObject4 = UnityEngine.Object.Instantiate(Resources.Load("Particles/cobweb_bubble"), other.transform.position, Quaternion.identity) as GameObject;
-							gameObject4.transform.parent = other.gameObject.transform;
-							gameObject4.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("FixedBallyellow");
+							GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Particles/cobweb_bubble"), other.transform.position, Quaternion.identity) as GameObject;
+							effect.transform.parent = other.gameObject.transform;
+							effect.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("FixedBallyellow");
 						}
 					}
-					bool flag43 = other.gameObject.tag == "FixedBallpurple" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag43)
+					if (other.gameObject.tag == "FixedBallpurple" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
-						bool flag44 = !this.fireBall || !this.colorBall;
-						if (flag44)
+						if (!this.fireBall || !this.colorBall)
 						{
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.spider);
-							GameObject gameObject5 = UnityEngine.Object.Instantiate(Resources.Load("Particles/cobweb_bubble"), other.transform.position, Quaternion.identity) as GameObject;
-							gameObject5.transform.parent = other.gameObject.transform;
-							gameObject5.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("FixedBallpurple");
+							GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Particles/cobweb_bubble"), other.transform.position, Quaternion.identity) as GameObject;
+							effect.transform.parent = other.gameObject.transform;
+							effect.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("FixedBallpurple");
 						}
 					}
-					bool flag45 = other.gameObject.tag == "FixedBallgreen" && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag45)
+					if (other.gameObject.tag == "FixedBallgreen" && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
-						bool flag46 = !this.fireBall || !this.colorBall;
-						if (flag46)
+						if (!this.fireBall || !this.colorBall)
 						{
 							SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.spider);
-							GameObject gameObject6 = UnityEngine.Object.Instantiate(Resources.Load("Particles/cobweb_bubble"), other.transform.position, Quaternion.identity) as GameObject;
-							gameObject6.transform.parent = other.gameObject.transform;
-							gameObject6.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("FixedBallgreen");
+							GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Particles/cobweb_bubble"), other.transform.position, Quaternion.identity) as GameObject;
+							effect.transform.parent = other.gameObject.transform;
+							effect.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("FixedBallgreen");
 						}
 					}
-					bool flag47 = (other.gameObject.tag == "keyblue" || other.gameObject.tag == "keygreen" || other.gameObject.tag == "keypurple" || other.gameObject.tag == "keyred" || other.gameObject.tag == "keyyellow") && GamePlay.Instance.GameStatus == GameState.Playing;
-					if (flag47)
+					if ((other.gameObject.tag == "keyblue" || other.gameObject.tag == "keygreen" || other.gameObject.tag == "keypurple" || other.gameObject.tag == "keyred" || other.gameObject.tag == "keyyellow") && GamePlay.Instance.GameStatus == GameState.Playing)
 					{
 						SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.bubble);
-						bool flag48 = !this.fireBall || !this.colorBall;
-						if (flag48)
+						if (!this.fireBall || !this.colorBall)
 						{
 							// The key sound plays even when the effect itself is skipped.
-							GameObject gameObject7 = UnityEngine.Object.Instantiate(Resources.Load("Particles/key_bubble"), other.transform.position, Quaternion.identity) as GameObject;
-							gameObject7.transform.parent = other.gameObject.transform;
+							GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Particles/key_bubble"), other.transform.position, Quaternion.identity) as GameObject;
+							effect.transform.parent = other.gameObject.transform;
 						}
 					}
 					// The shot's own colour goes into the shared tagColor unless a special type
 					// was recorded earlier. Tags other than the five colours leave tagColor
 					// unchanged.
-					bool flag49 = ball.tagColor != "fireball" && ball.tagColor != "colorball" && ball.tagColor != "rainbowball" && ball.tagColor != "dynamite" && ball.tagColor != "lava";
-					if (flag49)
+					if (ball.tagColor != "fireball" && ball.tagColor != "colorball" && ball.tagColor != "rainbowball" && ball.tagColor != "dynamite" && ball.tagColor != "lava")
 					{
-						string tag = base.gameObject.tag;
-						if (tag != null)
+						switch (base.gameObject.tag)
 						{
-							if (!(tag == "red"))
-							{
-								if (!(tag == "yellow"))
-								{
-									if (!(tag == "blue"))
-									{
-										if (!(tag == "green"))
-										{
-											if (tag == "purple")
-											{
-												ball.tagColor = "purple";
-											}
-										}
-										else
-										{
-											ball.tagColor = "green";
-										}
-									}
-									else
-									{
-										ball.tagColor = "blue";
-									}
-								}
-								else
-								{
-									ball.tagColor = "yellow";
-								}
-							}
-							else
-							{
-								ball.tagColor = "red";
-							}
+						case "red":
+							ball.tagColor = "red";
+							break;
+						case "yellow":
+							ball.tagColor = "yellow";
+							break;
+						case "blue":
+							ball.tagColor = "blue";
+							break;
+						case "green":
+							ball.tagColor = "green";
+							break;
+						case "purple":
+							ball.tagColor = "purple";
+							break;
 						}
 					}
 					// A non-fire ball snaps to the grid on any hit except a wall ball. Only a
 					// rainbow ball stops on a wall ball.
-					bool flag50 = !this.fireBall;
-					if (flag50)
+					if (!this.fireBall)
 					{
-						bool flag51 = other.gameObject.tag != "wallBall";
-						if (flag51)
+						if (other.gameObject.tag != "wallBall")
 						{
 							// A rainbow ball takes the target's colour. Web and key tags map to
 							// their base colour, for example "keyred" to "red". Any other tag is
-							// copied as is, including "ivy" set at 25.
-							bool flag52 = this.rainbowBall;
-							if (flag52)
+							// copied as is, including "ivy" set by a grow shot above.
+							if (this.rainbowBall)
 							{
 								string tag = other.gameObject.tag;
 								if (tag == "FixedBallred" || tag == "keyred")
@@ -409,22 +338,17 @@ public partial class ball : MonoBehaviour
 							}
 							this.StopBall(true, other.transform);
 						}
-						else
+						else if (other.gameObject.tag == "wallBall" && this.rainbowBall)
 						{
-							bool flag53 = other.gameObject.tag == "wallBall" && this.rainbowBall;
-							if (flag53)
-							{
-								base.gameObject.tag = other.gameObject.tag;
-								ball.tagColor = base.gameObject.tag;
-								this.StopBall(true, other.transform);
-							}
+							base.gameObject.tag = other.gameObject.tag;
+							ball.tagColor = base.gameObject.tag;
+							this.StopBall(true, other.transform);
 						}
 					}
 					else
 					{
 						// A fire ball passes through these tags without using up its limit.
-						bool flag54 = other.gameObject.tag.Contains("animal") || other.gameObject.tag.Contains("empty") || other.gameObject.tag.Contains("centerball") || other.gameObject.tag.Contains("Cage") || other.gameObject.tag.Contains("Chameleon") || other.gameObject.tag.Contains("GiantBall");
-						if (flag54)
+						if (other.gameObject.tag.Contains("animal") || other.gameObject.tag.Contains("empty") || other.gameObject.tag.Contains("centerball") || other.gameObject.tag.Contains("Cage") || other.gameObject.tag.Contains("Chameleon") || other.gameObject.tag.Contains("GiantBall"))
 						{
 							return;
 						}
@@ -432,8 +356,7 @@ public partial class ball : MonoBehaviour
 						// 0. Starting at 3, the first two hits destroy their targets and the third
 						// stops the ball, so limit minus one balls are destroyed.
 						this.fireBallLimit--;
-						bool flag55 = this.fireBallLimit > 0;
-						if (flag55)
+						if (this.fireBallLimit > 0)
 						{
 							this.DestroySingle(other.gameObject, 1E-12f);
 						}
@@ -441,8 +364,7 @@ public partial class ball : MonoBehaviour
 						{
 							// Assumes the fire ball has a first child; it is destroyed only while
 							// active.
-							bool activeInHierarchy = base.gameObject.transform.GetChild(0).gameObject.activeInHierarchy;
-							if (activeInHierarchy)
+							if (base.gameObject.transform.GetChild(0).gameObject.activeInHierarchy)
 							{
 								UnityEngine.Object.Destroy(base.gameObject.transform.GetChild(0).gameObject);
 							}
@@ -456,8 +378,7 @@ public partial class ball : MonoBehaviour
 					// The four slots are checked one after another. ClosePowerups does not reset
 					// any slot, so every slot that is set fires on the same hit. The enum name is
 					// matched as text, so renaming a member breaks its case.
-					bool flag56 = this.powerUp != Powerups.NONE;
-					if (flag56)
+					if (this.powerUp != Powerups.NONE)
 					{
 						switch (this.powerUp.ToString())
 						{
@@ -487,8 +408,7 @@ public partial class ball : MonoBehaviour
 						// and all children.
 						this.ClosePowerups();
 					}
-					bool flag57 = this.powerUp2 != PowerupsTwo.NONE;
-					if (flag57)
+					if (this.powerUp2 != PowerupsTwo.NONE)
 					{
 						switch (this.powerUp2.ToString())
 						{
@@ -513,8 +433,7 @@ public partial class ball : MonoBehaviour
 						}
 						this.ClosePowerups();
 					}
-					bool flag58 = this.powerUp3 != PowerupsThree.NONE;
-					if (flag58)
+					if (this.powerUp3 != PowerupsThree.NONE)
 					{
 						switch (this.powerUp3.ToString())
 						{
@@ -539,8 +458,7 @@ public partial class ball : MonoBehaviour
 						}
 						this.ClosePowerups();
 					}
-					bool flag59 = this.powerUp4 != PowerupsFour.NONE;
-					if (flag59)
+					if (this.powerUp4 != PowerupsFour.NONE)
 					{
 						switch (this.powerUp4.ToString())
 						{
@@ -569,8 +487,7 @@ public partial class ball : MonoBehaviour
 			}
 			else if (other.gameObject.name.IndexOf("ball") == 0 && this.setTarget && this.name.IndexOf("bug") == 0)
 			{
-				bool flag60 = other.gameObject.tag == base.gameObject.tag;
-				if (flag60)
+				if (other.gameObject.tag == base.gameObject.tag)
 				{
 					UnityEngine.Object.Destroy(other.gameObject);
 				}
@@ -578,27 +495,22 @@ public partial class ball : MonoBehaviour
 			else
 			{
 				// Only the listed modes react to the top border.
-				bool flag61 = other.gameObject.name == "TopBorder" && this.setTarget;
-				if (flag61)
+				if (other.gameObject.name == "TopBorder" && this.setTarget)
 				{
-					bool flag62 = LevelData.mode == ModeGame.Normal || LevelData.mode == ModeGame.ClearAll || LevelData.mode == ModeGame.Animals || LevelData.mode == ModeGame.Key || LevelData.mode == ModeGame.SpiderWeb || LevelData.mode == ModeGame.Egg || LevelData.mode == ModeGame.GiantBall;
-					if (flag62)
+					if (LevelData.mode == ModeGame.Normal || LevelData.mode == ModeGame.ClearAll || LevelData.mode == ModeGame.Animals || LevelData.mode == ModeGame.Key || LevelData.mode == ModeGame.SpiderWeb || LevelData.mode == ModeGame.Egg || LevelData.mode == ModeGame.GiantBall)
 					{
 						// StopBall sets findMesh, so this block runs at most once per ball.
-						bool flag63 = !this.findMesh;
-						if (flag63)
+						if (!this.findMesh)
 						{
 							base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z);
 							this.StopBall(true, null);
 							Debug.LogError("FireBall Status: " + this.fireBall);
-							bool flag64 = this.fireBall;
-							if (flag64)
+							if (this.fireBall)
 							{
 								this.destroy(this.fireballArray, 1E-12f);
 								Debug.LogError(" destroy( fireballArray");
 							}
-							bool flag65 = this.powerUp != Powerups.NONE;
-							if (flag65)
+							if (this.powerUp != Powerups.NONE)
 							{
 								// At the border each power-up acts around this ball, since no grid
 								// ball was hit.
@@ -620,8 +532,7 @@ public partial class ball : MonoBehaviour
 								}
 								this.ClosePowerups();
 							}
-							bool flag66 = this.powerUp2 != PowerupsTwo.NONE;
-							if (flag66)
+							if (this.powerUp2 != PowerupsTwo.NONE)
 							{
 								switch (this.powerUp2.ToString())
 								{
@@ -641,8 +552,7 @@ public partial class ball : MonoBehaviour
 								}
 								this.ClosePowerups();
 							}
-							bool flag67 = this.powerUp3 != PowerupsThree.NONE;
-							if (flag67)
+							if (this.powerUp3 != PowerupsThree.NONE)
 							{
 								switch (this.powerUp3.ToString())
 								{
@@ -662,8 +572,7 @@ public partial class ball : MonoBehaviour
 								}
 								this.ClosePowerups();
 							}
-							bool flag68 = this.powerUp4 != PowerupsFour.NONE;
-							if (flag68)
+							if (this.powerUp4 != PowerupsFour.NONE)
 							{
 								switch (this.powerUp4.ToString())
 								{
@@ -685,29 +594,23 @@ public partial class ball : MonoBehaviour
 							}
 							// Only the first slot removes the ball here. A ball with power-ups
 							// only in slots 2 to 4 stays after they fire.
-							bool flag69 = this.powerUp != Powerups.NONE;
-							if (flag69)
+							if (this.powerUp != Powerups.NONE)
 							{
 								this.DestroySingle(base.gameObject, 0.1f);
 							}
 						}
 					}
 				}
-				else
+				else if (other.gameObject.name == "FallOutBallBorder")
 				{
-					bool flag70 = other.gameObject.name == "FallOutBallBorder";
-					if (flag70)
+					// Destroy is deferred to the end of the frame, so the limit update below
+					// still runs.
+					UnityEngine.Object.Destroy(base.gameObject);
+					// A ball lost off the bottom costs one LimitAmount only when it carries no
+					// first-slot power-up.
+					if (this.PowerUp == Powerups.NONE)
 					{
-						// Destroy is deferred to the end of the frame, so the limit update below
-						// still runs.
-						UnityEngine.Object.Destroy(base.gameObject);
-						// A ball lost off the bottom costs one LimitAmount only when it carries no
-						// first-slot power-up.
-						bool flag71 = this.PowerUp == Powerups.NONE;
-						if (flag71)
-						{
-							LevelData.LimitAmount--;
-						}
+						LevelData.LimitAmount--;
 					}
 				}
 			}
@@ -745,13 +648,11 @@ public partial class ball : MonoBehaviour
 		// The collider goes back to a centred 0.5 by 0.5 box.
 		base.GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
 		// A ball showing the first boost sprite explodes where it stops.
-		bool flag = base.GetComponent<SpriteRenderer>().sprite == this.boosts[0];
-		if (flag)
+		if (base.GetComponent<SpriteRenderer>().sprite == this.boosts[0])
 		{
 			base.GetComponent<ball>().DestroyAround(1f);
 		}
-		bool flag2 = pulltoMesh;
-		if (flag2)
+		if (pulltoMesh)
 		{
 			// otherBall is null for border and fire-limit stops, so pullToMesh gets no neighbour
 			// then.
