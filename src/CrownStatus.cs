@@ -13,7 +13,7 @@ public class CrownStatus : MonoBehaviour {
     public GameObject[] points;
     public float speed = 0;
 
-    bool gogo = false;
+    bool moving = false;
 
     // Use this for initialization
     void OnEnable () {
@@ -52,13 +52,13 @@ public class CrownStatus : MonoBehaviour {
 	public void moveCharacter()
     {
         StartTime = Time.time;
-        gogo = true;
+        moving = true;
         TotalDistanceToDestination = Vector3.Distance(firstPos.position, lastPos.position);
     }
 
     void Update()
     {
-        if (gogo)
+        if (moving)
         {
             float TimeSpeedCovering = (Time.time - StartTime);
             // Time is divided by distance, so the slide takes about as many seconds as units

@@ -833,14 +833,14 @@ public class GameTutorial : MonoBehaviour
     /// lines to the layers PullForward recorded. It has no effect if PullForward has not filled the
     /// lists.
     /// </summary>
-    public void PullBack(string ballName2)
+    public void PullBack(string ballName)
     {
         int count = 0;
         foreach (GameObject target in balls)
         {
             if (count < 21)
             {
-                if (target.tag == ballName2)
+                if (target.tag == ballName)
                 {
                     count += 1;
                     target.GetComponent<SpriteRenderer>().sortingLayerName = ballsLayer;
