@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,7 +10,6 @@ public class ChestMap : MonoBehaviour {
     GameObject GiftScreen, claimScreen;
     public int claimlevel=0;
     int[] rwrd;
-    static Dictionary<string, int> oh;
     void Awake()
     {
         // The first instance wins, and later instances are not reachable through instance.
@@ -35,14 +33,14 @@ public class ChestMap : MonoBehaviour {
 
     void OnMouseDown()
     {
-        GameObject Friend = null;
+        GameObject openPopup = null;
         // While any object tagged "UI" exists, the tap does nothing.
         if (GameObject.FindWithTag("UI") != null)
         {
-            Friend = GameObject.FindWithTag("UI");
+            openPopup = GameObject.FindWithTag("UI");
         }
 
-        if (Friend == null)
+        if (openPopup == null)
         {
             SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.button);
             // Through the chest manager, which moves on to the next chest once this one is taken.

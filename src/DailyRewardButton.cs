@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class DailyRewardButton : MonoBehaviour
 {
-    GameObject tmp;
+    GameObject icon;
     public GameObject lockImage;
     public GameObject rewardImage;
     public GameObject back;
@@ -18,38 +18,38 @@ public class DailyRewardButton : MonoBehaviour
     public void setReward(Reward r)
     {
         assignedReward = r;
-        // Only these four type strings create an icon; any other type leaves tmp and count unset.
+        // Only these four type strings create an icon; any other type leaves icon and count unset.
         if (assignedReward.type == "Coin")
         {
-            tmp = (GameObject)Instantiate(DailyRewardManager.instance.coinImage, rewardImage.transform.position, rewardImage.transform.rotation);
-            tmp.transform.SetParent(rewardImage.transform);
-            tmp.transform.localScale = new Vector3(1, 1, 1);
+            icon = Instantiate(DailyRewardManager.instance.coinImage, rewardImage.transform.position, rewardImage.transform.rotation);
+            icon.transform.SetParent(rewardImage.transform);
+            icon.transform.localScale = new Vector3(1, 1, 1);
             // The prize prefab must have its count Text at child 1, then child 0.
-            count = tmp.transform.GetChild(1).transform.GetChild(0).gameObject.GetComponent<Text>() as Text;
+            count = icon.transform.GetChild(1).transform.GetChild(0).gameObject.GetComponent<Text>();
             count.text = assignedReward.value.ToString();
         }
         else if (assignedReward.type == "Fireball")
         {
-            tmp = (GameObject)Instantiate(DailyRewardManager.instance.fireballImage, rewardImage.transform.position, rewardImage.transform.rotation);
-            tmp.transform.SetParent(rewardImage.transform);
-            tmp.transform.localScale = new Vector3(1, 1, 1);
-            count = tmp.transform.GetChild(1).transform.GetChild(0).gameObject.GetComponent<Text> () as Text;
+            icon = Instantiate(DailyRewardManager.instance.fireballImage, rewardImage.transform.position, rewardImage.transform.rotation);
+            icon.transform.SetParent(rewardImage.transform);
+            icon.transform.localScale = new Vector3(1, 1, 1);
+            count = icon.transform.GetChild(1).transform.GetChild(0).gameObject.GetComponent<Text>();
             count.text = assignedReward.value.ToString();
         }
         else if (assignedReward.type == "Colorball")
         {
-            tmp = (GameObject)Instantiate(DailyRewardManager.instance.colorballImage, rewardImage.transform.position, rewardImage.transform.rotation);
-            tmp.transform.SetParent(rewardImage.transform);
-            tmp.transform.localScale = new Vector3(1, 1, 1);
-            count = tmp.transform.GetChild(1).transform.GetChild(0).gameObject.GetComponent<Text>() as Text;
+            icon = Instantiate(DailyRewardManager.instance.colorballImage, rewardImage.transform.position, rewardImage.transform.rotation);
+            icon.transform.SetParent(rewardImage.transform);
+            icon.transform.localScale = new Vector3(1, 1, 1);
+            count = icon.transform.GetChild(1).transform.GetChild(0).gameObject.GetComponent<Text>();
             count.text = assignedReward.value.ToString();
         }
         else if (assignedReward.type == "Life")
         {
-            tmp = (GameObject)Instantiate(DailyRewardManager.instance.lifeImage, rewardImage.transform.position, rewardImage.transform.rotation);
-            tmp.transform.SetParent(rewardImage.transform);
-            tmp.transform.localScale = new Vector3(1, 1, 1);
-            count = tmp.transform.GetChild(1).transform.GetChild(0).gameObject.GetComponent<Text>() as Text;
+            icon = Instantiate(DailyRewardManager.instance.lifeImage, rewardImage.transform.position, rewardImage.transform.rotation);
+            icon.transform.SetParent(rewardImage.transform);
+            icon.transform.localScale = new Vector3(1, 1, 1);
+            count = icon.transform.GetChild(1).transform.GetChild(0).gameObject.GetComponent<Text>();
             count.text = assignedReward.value.ToString();
         }
     }
@@ -70,13 +70,12 @@ public class DailyRewardButton : MonoBehaviour
             {
                 if (PlayerPrefs.GetInt("DailyRewardFirstUse") == 0)
                 {
-                    GameObject tmpx = null;
                     // Destroys the icon built in setReward before the coin icon replaces it.
-                    Destroy(tmp);
-                    tmpx = (GameObject)Instantiate(DailyRewardManager.instance.coinImage, rewardImage.transform.position, rewardImage.transform.rotation);
-                    tmpx.transform.SetParent(rewardImage.transform);
-                    tmpx.transform.localScale = new Vector3(1, 1, 1);
-                    count = tmpx.transform.GetChild(1).transform.GetChild(0).gameObject.GetComponent<Text>() as Text;
+                    Destroy(icon);
+                    GameObject coinIcon = Instantiate(DailyRewardManager.instance.coinImage, rewardImage.transform.position, rewardImage.transform.rotation);
+                    coinIcon.transform.SetParent(rewardImage.transform);
+                    coinIcon.transform.localScale = new Vector3(1, 1, 1);
+                    count = coinIcon.transform.GetChild(1).transform.GetChild(0).gameObject.GetComponent<Text>();
                     assignedReward.value = 5;
                     assignedReward.type = "Coin";
                     count.text = "5";
@@ -84,12 +83,11 @@ public class DailyRewardButton : MonoBehaviour
             }
             else
             {
-                GameObject tmpx = null;
-                Destroy(tmp);
-                tmpx = (GameObject)Instantiate(DailyRewardManager.instance.coinImage, rewardImage.transform.position, rewardImage.transform.rotation);
-                tmpx.transform.SetParent(rewardImage.transform);
-                tmpx.transform.localScale = new Vector3(1, 1, 1);
-                count = tmpx.transform.GetChild(1).transform.GetChild(0).gameObject.GetComponent<Text>() as Text;
+                Destroy(icon);
+                GameObject coinIcon = Instantiate(DailyRewardManager.instance.coinImage, rewardImage.transform.position, rewardImage.transform.rotation);
+                coinIcon.transform.SetParent(rewardImage.transform);
+                coinIcon.transform.localScale = new Vector3(1, 1, 1);
+                count = coinIcon.transform.GetChild(1).transform.GetChild(0).gameObject.GetComponent<Text>();
                 assignedReward.value = 5;
                 assignedReward.type = "Coin";
                 count.text = "5";

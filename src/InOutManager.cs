@@ -64,7 +64,6 @@ public class InOutManager : MonoBehaviour
 	/// level matches, nothing happens and no tutorial is triggered.
 	/// </summary>
 	public void starBoxAnim(int n,int starcount) {
-		int iii=PlayerPrefs.GetInt("OpenLevel");
 		foreach (var item in LevelsMap._instance.GetMapLevels())
 		{
 			if (item.GetComponent<MapLevel>().Number == n)

@@ -13,7 +13,7 @@ public class LIFESAddUnlimited : MonoBehaviour
      public static LIFESAddUnlimited Instance;
     Text text;
     public static float TotalTimeForRestLife;
-    private bool startTimer2 = false;
+    private bool startTimer = false;
     private DateTime templateTime;
 
     public float TotalTimeForRestLifeHours;
@@ -388,7 +388,7 @@ UnlimitedLifeTime=PlayerPrefs.GetInt("UnlimitedLifeTime");
             InitScriptName.InitScript.DateOfExit3 = DateTime.Now.ToString();
 
         }
-        if (!startTimer2)
+        if (!startTimer)
         {
             // A value minus itself, so this test always holds.
             if ((System.DateTime.Now.Subtract(System.DateTime.Now)).Days == 0)
@@ -404,14 +404,14 @@ UnlimitedLifeTime=PlayerPrefs.GetInt("UnlimitedLifeTime");
                     // once and the period is still running.
                     if (CheckPassedTime())
                     {
-                        startTimer2 = true;
+                        startTimer = true;
                     }
 
                 }
 
             }
         }
-        if (startTimer2)
+        if (startTimer)
         {
             // Frame time counts the period down while the app runs.
             TimeCount(Time.deltaTime);
@@ -514,7 +514,7 @@ UnlimitedLifeTime=PlayerPrefs.GetInt("UnlimitedLifeTime");
         else
         {
             // On resume the start check runs again so time spent paused is taken off.
-            startTimer2 = false;
+            startTimer = false;
         }
     }
 
@@ -524,7 +524,7 @@ UnlimitedLifeTime=PlayerPrefs.GetInt("UnlimitedLifeTime");
     void OnEnable()
     {
         // Forces a fresh check of time away each time the object becomes active.
-        startTimer2 = false;
+        startTimer = false;
 
 
         LifeTime();

@@ -6,23 +6,23 @@ using UnityEngine.UI;
 public class LuckyWheelTutorial : MonoBehaviour
 {
 
-    bool canCLose = false;
+    bool canClose = false;
     /// <summary>
     /// Each opening waits its three seconds again.
     /// </summary>
     void OnEnable()
     {
-             canCLose = false;
-             Invoke("CanCloser", 3);
+             canClose = false;
+             Invoke("AllowClose", 3);
     }
 
-    void CanCloser()
+    void AllowClose()
     {
-        canCLose = true;
+        canClose = true;
     }
     public void Close()
     {
-        if (canCLose)
+        if (canClose)
         {
             GameObject.Find("Canvas").transform.Find("LuckyWheelTutorial").gameObject.SetActive(false);
         }

@@ -476,8 +476,8 @@ public class MenuPlayBoosters : MonoBehaviour {
 				if (PlayerPrefs.GetInt ("RewadLevels") == 0) {
 					LogSINKEvent ("Booster_BubbleRocket", 0, PlayerPrefs.GetInt ("OpenLevel"), price, 1);
 				} else {
-					int val = (PlayerPrefs.GetInt ("RG_number") + 1) / 2;
-					LogSINKEvent ("Booster_BubbleRocket", val, PlayerPrefs.GetInt ("OpenLevel_reward"), price, 1);
+					int rewardGameIndex = (PlayerPrefs.GetInt ("RG_number") + 1) / 2;
+					LogSINKEvent ("Booster_BubbleRocket", rewardGameIndex, PlayerPrefs.GetInt ("OpenLevel_reward"), price, 1);
 				}
 
 
@@ -501,8 +501,8 @@ public class MenuPlayBoosters : MonoBehaviour {
 				if (PlayerPrefs.GetInt ("RewadLevels") == 0) {
 					LogSINKEvent ("Booster_BubbleIvy", 0, PlayerPrefs.GetInt ("OpenLevel"), price, 1);
 				} else {
-					int val = (PlayerPrefs.GetInt ("RG_number") + 1) / 2;
-					LogSINKEvent ("Booster_BubbleIvy", val, PlayerPrefs.GetInt ("OpenLevel_reward"), price, 1);
+					int rewardGameIndex = (PlayerPrefs.GetInt ("RG_number") + 1) / 2;
+					LogSINKEvent ("Booster_BubbleIvy", rewardGameIndex, PlayerPrefs.GetInt ("OpenLevel_reward"), price, 1);
 				}
 			}
 			else {
@@ -521,8 +521,8 @@ public class MenuPlayBoosters : MonoBehaviour {
 				if (PlayerPrefs.GetInt ("RewadLevels") == 0) {
 					LogSINKEvent ("Booster_BubbleLava", 0, PlayerPrefs.GetInt ("OpenLevel"), price, 1);
 				} else {
-					int val = (PlayerPrefs.GetInt ("RG_number") + 1) / 2;
-					LogSINKEvent ("Booster_BubbleLava", val, PlayerPrefs.GetInt ("OpenLevel_reward"), price, 1);
+					int rewardGameIndex = (PlayerPrefs.GetInt ("RG_number") + 1) / 2;
+					LogSINKEvent ("Booster_BubbleLava", rewardGameIndex, PlayerPrefs.GetInt ("OpenLevel_reward"), price, 1);
 				}
 			}
 			else {

@@ -11,23 +11,23 @@ public class NewLevelsTimer : MonoBehaviour {
 	int stage;
 	float today = DateTime.Now.Ticks;
 	double lefttime;
-	DateTime timer2;
+	DateTime unlockDate;
 	// Use this for initialization
 	void Start () {
 		 stage = PlayerPrefs.GetInt ("UnlockStage");
 		// UnlockStage indexes unlockDates, so it must be within that array's range. Parse uses the
 		// device culture.
 		timer = DateTime.Parse (LevelUnlockManager.instance.unlockDates [stage]).Ticks;
-		timer2 = DateTime.Parse (LevelUnlockManager.instance.unlockDates [stage]);
+		unlockDate = DateTime.Parse (LevelUnlockManager.instance.unlockDates [stage]);
 		today = DateTime.Now.Ticks;
 		// Seconds left until the unlock date; this is negative once the date has passed.
-		lefttime = -DateTime.Now.Subtract(timer2).TotalSeconds;
+		lefttime = -DateTime.Now.Subtract(unlockDate).TotalSeconds;
 	}
 	void OnEnable()
 	{
 		// Recomputed on each enable so time spent disabled is counted. The first enable runs
 		// before Start and uses the default date.
-		lefttime = -DateTime.Now.Subtract(timer2).TotalSeconds;
+		lefttime = -DateTime.Now.Subtract(unlockDate).TotalSeconds;
 		
 	}
 	

@@ -30,7 +30,7 @@ public class RewardPool : MonoBehaviour
 	public static int[] generateReward()
     {
           int randomReward = UnityEngine.Random.Range(0,15);
-		  int[] Reward = new int[] {
+		  int[] reward = new int[] {
 		  											Rewards[randomReward,0],
 													Rewards[randomReward,1],
 													Rewards[randomReward,2],
@@ -38,6 +38,6 @@ public class RewardPool : MonoBehaviour
 													};
 													 
 		  
-		 return Reward; 
+		 return reward;
 	}
 }

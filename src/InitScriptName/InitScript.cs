@@ -427,14 +427,14 @@ namespace InitScriptName
         {
             if(Lifes < 4)
             {
-                Lifes = (int)BuyLife + Lifes;
+                Lifes = BuyLife + Lifes;
                 PlayerPrefs.SetInt("Lifes", Lifes);
                 PlayerPrefs.Save();
             }
             else if(Lifes == 4)
             {
                
-                    Lifes = (int)Lifes + 1;
+                    Lifes = Lifes + 1;
                     PlayerPrefs.SetInt("Lifes", Lifes);
                     PlayerPrefs.Save();
                 

@@ -18,7 +18,7 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
         private int _RewardGameNumber = 1;
         private int _starsCount = 3;
         private bool _isShow;
-        private bool _isShowLanguage;
+        private bool _isShowRewardGameNumber;
 
         /// <summary>
         /// Yes button of the confirmation view.
@@ -75,7 +75,7 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
 
             DrawToggleShowButton();
 
-            if (_isShow && !_isShowLanguage)
+            if (_isShow && !_isShowRewardGameNumber)
             {
                 DrawInputParameters();
                 if (SceneManager.GetActiveScene().name != "menu")
@@ -215,9 +215,9 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
 
             // The reward panel and the test panel are mutually exclusive; the test panel draws
             // only while this flag is off.
-            if (_isShowLanguage)
+            if (_isShowRewardGameNumber)
             {
-                DrawInputParameters2();
+                DrawRewardGameNumberInput();
 
                 if (GUILayout.Button("RG Number " + _RewardGameNumber, GUILayout.Width(200), GUILayout.Height(50)))
                 {
@@ -236,7 +236,7 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
         /// </summary>
         private void DrawToggleShowButton()
         {
-            if (!_isShowLanguage)
+            if (!_isShowRewardGameNumber)
             {
                 if (!_isShow)
                 {
@@ -246,7 +246,7 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
                     }
                     if (GUILayout.Button("Change Reward Game Number", GUILayout.Width(200), GUILayout.Height(100)))
                     {
-                        _isShowLanguage = true;
+                        _isShowRewardGameNumber = true;
                     }
                 }
 
@@ -259,11 +259,11 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
                    
                 }
             }
-            if (_isShowLanguage)
+            if (_isShowRewardGameNumber)
             {
                 if (GUILayout.Button("Hide RewardGameNumber", GUILayout.Width(200), GUILayout.Height(100)))
                 {
-                    _isShowLanguage = false;
+                    _isShowRewardGameNumber = false;
                 }
             }
         }
@@ -300,7 +300,7 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
             }
         }
 
-        private void DrawInputParameters2()
+        private void DrawRewardGameNumberInput()
         {
 
 
@@ -313,8 +313,8 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
                 GUILayout.Label("Reward Game Number:", GUILayout.Width(50), GUILayout.Height(50));
 
 
-                var _RewardGameNumberTxt = GUILayout.TextField(_RewardGameNumber.ToString(), 10, GUILayout.Width(80));
-                int.TryParse(_RewardGameNumberTxt, out _RewardGameNumber);
+                var rewardGameNumberTxt = GUILayout.TextField(_RewardGameNumber.ToString(), 10, GUILayout.Width(80));
+                int.TryParse(rewardGameNumberTxt, out _RewardGameNumber);
 
                 GUILayout.EndHorizontal();
             }
