@@ -95,8 +95,8 @@ public class DailyRewardManager : MonoBehaviour
                 }
             }
             b.GetComponent<DailyRewardButton>().rewardImage.transform.GetChild(0).gameObject.SetActive(true);
-            // Round-trip "O" format, matching the ParseExact in isDailyRewardAvailable.
-            PlayerPrefs.SetString("LastRewardTime", System.DateTime.Now.ToString("O"));
+            // Round-trip FMT ("O"), matching the ParseExact in isDailyRewardAvailable.
+            PlayerPrefs.SetString("LastRewardTime", System.DateTime.Now.ToString(FMT));
             isClaimed = true;
             chosenReward = a;
             chosenRewardGameobject = b;
