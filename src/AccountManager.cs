@@ -169,8 +169,8 @@ public class AccountManager
         Dictionary<string, string> requestData = new Dictionary<string, string>();
         foreach (string requestId in requestListData)
         {
-            string[] data2 = requestId.Split('_');
-            requestData.Add(data2[0], data2[1]);
+            string[] parts = requestId.Split('_');
+            requestData.Add(parts[0], parts[1]);
         }
         return requestData;
     }
@@ -212,8 +212,8 @@ public class AccountManager
         }
         FacebookDelegate<IGraphResult> graphCallback = delegate (IGraphResult result)
         {
-            if (((IDictionary<string, object>)result.ResultDictionary).ContainsKey("data") && ((IDictionary<string, object>)result.ResultDictionary)["data"] != null) {
-                foreach (IDictionary<string, object> data in (IEnumerable)((IDictionary<string, object>)result.ResultDictionary)["data"])
+            if (result.ResultDictionary.ContainsKey("data") && result.ResultDictionary["data"] != null) {
+                foreach (IDictionary<string, object> data in (IEnumerable)result.ResultDictionary["data"])
                 {
                     if (data.ContainsKey("to"))
                     {
@@ -228,12 +228,12 @@ public class AccountManager
                                 string message = (string)data["message"];
                                 switch (message)
                                 {
-                                    case "I'm out of lives, please send me one!":
+                                    case MessageTypes.REQUEST_LIFE_MESSAGE:
                                         LifeRequest request = LifeRequests.Find(x => x.FacebookInfo.FacebookId == fromId);
                                         request.RequestType = EMessageMode.Request;
                                         request.RequestId = requestId;
                                         break;
-                                    case "Have this free life!":
+                                    case MessageTypes.GIVE_LIFE_MESSAGE:
                                         if (requestData.ContainsKey(fromId))
                                         {
                                             LifeRequest requestDa = MyLifeRequests.Find(x => x.FacebookInfo.FacebookId == fromId);

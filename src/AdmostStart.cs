@@ -208,8 +208,8 @@ public class AdmostStart : MonoBehaviour
                     break;
 
                 case 3:
-                    GameObject mesh1 = GameObject.Find("-Meshes");
-                    mesh1.gameObject.transform.GetChild(0).GetComponent<RewardedBoost>().randomInterval();
+                    GameObject meshes = GameObject.Find("-Meshes");
+                    meshes.transform.GetChild(0).GetComponent<RewardedBoost>().randomInterval();
 
                     // When RewadLevels is 5, play resumes directly. Otherwise the state moves to
                     // GameTutorial unless it is None.

@@ -17,7 +17,7 @@ public class GDPR : MonoBehaviour
     public GameObject FacebookButton;
 
     //EUR is all members
-    private string[] _fieldNames = new string[] { "EUR", "ALL", "AZN", "BYN", "BAM", "BGN", "HRK", "CZK", "DKK", "HUF", "ISK", "CHF", "MKD", "NOK", "PLN", "RON", "RSD", "SEK", "CHF", "GBP" };
+    private string[] _euCurrencyCodes = new string[] { "EUR", "ALL", "AZN", "BYN", "BAM", "BGN", "HRK", "CZK", "DKK", "HUF", "ISK", "CHF", "MKD", "NOK", "PLN", "RON", "RSD", "SEK", "CHF", "GBP" };
 
     void Start()
     {
@@ -49,7 +49,7 @@ public class GDPR : MonoBehaviour
     }
     void CheckEU()
     {
-        foreach (var field in _fieldNames)
+        foreach (var field in _euCurrencyCodes)
         {
             // Substring match, so any listed code inside Country shows the popup and sets check.
             if (Country.Contains(field))

@@ -17,8 +17,8 @@ public class MenuSettings : MonoBehaviour {
 	/// </summary>
 	void Start(){
 		anim = GetComponent<Animator> ();
-		Text versiopn = GameObject.Find("Canvas").transform.Find("MenuSettings").transform.Find("Image").transform.Find("SettingsContent").transform.Find("Support").transform.Find("Version").GetComponent<Text>();
-		versiopn.text = "V "+Application.version.ToString();
+		Text version = GameObject.Find("Canvas").transform.Find("MenuSettings").transform.Find("Image").transform.Find("SettingsContent").transform.Find("Support").transform.Find("Version").GetComponent<Text>();
+		version.text = "V "+Application.version.ToString();
 
 		Text userid = GameObject.Find("Canvas").transform.Find("MenuSettings").transform.Find("Image").transform.Find("SettingsContent").transform.Find("Support").transform.Find("PlayfabId").GetComponent<Text>();
 		userid.text = "User Id :  "+PlayerPrefs.GetString("playfabid");
@@ -60,11 +60,11 @@ public class MenuSettings : MonoBehaviour {
 	/// Settings will not open while any object tagged "UI" exists.
 	/// </summary>
 	public void Settings() { 
-		GameObject tutorial = null;
+		GameObject openPopup = null;
 		if (GameObject.FindWithTag ("UI") != null) {
-			tutorial = GameObject.FindWithTag ("UI");
+			openPopup = GameObject.FindWithTag ("UI");
 		}
-		if (tutorial == null) {
+		if (openPopup == null) {
 			SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.button);
 			 GameObject.Find("Canvas").transform.Find ("MenuSettings").gameObject.SetActive (true);
 		}
@@ -82,9 +82,9 @@ public class MenuSettings : MonoBehaviour {
 	public void SettingsContent()
 	{
 		if (FB.IsLoggedIn) {
-			GameObject[] chatmessage = GameObject.FindGameObjectsWithTag ("messagePeople");
+			GameObject[] chatMessages = GameObject.FindGameObjectsWithTag ("messagePeople");
 
-			foreach (GameObject content in chatmessage) {
+			foreach (GameObject content in chatMessages) {
 				Destroy (content.gameObject);
 			}
 		}

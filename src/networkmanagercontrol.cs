@@ -9,7 +9,7 @@ public class networkmanagercontrol : MonoBehaviour {
 	public static NetworkCurrencyManager currencyManager;
 	public static NetworkDataManager dataManager;
 	public static NetworkFriendsManager friendsManager;
-	public static ILoginManager loginManger;
+	public static ILoginManager loginManager;
 
 
 	// Use this for initialization
