@@ -34,69 +34,62 @@ public class BoostIcon : MonoBehaviour
         InitScript.Instance.ColorBallBoost = PlayerPrefs.GetInt("" + BoostType.ColorBallBoost);
         InitScript.Instance.FireBallBoost = PlayerPrefs.GetInt("" + BoostType.FireBallBoost);
         InitScript.Instance.RainbowBallBoost = PlayerPrefs.GetInt("" + BoostType.RainbowBallBoost);
-        try
+        if (this.gameObject.name == "5BallsBoost")
         {
-            if (this.gameObject.name == "5BallsBoost")
+            if (PlayerPrefs.GetInt("" + BoostType.FiveBallsBoost) > 0)
             {
-                if (PlayerPrefs.GetInt("" + BoostType.FiveBallsBoost) > 0)
-                {
-                    // The five-ball icon has no Count child that is toggled. Only Image is hidden
-                    // while at least one is owned.
-                    transform.Find("Image").gameObject.SetActive(false);
-                }
-                else
-                {
-                    transform.Find("Image").gameObject.SetActive(true);
-                }
+                // The five-ball icon has no Count child that is toggled. Only Image is hidden
+                // while at least one is owned.
+                transform.Find("Image").gameObject.SetActive(false);
             }
-
-            if (this.gameObject.name == "ColorBallBoost")
+            else
             {
-                if (PlayerPrefs.GetInt("" + BoostType.ColorBallBoost) > 0)
-                {
-                    // The Count and Image children are kept mutually exclusive: Count shows when
-                    // the stored count is above zero, and Image shows at zero or below.
-                    transform.Find("Count").gameObject.SetActive(true);
-                    transform.Find("Image").gameObject.SetActive(false);
-                }
-                else
-                {
-                    transform.Find("Count").gameObject.SetActive(false);
-                    transform.Find("Image").gameObject.SetActive(true);
-                }
-            }
-
-            if (this.gameObject.name == "FireBallBoost")
-            {
-                if (PlayerPrefs.GetInt("" + BoostType.FireBallBoost) > 0)
-                {
-                    transform.Find("Count").gameObject.SetActive(true);
-                    transform.Find("Image").gameObject.SetActive(false);
-                }
-                else
-                {
-                    transform.Find("Count").gameObject.SetActive(false);
-                    transform.Find("Image").gameObject.SetActive(true);
-                }
-            }
-
-            if (this.gameObject.name == "RainbowBallBoost")
-            {
-                if (PlayerPrefs.GetInt("" + BoostType.RainbowBallBoost) > 0)
-                {
-                    transform.Find("Count").gameObject.SetActive(true);
-                    transform.Find("Image").gameObject.SetActive(false);
-                }
-                else
-                {
-                    transform.Find("Count").gameObject.SetActive(false);
-                    transform.Find("Image").gameObject.SetActive(true);
-                }
+                transform.Find("Image").gameObject.SetActive(true);
             }
         }
-        catch (Exception)
+
+        if (this.gameObject.name == "ColorBallBoost")
         {
-            throw;
+            if (PlayerPrefs.GetInt("" + BoostType.ColorBallBoost) > 0)
+            {
+                // The Count and Image children are kept mutually exclusive: Count shows when
+                // the stored count is above zero, and Image shows at zero or below.
+                transform.Find("Count").gameObject.SetActive(true);
+                transform.Find("Image").gameObject.SetActive(false);
+            }
+            else
+            {
+                transform.Find("Count").gameObject.SetActive(false);
+                transform.Find("Image").gameObject.SetActive(true);
+            }
+        }
+
+        if (this.gameObject.name == "FireBallBoost")
+        {
+            if (PlayerPrefs.GetInt("" + BoostType.FireBallBoost) > 0)
+            {
+                transform.Find("Count").gameObject.SetActive(true);
+                transform.Find("Image").gameObject.SetActive(false);
+            }
+            else
+            {
+                transform.Find("Count").gameObject.SetActive(false);
+                transform.Find("Image").gameObject.SetActive(true);
+            }
+        }
+
+        if (this.gameObject.name == "RainbowBallBoost")
+        {
+            if (PlayerPrefs.GetInt("" + BoostType.RainbowBallBoost) > 0)
+            {
+                transform.Find("Count").gameObject.SetActive(true);
+                transform.Find("Image").gameObject.SetActive(false);
+            }
+            else
+            {
+                transform.Find("Count").gameObject.SetActive(false);
+                transform.Find("Image").gameObject.SetActive(true);
+            }
         }
     }
 

@@ -65,19 +65,12 @@ public class CrownTimer : MonoBehaviour
         // Expiry disables the crown button on the map and resets the crown count and session.
         if (InitScript.RestLifeTimerCrown <= 1)
         {
-			try
+			if (SceneManager.GetActiveScene().name == "map")
 			{
-				if (SceneManager.GetActiveScene().name == "map")
-				{
-					GameObject.Find("Canvas").transform.Find("CrownGameButton").gameObject.SetActive(false);	
-				}
+				GameObject.Find("Canvas").transform.Find("CrownGameButton").gameObject.SetActive(false);	
+			}
 
-				ResetTimer();
-			}
-			catch(System.Exception)
-			{
-                throw;
-			}
+			ResetTimer();
         }
     }
 
@@ -131,19 +124,12 @@ public class CrownTimer : MonoBehaviour
             // scenes.
             if (text.text == "00:00:00")
             {
-				try
+				if (SceneManager.GetActiveScene().name != "mapReward" && SceneManager.GetActiveScene().name != "game")
 				{
-					if (SceneManager.GetActiveScene().name != "mapReward" && SceneManager.GetActiveScene().name != "game")
+					if (GameObject.Find("Canvas").transform.Find("CrownGameButton").gameObject.activeSelf == true)
 					{
-						if (GameObject.Find("Canvas").transform.Find("CrownGameButton").gameObject.activeSelf == true)
-						{
-							GameObject.Find("Canvas").transform.Find("CrownGameButton").gameObject.SetActive(false);	
-						}
+						GameObject.Find("Canvas").transform.Find("CrownGameButton").gameObject.SetActive(false);	
 					}
-				}
-				catch(System.Exception)
-				{
-                    throw;
 				}
             }
         }
