@@ -444,13 +444,8 @@ public class InOutManager : MonoBehaviour
 		int number = 0;
 		// A "buyer" value of 0 or less leaves number at 0. The banner of that buyer tier is the
 		// origin of the flight.
-		try
-		{if (PlayerPrefs.HasKey("buyer") && PlayerPrefs.GetInt("buyer") > 0)
-			number = PlayerPrefs.GetInt("buyer");}
-		catch
-		{
-			throw;
-		}
+		if (PlayerPrefs.HasKey("buyer") && PlayerPrefs.GetInt("buyer") > 0)
+			number = PlayerPrefs.GetInt("buyer");
 		bannerMask.SetActive(true);
 		GameObject banner = bannerMask;
 		// A failure is rethrown, so the coroutine stops with bannerMask still active.
@@ -504,38 +499,31 @@ public class InOutManager : MonoBehaviour
 
 			bannerLife.transform.position = banner.transform.position;
 			GameObject hearth = bannerLife;
-			try
+			// Values 99 to 104 are codes for timed unlimited-life labels rather than counts.
+			// Any other value leaves the label text as it was.
+			if (life == 99)
 			{
-				// Values 99 to 104 are codes for timed unlimited-life labels rather than counts.
-				// Any other value leaves the label text as it was.
-				if (life == 99)
-				{
-					hearth.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs"); ;
-				}
-				else if (life == 100)
-				{
-					hearth.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs"); ;
-				}
-				else if (life == 101)
-				{
-					hearth.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs"); ;
-				}
-				else if (life == 102)
-				{
-					hearth.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs"); ;
-				}
-				else if (life == 103)
-				{
-					hearth.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs"); ;
-				}
-				else if (life == 104)
-				{
-					hearth.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("24 hrs"); ;
-				}
+				hearth.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs");
 			}
-			catch
+			else if (life == 100)
 			{
-				throw;
+				hearth.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs");
+			}
+			else if (life == 101)
+			{
+				hearth.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs");
+			}
+			else if (life == 102)
+			{
+				hearth.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs");
+			}
+			else if (life == 103)
+			{
+				hearth.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs");
+			}
+			else if (life == 104)
+			{
+				hearth.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("24 hrs");
 			}
 			hearth.SetActive(true);
 
@@ -646,55 +634,48 @@ public class InOutManager : MonoBehaviour
 		{
 			lifeAnim.transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y);
 			lifeAnim.SetActive(true);
-			try
+			// Life values 98 to 106 are codes for timed passes and write a localized duration
+			// into "Count (1)". Any other value is treated as a count and written as "+N" into
+			// "Count".
+			if (life == 99)
 			{
-				// Life values 98 to 106 are codes for timed passes and write a localized duration
-				// into "Count (1)". Any other value is treated as a count and written as "+N" into
-				// "Count".
-				if (life == 99)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs"); ;
-				}
-				else if (life == 100)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs"); ;
-				}
-				else if (life == 101)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs"); ;
-				}
-				else if (life == 102)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs"); ;
-				}
-				else if (life == 103)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs"); ;
-				}
-				else if (life == 104)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("24 hrs"); ;
-				}
-				else if (life == 98)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("1 hrs"); ;
-				}
-				else if (life == 105)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("3 hrs"); ;
-				}
-				else if (life == 106)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs"); ;
-				}
-				else
-				{
-					lifeAnim.transform.Find("Count").GetComponent<Text>().text = "+" + life.ToString();
-				}
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs");
 			}
-			catch
+			else if (life == 100)
 			{
-				throw;
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs");
+			}
+			else if (life == 101)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs");
+			}
+			else if (life == 102)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs");
+			}
+			else if (life == 103)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs");
+			}
+			else if (life == 104)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("24 hrs");
+			}
+			else if (life == 98)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("1 hrs");
+			}
+			else if (life == 105)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("3 hrs");
+			}
+			else if (life == 106)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
+			}
+			else
+			{
+				lifeAnim.transform.Find("Count").GetComponent<Text>().text = "+" + life.ToString();
 			}
 
 			yield return new WaitForSeconds(1);
@@ -857,50 +838,43 @@ public class InOutManager : MonoBehaviour
 
 			lifeAnim.transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y);
 			lifeAnim.SetActive(true);
-			try
+			if (life == 102)
 			{
-				if (life == 102)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs"); ;
-				}
-				else if (life == 104)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs"); ;
-				}
-				else if (life == 106)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs"); ;
-				}
-				else if (life == 108)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs"); ;
-				}
-				else if (life == 110)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs"); ;
-				}
-				else if (life == 112)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs"); ;
-				}
-				else if (life == 6005)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("5 mins"); ;
-				}
-				else if (life == 6010)
-				{
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 mins"); ;
-				}
-				else
-				{
-					// Unlike AnimationShowReward, plain counts here are written into "Count (1)"
-					// rather than "Count".
-					lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = "+" + life.ToString();
-				}
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs");
 			}
-			catch
+			else if (life == 104)
 			{
-				throw;
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs");
+			}
+			else if (life == 106)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs");
+			}
+			else if (life == 108)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs");
+			}
+			else if (life == 110)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
+			}
+			else if (life == 112)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs");
+			}
+			else if (life == 6005)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("5 mins");
+			}
+			else if (life == 6010)
+			{
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 mins");
+			}
+			else
+			{
+				// Unlike AnimationShowReward, plain counts here are written into "Count (1)"
+				// rather than "Count".
+				lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text = "+" + life.ToString();
 			}
 			yield return new WaitForSeconds(1);
 
@@ -1055,40 +1029,33 @@ public class InOutManager : MonoBehaviour
 
 			infinitiveAnim.transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y);
 			infinitiveAnim.SetActive(true);
-			try
+			if (infinitive == 102)
 			{
-				if (infinitive == 102)
-				{
-					infinitiveAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs"); ;
-				}
-				else if (infinitive == 104)
-				{
-					infinitiveAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs"); ;
-				}
-				else if (infinitive == 106)
-				{
-					infinitiveAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs"); ;
-				}
-				else if (infinitive == 108)
-				{
-					infinitiveAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs"); ;
-				}
-				else if (infinitive == 110)
-				{
-					infinitiveAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs"); ;
-				}
-				else if (infinitive == 112)
-				{
-					infinitiveAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs"); ;
-				}
-				else
-				{
-					infinitiveAnim.transform.Find("Count").GetComponent<Text>().text = "+" + infinitive.ToString();
-				}
+				infinitiveAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs");
 			}
-			catch
+			else if (infinitive == 104)
 			{
-				throw;
+				infinitiveAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs");
+			}
+			else if (infinitive == 106)
+			{
+				infinitiveAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs");
+			}
+			else if (infinitive == 108)
+			{
+				infinitiveAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs");
+			}
+			else if (infinitive == 110)
+			{
+				infinitiveAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
+			}
+			else if (infinitive == 112)
+			{
+				infinitiveAnim.transform.Find("Count (1)").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs");
+			}
+			else
+			{
+				infinitiveAnim.transform.Find("Count").GetComponent<Text>().text = "+" + infinitive.ToString();
 			}
 			yield return new WaitForSeconds(1);
 
@@ -1334,58 +1301,51 @@ public class InOutManager : MonoBehaviour
 		if (life > 0)
 		{
 			GameObject LifeChest = chestLife;
-			try
+			// The chest life label uses the 98 to 106 and 6005/6010 code set. Any other value
+			// leaves the label unchanged.
+			if (life == 99)
 			{
-				// The chest life label uses the 98 to 106 and 6005/6010 code set. Any other value
-				// leaves the label unchanged.
-				if (life == 99)
-				{
-					LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs"); ;
-				}
-				else if (life == 100)
-				{
-					LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs"); ;
-				}
-				else if (life == 101)
-				{
-					LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs"); ;
-				}
-				else if (life == 102)
-				{
-					LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs"); ;
-				}
-				else if (life == 103)
-				{
-					LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs"); ;
-				}
-				else if (life == 104)
-				{
-					LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("24 hrs"); ;
-				}
-				else if (life == 98)
-				{
-					LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("1 hrs"); ;
-				}
-				else if (life == 105)
-				{
-					LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("3 hrs"); ;
-				}
-				else if (life == 106)
-				{
-					LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs"); ;
-				}
-				else if (life == 6005)
-				{
-					LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("5 mins"); ;
-				}
-				else if (life == 6010)
-				{
-					LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 mins"); ;
-				}
+				LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs");
 			}
-			catch
+			else if (life == 100)
 			{
-				throw;
+				LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs");
+			}
+			else if (life == 101)
+			{
+				LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs");
+			}
+			else if (life == 102)
+			{
+				LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs");
+			}
+			else if (life == 103)
+			{
+				LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs");
+			}
+			else if (life == 104)
+			{
+				LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("24 hrs");
+			}
+			else if (life == 98)
+			{
+				LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("1 hrs");
+			}
+			else if (life == 105)
+			{
+				LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("3 hrs");
+			}
+			else if (life == 106)
+			{
+				LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
+			}
+			else if (life == 6005)
+			{
+				LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("5 mins");
+			}
+			else if (life == 6010)
+			{
+				LifeChest.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 mins");
 			}
 			
 			LifeChest.gameObject.SetActive(true);

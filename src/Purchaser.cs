@@ -522,14 +522,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 
 
 
-                try
-                {
-                    InOutManager.instance.bannershow(60, 0, 1, 1);
-                }
-                catch (Exception)
-                {
-                    throw;
-                }
+                InOutManager.instance.bannershow(60, 0, 1, 1);
 
 
                 Dictionary<string, string> eventValues_201tiny = new Dictionary<string, string>();

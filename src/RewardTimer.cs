@@ -72,21 +72,17 @@ public class RewardTimer : MonoBehaviour
         if (InitScriptName.InitScript.RestLifeTimer4 <= 1 && PlayerPrefs.GetInt("RG_number") %2 != 0)  //tutaj określasz co ma się zdarzyć tutaj wpisz co ma sie wykonac po odnowieniu czasu 
         {
             checkRG_number();
-             try{
-                // Find returns null if Canvas or RewardGame is not in the scene, and the resulting
-                // exception is rethrown.
-                if(GameObject.Find("Canvas").transform.Find("RewardGame").gameObject.activeSelf){
-                    PlayerPrefs.SetInt("rewardNot",0);
-                    GameObject.Find("Canvas").transform.Find("RewardGame").gameObject.SetActive(false);
+             // Find returns null if Canvas or RewardGame is not in the scene, and the access then
+             // throws.
+             if(GameObject.Find("Canvas").transform.Find("RewardGame").gameObject.activeSelf){
+                 PlayerPrefs.SetInt("rewardNot",0);
+                 GameObject.Find("Canvas").transform.Find("RewardGame").gameObject.SetActive(false);
 
-                    resetLevels();
+                 resetLevels();
 
-                }
-
-                ResetTimer();
-             }catch(Exception e){
-                 throw;
              }
+
+             ResetTimer();
         }
     }
 
@@ -135,7 +131,6 @@ public class RewardTimer : MonoBehaviour
             }
             if (text.text == "00:00:00")
             {  
-                    try{
                 if(SceneManager.GetActiveScene().name != "mapReward" && SceneManager.GetActiveScene().name != "game" ){
                     if(GameObject.Find("Canvas").transform.Find("RewardGame").gameObject.activeSelf){
                         PlayerPrefs.SetInt("rewardNot",0);
@@ -146,9 +141,6 @@ public class RewardTimer : MonoBehaviour
                 }
 
                 checkRG_number();
-                }catch(Exception e){
-                    throw;
-                }  
             }
         }
     }
