@@ -58,7 +58,7 @@ public class CrownBoostIvy : MonoBehaviour
                 // Probes only for the exception. The return value is unused.
                 gameObject.transform.GetChild(counter + 1);
             }
-            catch (UnityException e)
+            catch (UnityException)
             {
                 lastball = gameObject.transform.GetChild(counter);
             }
