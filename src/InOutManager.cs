@@ -396,18 +396,18 @@ public class InOutManager : MonoBehaviour
 			float startTime = Time.time;
 			Vector3 startPos = pack.transform.position;
 			float distCovered = 0;
-			GameObject hearth = Instantiate(Resources.Load("Prefabs/inoutstar2")) as GameObject;
+			GameObject starIcon = Instantiate(Resources.Load("Prefabs/inoutstar2")) as GameObject;
 			while (distCovered < 0.71f)
 			{
 				distCovered = Time.time - startTime;
-				hearth.transform.position = new Vector3(
+				starIcon.transform.position = new Vector3(
 				curveX.Evaluate(distCovered),
 				curveY.Evaluate(distCovered));
-				hearth.transform.Rotate(Vector3.back * 5);
+				starIcon.transform.Rotate(Vector3.back * 5);
 
 				yield return new WaitForEndOfFrame();
 			}
-			Destroy(hearth);
+			Destroy(starIcon);
 
 		}
 		if (life > 0)
@@ -468,9 +468,9 @@ public class InOutManager : MonoBehaviour
 			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, banner.transform.position.y),
 				new Keyframe(0.5f, targetPos.y));
 
-			GameObject hearth = bannerStar;
-			hearth.SetActive(true);
-			hearth.transform.Find("Text").GetComponent<Text>().text = "+" + star.ToString();
+			GameObject starIcon = bannerStar;
+			starIcon.SetActive(true);
+			starIcon.transform.Find("Text").GetComponent<Text>().text = "+" + star.ToString();
 
 			yield return new WaitForSeconds(1);
 
@@ -480,13 +480,13 @@ public class InOutManager : MonoBehaviour
 			while (distCovered < 0.6f)
 			{
 				distCovered = Time.time - startTime;
-				hearth.transform.position = new Vector3(
+				starIcon.transform.position = new Vector3(
 				curveX.Evaluate(distCovered),
 				curveY.Evaluate(distCovered));
 
 				yield return new WaitForEndOfFrame();
 			}
-			hearth.SetActive(false);
+			starIcon.SetActive(false);
 
 		}
 		if (life > 0)
