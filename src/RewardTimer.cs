@@ -72,17 +72,17 @@ public class RewardTimer : MonoBehaviour
         if (InitScriptName.InitScript.RestLifeTimer4 <= 1 && PlayerPrefs.GetInt("RG_number") %2 != 0)  //tutaj określasz co ma się zdarzyć tutaj wpisz co ma sie wykonac po odnowieniu czasu 
         {
             checkRG_number();
-             // Find returns null if Canvas or RewardGame is not in the scene, and the access then
-             // throws.
-             if(GameObject.Find("Canvas").transform.Find("RewardGame").gameObject.activeSelf){
-                 PlayerPrefs.SetInt("rewardNot",0);
-                 GameObject.Find("Canvas").transform.Find("RewardGame").gameObject.SetActive(false);
+            // Find returns null if Canvas or RewardGame is not in the scene, and the access then
+            // throws.
+            if(GameObject.Find("Canvas").transform.Find("RewardGame").gameObject.activeSelf){
+                PlayerPrefs.SetInt("rewardNot",0);
+                GameObject.Find("Canvas").transform.Find("RewardGame").gameObject.SetActive(false);
 
-                 resetLevels();
+                resetLevels();
 
-             }
+            }
 
-             ResetTimer();
+            ResetTimer();
         }
     }
 

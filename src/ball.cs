@@ -111,9 +111,9 @@ public partial class ball : MonoBehaviour
 						this.DestroySingle(base.gameObject, 0.1f);
 						mainscript.Instance.isBombExploded = true;
 					}
-					// This and the dynamite effect block below both match "dynamite" in the same call. This one
-					// removes the shot and explodes the target; the later one hides its first
-					// child and plays the effect.
+					// This and the dynamite effect block below both match "dynamite" in the same
+					// call. This one removes the shot and explodes the target; the later one hides
+					// its first child and plays the effect.
 					if (other.gameObject.tag == "dynamite" && GamePlay.Instance.GameStatus == GameState.Playing && !this.fireBall)
 					{
 						this.DestroySingle(base.gameObject, 0.1f);
